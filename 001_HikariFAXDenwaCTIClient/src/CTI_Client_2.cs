@@ -186,25 +186,6 @@ namespace Hikari_FAX_Denwa_CTI_Client
             cmd.Parameters.AddWithValue(name, (object)value ?? DBNull.Value);
         }
 
-        //保存先ファイルがフォルダ内に収まっているかの確認
-        private static bool is_path_in_folder(string folder, string path)
-        {
-            // GetFullPath resolves segments such as .. before comparing: with folder C:\A\INBOX\
-            // and path C:\A\INBOX\..\x.eml, the path becomes C:\A\x.eml, which does not start with
-            // C:\A\INBOX\, so the result is false.
-            string baseDir = System.IO.Path.GetFullPath(folder);
-            // Appending the separator keeps a sibling sharing the prefix from matching:
-            // C:\A\INBOX2\x.eml does not start with C:\A\INBOX\ once the trailing separator is
-            // added.
-            if (!baseDir.EndsWith(System.IO.Path.DirectorySeparatorChar.ToString()))
-            {
-                baseDir += System.IO.Path.DirectorySeparatorChar;
-            }
-            // The comparison ignores case, so C:\a\inbox\ and C:\A\INBOX\ are treated as the same
-            // folder.
-            return System.IO.Path.GetFullPath(path).StartsWith(baseDir, StringComparison.OrdinalIgnoreCase);
-        }
-
         /// <summary>
         /// Runs on each timer tick. The lock on thisLock_mail2 keeps ticks from running the body at
         /// the same time. MyExitException2 is thrown wherever the run should stop early, and it is
@@ -430,7 +411,7 @@ namespace Hikari_FAX_Denwa_CTI_Client
                                         // The file name is the Message-Id taken from the message
                                         // itself; the containment check skips the write whenever
                                         // that name would resolve outside the INBOX folder.
-                                        if (is_path_in_folder(FolderPath, FilePath))
+                                        if (is_path_in_folder(FilePath, FolderPath))
                                         {
                                             message.WriteTo(FilePath);
                                         }

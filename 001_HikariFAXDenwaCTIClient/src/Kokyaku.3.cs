@@ -151,7 +151,7 @@ namespace Hikari_FAX_Denwa_CTI_Client
                     Cursor.Current = Cursors.Default;
                     return;
                 }
-                else if (Validation.IsNumeric(txt_id.Text.Trim()) == false)
+                else if (Hikari_FAX_Denwa_CTI_Popup_Client.Validation.IsNumeric(txt_id.Text.Trim()) == false)
                 {
                     Logs_MessageBox.Show("顧客IDが数値ではありません。", "入力エラー", System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Exclamation);
                     tab_kokyaku.SelectedTab = this.tabPage1;
@@ -557,7 +557,7 @@ namespace Hikari_FAX_Denwa_CTI_Client
                         Cursor.Current = Cursors.Default;
                         return;
                     }
-                    else if (Validation.IsNumeric(txt_id.Text.Trim()) == false)
+                    else if (Hikari_FAX_Denwa_CTI_Popup_Client.Validation.IsNumeric(txt_id.Text.Trim()) == false)
                     {
                         Logs_MessageBox.Show("顧客IDが数値ではありません。", "入力エラー", System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Exclamation);
                         tab_kokyaku.SelectedTab = this.tabPage1;

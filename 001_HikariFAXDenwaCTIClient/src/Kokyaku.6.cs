@@ -242,7 +242,7 @@ namespace Hikari_FAX_Denwa_CTI_Client
 
                 // Passing this as owner keeps the customer form blocked until the viewer is
                 // closed.
-                temp_form temp_f = new temp_form(path);
+                Hikari_FAX_Denwa_CTI_Popup_Client.temp_form temp_f = new Hikari_FAX_Denwa_CTI_Popup_Client.temp_form(path);
                 temp_f.ShowDialog(this);
                 // A form shown with ShowDialog is not disposed when it closes, so Close and
                 // Dispose here release its resources once ShowDialog returns.
@@ -303,7 +303,7 @@ namespace Hikari_FAX_Denwa_CTI_Client
 
                 // The owner form stays blocked while the viewer is open, and the viewer is
                 // disposed after it returns.
-                temp_form temp_f = new temp_form(path);
+                Hikari_FAX_Denwa_CTI_Popup_Client.temp_form temp_f = new Hikari_FAX_Denwa_CTI_Popup_Client.temp_form(path);
                 temp_f.ShowDialog(this);
                 temp_f.Close();
                 temp_f.Dispose();
@@ -360,7 +360,7 @@ namespace Hikari_FAX_Denwa_CTI_Client
                 }
 
                 // The viewer is modal to this form and is disposed once ShowDialog returns.
-                temp_form temp_f = new temp_form(path);
+                Hikari_FAX_Denwa_CTI_Popup_Client.temp_form temp_f = new Hikari_FAX_Denwa_CTI_Popup_Client.temp_form(path);
                 temp_f.ShowDialog(this);
                 temp_f.Close();
                 temp_f.Dispose();

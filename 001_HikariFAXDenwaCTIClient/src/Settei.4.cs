@@ -13,7 +13,6 @@ using MailKit.Net.Smtp;
 using MailKit.Search;
 using MailKit.Security;
 using Microsoft.VisualBasic;
-using static Hikari_FAX_Denwa_CTI_Client.Logs;
 using System.ServiceModel;
 using Microsoft.Win32;
 using Newtonsoft.Json;

@@ -2,7 +2,6 @@ using System.Windows.Forms;
 using System.IO.Ports;
 using log4net;
 
-using static Hikari_FAX_Denwa_CTI_Client.ModJouhou;
 using System.Security.Policy;
 using System.Web;
 using System.Runtime.Serialization.Formatters.Binary;
@@ -43,7 +42,7 @@ namespace Hikari_FAX_Denwa_CTI_Client
                 return false;
             }
 
-            if (!Validation.IsNumeric(txt_listen_port.Text))
+            if (!Hikari_FAX_Denwa_CTI_Popup_Client.Validation.IsNumeric(txt_listen_port.Text))
             {
                 Logs_MessageBox.Show("ポート番号が数値ではありません。", "入力エラー", MessageBoxButtons.OK, MessageBoxIcon.Warning);
                 select_gamen("接続設定");
@@ -70,7 +69,7 @@ namespace Hikari_FAX_Denwa_CTI_Client
                 return false;
             }
 
-            if (!Validation.IsNumeric(txt_disp_timer.Text))
+            if (!Hikari_FAX_Denwa_CTI_Popup_Client.Validation.IsNumeric(txt_disp_timer.Text))
             {
                 Logs_MessageBox.Show("表示タイマーが数値ではありません。", "入力エラー", MessageBoxButtons.OK, MessageBoxIcon.Warning);
                 select_gamen("接続設定");
@@ -90,7 +89,7 @@ namespace Hikari_FAX_Denwa_CTI_Client
                     return false;
                 }
 
-                if (!Validation.IsNumeric(txt_tou_saisei_kaisu.Text))
+                if (!Hikari_FAX_Denwa_CTI_Popup_Client.Validation.IsNumeric(txt_tou_saisei_kaisu.Text))
                 {
                     Logs_MessageBox.Show("電話番号が登録済み時の再生回数が数値ではありません。", "入力エラー", MessageBoxButtons.OK, MessageBoxIcon.Warning);
                     select_gamen("着信時の通知方法");
@@ -117,7 +116,7 @@ namespace Hikari_FAX_Denwa_CTI_Client
                     return false;
                 }
 
-                if (!Validation.IsNumeric(txt_mitou_saisei_kaisu.Text))
+                if (!Hikari_FAX_Denwa_CTI_Popup_Client.Validation.IsNumeric(txt_mitou_saisei_kaisu.Text))
                 {
                     Logs_MessageBox.Show("電話番号が未登録時の再生回数が数値ではありません。", "入力エラー", MessageBoxButtons.OK, MessageBoxIcon.Warning);
                     select_gamen("着信時の通知方法");
@@ -227,7 +226,7 @@ namespace Hikari_FAX_Denwa_CTI_Client
                 return false;
             }
 
-            if (!Validation.IsNumeric(txt_receive_poring_1.Text))
+            if (!Hikari_FAX_Denwa_CTI_Popup_Client.Validation.IsNumeric(txt_receive_poring_1.Text))
             {
                 Logs_MessageBox.Show("受信ポーリング間隔が数値ではありません。", "入力エラー", MessageBoxButtons.OK, MessageBoxIcon.Warning);
                 select_gamen("メールアカウント設定");
@@ -340,7 +339,7 @@ namespace Hikari_FAX_Denwa_CTI_Client
                 return false;
             }
 
-            if (!Validation.IsNumeric(txt_receive_poring_2.Text))
+            if (!Hikari_FAX_Denwa_CTI_Popup_Client.Validation.IsNumeric(txt_receive_poring_2.Text))
             {
                 Logs_MessageBox.Show("受信ポーリング間隔が数値ではありません。", "入力エラー", MessageBoxButtons.OK, MessageBoxIcon.Warning);
                 select_gamen("メールアカウント設定");
@@ -453,7 +452,7 @@ namespace Hikari_FAX_Denwa_CTI_Client
                 return false;
             }
 
-            if (!Validation.IsNumeric(txt_receive_poring_3.Text))
+            if (!Hikari_FAX_Denwa_CTI_Popup_Client.Validation.IsNumeric(txt_receive_poring_3.Text))
             {
                 Logs_MessageBox.Show("受信ポーリング間隔が数値ではありません。", "入力エラー", MessageBoxButtons.OK, MessageBoxIcon.Warning);
                 select_gamen("メールアカウント設定");

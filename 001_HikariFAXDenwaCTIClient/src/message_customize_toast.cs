@@ -159,7 +159,7 @@ namespace Hikari_FAX_Denwa_CTI_Client
                     return false;
                 }
 
-                if (!Validation.IsNumeric(txt_byou.Text))
+                if (!Hikari_FAX_Denwa_CTI_Popup_Client.Validation.IsNumeric(txt_byou.Text))
                 {
                     Logs_MessageBox.Show("表示秒数が数値ではありません。", "入力エラー", MessageBoxButtons.OK, MessageBoxIcon.Warning);
                     txt_byou.Focus();

@@ -1,6 +1,7 @@
 using System;
 using System.Drawing;
 using System.Windows.Forms;
+using Hikari_FAX_Denwa_CTI_Popup_Client;
 
 namespace Hikari_FAX_Denwa_CTI_Client
 {

@@ -63,7 +63,7 @@ namespace Hikari_FAX_Denwa_CTI_Popup_Client
         /// <summary>
         /// プロキシーサーバ
         /// </summary>
-        public Hikari_FAX_Denwa_CTI_Popup_Client.SmartConnectServiceReference.ISmartConnectService_FAXLibraryChannel proxy = null;
+        public Hikari_FAX_Denwa_CTI_Client.SmartConnectServiceReference.ISmartConnectService_FAXLibraryChannel proxy = null;
 
         /// <summary>
         /// コンストラクタ
@@ -77,7 +77,7 @@ namespace Hikari_FAX_Denwa_CTI_Popup_Client
             myBinding.MaxReceivedMessageSize = 2147483647;
             myBinding.SendTimeout = System.TimeSpan.Parse("00:10:00");
             myBinding.TransferMode = System.ServiceModel.TransferMode.Streamed;
-            this.proxy = System.ServiceModel.ChannelFactory<Hikari_FAX_Denwa_CTI_Popup_Client.SmartConnectServiceReference.ISmartConnectService_FAXLibraryChannel>.
+            this.proxy = System.ServiceModel.ChannelFactory<Hikari_FAX_Denwa_CTI_Client.SmartConnectServiceReference.ISmartConnectService_FAXLibraryChannel>.
                         CreateChannel(myBinding, serviceAddress);
         }
 
@@ -99,7 +99,7 @@ namespace Hikari_FAX_Denwa_CTI_Popup_Client
         public System.Data.DataTable query(string sql)
         {
 
-            Hikari_FAX_Denwa_CTI_Popup_Client.SmartConnectServiceReference.Responce_DB res = this.proxy.get_DataTable_from_select_DB(sql);
+            Hikari_FAX_Denwa_CTI_Client.SmartConnectServiceReference.Responce_DB res = this.proxy.get_DataTable_from_select_DB(sql);
             return res.Data_Table;
         }
 

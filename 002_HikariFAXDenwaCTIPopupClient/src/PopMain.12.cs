@@ -436,7 +436,7 @@ namespace Hikari_FAX_Denwa_CTI_Popup_Client
                         CtiServerDB cls = new CtiServerDB();
                         if (cls.proxy != null)
                         {
-                            SmartConnectServiceReference.ItemInfo item = cls.proxy.GetItem();
+                            Hikari_FAX_Denwa_CTI_Client.SmartConnectServiceReference.ItemInfo item = cls.proxy.GetItem();
                             string myDoument = item.MyDocument;
                             string myDoument2 = Environment.GetFolderPath(Environment.SpecialFolder.Personal);
 

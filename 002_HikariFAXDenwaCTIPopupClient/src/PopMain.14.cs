@@ -8,7 +8,7 @@ using System.Diagnostics;
 using System.Speech.Synthesis;
 using System.ServiceModel;
 using log4net;
-using Hikari_FAX_Denwa_CTI_Popup_Client.SmartConnectServiceReference;
+using Hikari_FAX_Denwa_CTI_Client.SmartConnectServiceReference;
 
 namespace Hikari_FAX_Denwa_CTI_Popup_Client
 {

@@ -26,6 +26,35 @@ namespace Hikari_FAX_Denwa_CTI_Popup_Client
     /// </summary>
     public partial class PopMain : Form
     {
+        ArrayList del_list = new ArrayList();
+        public PopSocket fps;
+        public WCF_Connect fwcf;
+        private string pKenmei;
+        private string pHonbun;
+        private string pSendMode;
+        private string tKenmei;
+        private string tHonbun;
+        private int tByou;
+
+        /// <summary>
+        /// WinowsAPIの共有メモリ(WM_COPYDATA)で，別プロセスから受け取るデータ形式
+        /// </summary>
+        [StructLayout(LayoutKind.Sequential, CharSet = CharSet.Ansi)]
+        public struct COPYDATASTRUCT
+        {
+            public IntPtr dwData;
+            public int cbData;
+            /// <summary>
+            /// メモリに書き込むデータ
+            /// </summary>
+            public IntPtr lpData;
+        }
+
+        /// <summary>
+        /// 別プロセスからのメモリ書き込みを検出するためのID番号
+        /// </summary>
+        private const int WM_COPYDATA = 0x004A;
+
         /// <summary>
         /// 接受断线通知时停止声音
         /// </summary>

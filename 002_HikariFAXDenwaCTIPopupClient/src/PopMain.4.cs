@@ -483,7 +483,7 @@ using (var cnn = new System.Data.SqlServerCe.SqlCeConnection(Hikari_FAX_Denwa_CT
                 /*******************
                 画像ファイル
                 **********************/
-                pic_image.Image = Properties.Resources.l_070;
+                pic_image.Image = Hikari_FAX_Denwa_CTI_Client.Properties.Resources.l_070;
                 pic_image.ImageLocation = "";
                 txt_filename.Text = "";
 

@@ -236,21 +236,21 @@ namespace Hikari_FAX_Denwa_CTI_Popup_Client
 
                         else //フルパスでない場合であって、picturefolderにも無い場合は初期画像を設定する
                         {
-                            pic_image.Image = Properties.Resources.l_070;
+                            pic_image.Image = Hikari_FAX_Denwa_CTI_Client.Properties.Resources.l_070;
                             pic_image.ImageLocation = "";
                         }
                     }
 
                     else //フルパスの場合は初期画像を設定する
                     {
-                        pic_image.Image = Properties.Resources.l_070;
+                        pic_image.Image = Hikari_FAX_Denwa_CTI_Client.Properties.Resources.l_070;
                         pic_image.ImageLocation = "";
                     }
                 }
 
                 else //顔写真情報が空の場合は初期画像を設定する
                 {
-                    pic_image.Image = Properties.Resources.l_070;
+                    pic_image.Image = Hikari_FAX_Denwa_CTI_Client.Properties.Resources.l_070;
                     pic_image.ImageLocation = "";
                 }
 
@@ -805,7 +805,7 @@ namespace Hikari_FAX_Denwa_CTI_Popup_Client
                     }
                 }
 
-                var new_form = new pict_form(txt_id.Text, read_filename);
+                var new_form = new Hikari_FAX_Denwa_CTI_Client.pict_form(txt_id.Text, read_filename);
                 new_form.ShowDialog(this);
                 new_form.Close();
                 new_form.Dispose();
@@ -821,7 +821,7 @@ namespace Hikari_FAX_Denwa_CTI_Popup_Client
 
                 else
                 {
-                    pic_image.Image = Properties.Resources.l_070;
+                    pic_image.Image = Hikari_FAX_Denwa_CTI_Client.Properties.Resources.l_070;
                     pic_image.ImageLocation = "";
                 }
                 

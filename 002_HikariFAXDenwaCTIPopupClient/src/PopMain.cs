@@ -16,16 +16,7 @@ namespace Hikari_FAX_Denwa_CTI_Popup_Client
     public partial class PopMain : Form
     {
         #region メンバ
-        ArrayList del_list = new ArrayList();
-        public PopSocket fps;
-        public WCF_Connect fwcf;
         public InputPasswd fpwd;
-        private string pKenmei;
-        private string pHonbun;
-        private string pSendMode;
-        private string tKenmei;
-        private string tHonbun;
-        private int tByou;
 
 
         protected override void WndProc(ref Message msg)
@@ -145,24 +136,6 @@ namespace Hikari_FAX_Denwa_CTI_Popup_Client
             }
         }
 
-        /// <summary>
-        /// WinowsAPIの共有メモリ(WM_COPYDATA)で，別プロセスから受け取るデータ形式
-        /// </summary>
-        [StructLayout(LayoutKind.Sequential, CharSet = CharSet.Ansi)]
-        public struct COPYDATASTRUCT
-        {
-            public IntPtr dwData;
-            public int cbData;
-            /// <summary>
-            /// メモリに書き込むデータ
-            /// </summary>
-            public string lpData;
-        }
-
-        /// <summary>
-        /// 別プロセスからのメモリ書き込みを検出するためのID番号
-        /// </summary>
-        private const int WM_COPYDATA = 0x004A;
 
 
         #endregion
@@ -439,134 +412,6 @@ namespace Hikari_FAX_Denwa_CTI_Popup_Client
 
         #endregion
 
-        #region コントロール
-        private System.Windows.Forms.Button btn_close;
-        private System.Windows.Forms.Timer timer1;
-        private System.Windows.Forms.StatusStrip statusStrip1;
-        private System.Windows.Forms.ToolStripStatusLabel tssl_tyakushin;
-        private System.Windows.Forms.Button btn_input;
-        private System.Windows.Forms.DataGridView dgv_ichiran;
-        private System.Windows.Forms.GroupBox grp_kokyaku;
-        private System.Windows.Forms.TabControl tab_kokyaku;
-        private System.Windows.Forms.TabPage tabPage1;
-        private System.Windows.Forms.MaskedTextBox txt_ip_tel;
-        private System.Windows.Forms.Label label22;
-        private System.Windows.Forms.TextBox txt_url;
-        private System.Windows.Forms.Label label19;
-        private System.Windows.Forms.Button btn_homepage;
-        private System.Windows.Forms.TextBox txt_email_1;
-        private System.Windows.Forms.Label label20;
-        private System.Windows.Forms.Button btn_mailsoft_1;
-        private System.Windows.Forms.ComboBox cmb_yakusyoku;
-        private System.Windows.Forms.ComboBox cmb_busyo;
-        private System.Windows.Forms.Label label8;
-        private System.Windows.Forms.Label label9;
-        private System.Windows.Forms.MaskedTextBox txt_tel3;
-        private System.Windows.Forms.Label label21;
-        private System.Windows.Forms.MaskedTextBox txt_tel2;
-        private System.Windows.Forms.Label label17;
-        private System.Windows.Forms.TextBox txt_corp_kana;
-        private System.Windows.Forms.Label label6;
-        public System.Windows.Forms.TextBox txt_corp_name;
-        private System.Windows.Forms.Label label7;
-        private System.Windows.Forms.TextBox txt_filename;
-        private System.Windows.Forms.MaskedTextBox txt_mobile;
-        private System.Windows.Forms.MaskedTextBox txt_fax;
-        private System.Windows.Forms.MaskedTextBox txt_tel1;
-        private System.Windows.Forms.Label label18;
-        private System.Windows.Forms.Label label16;
-        private System.Windows.Forms.PictureBox pic_image;
-        private System.Windows.Forms.Label label15;
-        private System.Windows.Forms.MaskedTextBox txt_s_date;
-        private System.Windows.Forms.ComboBox cmb_sex;
-        private System.Windows.Forms.Label label5;
-        private System.Windows.Forms.Label label4;
-        private System.Windows.Forms.TextBox txt_name_kana;
-        private System.Windows.Forms.Label label3;
-        public System.Windows.Forms.TextBox txt_name;
-        private System.Windows.Forms.Label label2;
-        public System.Windows.Forms.TextBox txt_id;
-        private System.Windows.Forms.Label label1;
-        private System.Windows.Forms.TabPage tabPage2;
-        private System.Windows.Forms.MaskedTextBox txt_yubin;
-        private System.Windows.Forms.TextBox txt_jyusho2;
-        private System.Windows.Forms.TextBox txt_jyusho1;
-        private System.Windows.Forms.Label label14;
-        private System.Windows.Forms.Label label13;
-        private System.Windows.Forms.Label label12;
-        private System.Windows.Forms.ComboBox cmb_renrakusaki;
-        private System.Windows.Forms.ComboBox cmb_renraku_houhou;
-        private System.Windows.Forms.Label label11;
-        private System.Windows.Forms.Label label10;
-        private System.Windows.Forms.TabPage tabPage3;
-        private System.Windows.Forms.TextBox txt_biko;
-        private System.Windows.Forms.TabPage tabPage4;
-        private System.Windows.Forms.TextBox txt_tegaki_file_name_3;
-        private System.Windows.Forms.TextBox txt_tegaki_file_name_2;
-        private System.Windows.Forms.TextBox txt_tegaki_file_name_1;
-        private System.Windows.Forms.Button btn_tegaki_delete_3;
-        private System.Windows.Forms.Button btn_tegaki_download_3;
-        private System.Windows.Forms.Button btn_tegaki_insert_3;
-        private System.Windows.Forms.Button btn_tegaki_delete_2;
-        private System.Windows.Forms.Button btn_tegaki_download_2;
-        private System.Windows.Forms.Button btn_tegaki_insert_2;
-        private System.Windows.Forms.Button btn_tegaki_delete_1;
-        private System.Windows.Forms.Button btn_tegaki_download_1;
-        private System.Windows.Forms.Button btn_tegaki_insert_1;
-        private System.Windows.Forms.PictureBox pic_tegaki_3;
-        private System.Windows.Forms.PictureBox pic_tegaki_2;
-        private System.Windows.Forms.PictureBox pic_tegaki_1;
-        private System.Windows.Forms.TabPage tabPage5;
-        private System.Windows.Forms.TextBox txt_file_name_3;
-        private System.Windows.Forms.TextBox txt_file_name_2;
-        private System.Windows.Forms.TextBox txt_file_name_1;
-        private System.Windows.Forms.Button btn_temp_delete_3;
-        private System.Windows.Forms.Button btn_temp_download_3;
-        private System.Windows.Forms.Button btn_temp_insert_3;
-        private System.Windows.Forms.Button btn_temp_delete_2;
-        private System.Windows.Forms.Button btn_temp_download_2;
-        private System.Windows.Forms.Button btn_temp_insert_2;
-        private System.Windows.Forms.Button btn_temp_delete_1;
-        private System.Windows.Forms.Button btn_temp_download_1;
-        private System.Windows.Forms.Button btn_temp_insert_1;
-        private System.Windows.Forms.PictureBox pic_temp_3;
-        private System.Windows.Forms.PictureBox pic_temp_2;
-        private System.Windows.Forms.PictureBox pic_temp_1;
-        private System.Windows.Forms.Button btn_nokori;
-        private System.Windows.Forms.Button btn_google_map;
-        private System.Windows.Forms.TabControl tabControl1;
-        private System.Windows.Forms.TabPage tab_tel;
-        private System.Windows.Forms.TabPage tab_mail_1;
-        private System.Windows.Forms.DataGridView dgv_ichiran_mail_1;
-        private System.Windows.Forms.Button btn_douki;
-        private System.Windows.Forms.Label lbl_message;
-        private System.Windows.Forms.TabPage tab_fax;
-        private System.Windows.Forms.DataGridView dgv_ichiran_fax;
-        private System.Windows.Forms.TabPage tabPage6;
-        private System.Windows.Forms.TextBox txt_pdf_file_name_3;
-        private System.Windows.Forms.TextBox txt_pdf_file_name_2;
-        private System.Windows.Forms.TextBox txt_pdf_file_name_1;
-        private System.Windows.Forms.Button btn_pdf_delete_3;
-        private System.Windows.Forms.Button btn_pdf_download_3;
-        private System.Windows.Forms.Button btn_pdf_insert_3;
-        private System.Windows.Forms.Button btn_pdf_delete_2;
-        private System.Windows.Forms.Button btn_pdf_download_2;
-        private System.Windows.Forms.Button btn_pdf_insert_2;
-        private System.Windows.Forms.Button btn_pdf_delete_1;
-        private System.Windows.Forms.Button btn_pdf_download_1;
-        private System.Windows.Forms.Button btn_pdf_insert_1;
-        private System.Windows.Forms.PictureBox pic_pdf_3;
-        private System.Windows.Forms.PictureBox pic_pdf_2;
-        private System.Windows.Forms.PictureBox pic_pdf_1;
-        private System.Windows.Forms.NotifyIcon notifyIcon1;
-        private System.Windows.Forms.TextBox txt_email_2;
-        private System.Windows.Forms.Label label23;
-        private System.Windows.Forms.Button btn_mailsoft_2;
-        private System.Windows.Forms.TabPage tab_mail_2;
-        private System.Windows.Forms.DataGridView dgv_ichiran_mail_2;
-        private System.Windows.Forms.TabPage tab_mail_3;
-        private System.Windows.Forms.DataGridView dgv_ichiran_mail_3;
-        #endregion
 
     }
 }

@@ -7,6 +7,7 @@ using System;
 using System.ComponentModel;
 using System.Windows.Forms;
 using Hikari_FAX_Denwa_CTI_Popup_Client;
+using Hikari_FAX_Denwa_CTI_Client;
 using log4net;
 
 namespace Hikari_FAX_Denwa_CTI_Popup_Client

@@ -40,6 +40,7 @@ namespace Hikari_FAX_Denwa_CTI_Popup_Client.Properties {
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         [global::System.Configuration.ApplicationScopedSettingAttribute()]
         [global::System.Configuration.SpecialSettingAttribute(global::System.Configuration.SpecialSetting.ConnectionString)]
+        [global::System.Configuration.DefaultSettingValueAttribute("Data Source=|DataDirectory|\\hd_fax_cti.sdf")]
         public string hd_ctiConnectionString {
             get {
                 return ((string)(this["hd_ctiConnectionString"]));
