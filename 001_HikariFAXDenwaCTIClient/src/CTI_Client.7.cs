@@ -550,7 +550,7 @@ namespace Hikari_FAX_Denwa_CTI_Client
                             //データ同期処理開始
                             if (fwcf == null)
                             {
-                                fwcf = new WCF_Connect();
+                                fwcf = new Hikari_FAX_Denwa_CTI_Popup_Client.WCF_Connect();
                                 fwcf.ShowDialog(this);
                                 fwcf.Close();
                                 fwcf.Dispose();

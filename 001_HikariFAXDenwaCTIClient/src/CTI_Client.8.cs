@@ -886,7 +886,7 @@ namespace Hikari_FAX_Denwa_CTI_Client
                         {
                             if (this.fwcf == null)
                             {
-                                fwcf = new WCF_Connect();
+                                fwcf = new Hikari_FAX_Denwa_CTI_Popup_Client.WCF_Connect();
 
                                 fwcf.ShowDialog(this);
 

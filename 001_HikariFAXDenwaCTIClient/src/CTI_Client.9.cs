@@ -171,7 +171,7 @@ namespace Hikari_FAX_Denwa_CTI_Client
                 // to null after the modal dialog closes.
                 if (fwcf == null)
                 {
-                    fwcf = new WCF_Connect();
+                    fwcf = new Hikari_FAX_Denwa_CTI_Popup_Client.WCF_Connect();
                     fwcf.ShowDialog(this);
                     fwcf.Close();
                     fwcf.Dispose();

@@ -40,7 +40,7 @@ namespace Hikari_FAX_Denwa_CTI_Client
         License fl;
         TyakushinRireki ft;
         MailRireki fm;
-        public WCF_Connect fwcf;
+        public Hikari_FAX_Denwa_CTI_Popup_Client.WCF_Connect fwcf;
         FaxRireki fx;
         m2f_Rireki fm2f;
         Wizrad_CSV fie;

@@ -40,7 +40,7 @@ namespace Hikari_FAX_Denwa_CTI_Client
                     {
                         if (((CTI_Client)Owner).fwcf == null)
                         {
-                            ((CTI_Client)Owner).fwcf = new WCF_Connect();
+                            ((CTI_Client)Owner).fwcf = new Hikari_FAX_Denwa_CTI_Popup_Client.WCF_Connect();
                             ((CTI_Client)Owner).fwcf.ShowDialog(Owner);
                             ((CTI_Client)Owner).fwcf.Close();
                             ((CTI_Client)Owner).fwcf.Dispose();

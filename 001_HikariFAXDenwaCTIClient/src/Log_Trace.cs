@@ -11,6 +11,8 @@ namespace Hikari_FAX_Denwa_CTI_Client
 {
     public partial class Log_Trace : Form
     {
+        // 一覧するログの種類（ファイル名の先頭）。Log_Sysytem / Log_Data が差し替える
+        protected string log_kind = "Trace_";
 
         public Log_Trace()
         {
@@ -50,7 +52,7 @@ namespace Hikari_FAX_Denwa_CTI_Client
                 string logPath = System.Environment.GetFolderPath(System.Environment.SpecialFolder.ApplicationData) + "\\EVNENIA.JP\\ひかりFAX電話CTIクライアント\\Logs";
                 if (System.IO.Directory.Exists(logPath))
                 {
-                    IEnumerable<string> list = System.IO.Directory.EnumerateFiles(logPath, "Trace_*", SearchOption.TopDirectoryOnly);
+                    IEnumerable<string> list = System.IO.Directory.EnumerateFiles(logPath, log_kind + "*", SearchOption.TopDirectoryOnly);
                     //新しい日付のファイルからの表示
                     list = from n in list
                            orderby n.ToString() descending

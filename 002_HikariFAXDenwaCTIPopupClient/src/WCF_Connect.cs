@@ -20,6 +20,7 @@ using log4net.Core;
 using System.Data.SqlServerCe;
 using System.IO.Compression;
 using System.Collections;
+using Hikari_FAX_Denwa_CTI_Client;
 
 namespace Hikari_FAX_Denwa_CTI_Popup_Client
 {
@@ -157,8 +158,8 @@ namespace Hikari_FAX_Denwa_CTI_Popup_Client
             label1.Text = "CTIサーバーに同期するファイルを問い合わせています。";
 
             //同期するファイルの一覧を問い合わせる
-            ((PopMain)this.Owner).fps.textBoxWrite.Text = "[CHK_CTI_FOLDER]";
-            ((PopMain)this.Owner).fps.SendStringData();
+            sock.textBoxWrite.Text = "[CHK_CTI_FOLDER]";
+            sock.SendStringData();
 
         }
 
@@ -1950,7 +1951,7 @@ namespace Hikari_FAX_Denwa_CTI_Popup_Client
                 {
                     label1.Text = "CTIサーバーからファイルをコピーしています。";
                 }));
-                if (string.IsNullOrEmpty(Properties.Settings.Default.ip_addr))
+                if (string.IsNullOrEmpty(svr_addr))
                 {
                     Logs_MessageBox.Show("CTIサーバーアドレスが設定されていません。", "エラー", MessageBoxButtons.OK, MessageBoxIcon.Warning);
                     return;
@@ -1958,23 +1959,23 @@ namespace Hikari_FAX_Denwa_CTI_Popup_Client
 
                 Cursor.Current = Cursors.WaitCursor;
 
-                EndpointAddress address = new EndpointAddress("http://" + Properties.Settings.Default.ip_addr + ":55315/SmartConnectService_FAX_Library.SmartConnectService_FAXLibrary");
+                EndpointAddress address = new EndpointAddress("http://" + svr_addr + ":55315/SmartConnectService_FAX_Library.SmartConnectService_FAXLibrary");
 
                 System.ServiceModel.BasicHttpBinding binding = new System.ServiceModel.BasicHttpBinding();
                 binding.MaxReceivedMessageSize = 2147483647;
                 binding.SendTimeout = TimeSpan.Parse("00:10:00");
                 binding.TransferMode = TransferMode.Streamed;
 
-                var channel = ChannelFactory<SmartConnectServiceReference.ISmartConnectService_FAXLibraryChannel>.CreateChannel(binding, address);
+                var channel = ChannelFactory<Hikari_FAX_Denwa_CTI_Client.SmartConnectServiceReference.ISmartConnectService_FAXLibraryChannel>.CreateChannel(binding, address);
 
                 string document_path = "";
 
-                SmartConnectServiceReference.ItemInfo itemInfo = channel.GetItem();
+                Hikari_FAX_Denwa_CTI_Client.SmartConnectServiceReference.ItemInfo itemInfo = channel.GetItem();
 
                 document_path = itemInfo.MyDocument;
 
                 //コピー元パス
-                string cti_path = ((PopMain)this.Owner).fps.receive_jsondata;
+                string cti_path = sock.receive_jsondata;
 
                 if (!string.IsNullOrEmpty(cti_path))
                 {
