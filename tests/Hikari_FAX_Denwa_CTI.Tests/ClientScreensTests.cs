@@ -19,13 +19,13 @@ namespace Hikari_FAX_Denwa_CTI.Tests
         [Fact]
         public void Version_shows_the_program_version()
         {
-            OnUi(() =>
+            Ui.OnUi(() =>
             {
                 using (var f = new version_info())
                 {
                     f.Show();
-                    Assert.Contains(Application.ProductVersion, ((Label)Field(f, "lbl_version")).Text);
-                    Assert.Equal("ひかりFAX電話CTIクライアント", ((Label)Field(f, "lbl_name")).Text);
+                    Assert.Contains(Application.ProductVersion, ((Label)Ui.Field(f, "lbl_version")).Text);
+                    Assert.Equal("ひかりFAX電話CTIクライアント", ((Label)Ui.Field(f, "lbl_name")).Text);
                 }
             });
         }
@@ -44,7 +44,7 @@ namespace Hikari_FAX_Denwa_CTI.Tests
             Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", cfg);
             try
             {
-                OnUi(() =>
+                Ui.OnUi(() =>
                 {
                     using (var d = new Log_Data())
                     {
@@ -57,8 +57,8 @@ namespace Hikari_FAX_Denwa_CTI.Tests
                     {
                         s.Show();
                         Assert.Equal(new[] { "Error_20200103.log", "Error_20200102.log", "Error_20200101.log" }, Names(s));
-                        ((ListBox)Field(s, "lst_log_fname")).SelectedIndex = 1;
-                        Assert.Contains("Error_20200102 のログ", ((TextBox)Field(s, "txt_log")).Text);
+                        ((ListBox)Ui.Field(s, "lst_log_fname")).SelectedIndex = 1;
+                        Assert.Contains("Error_20200102 のログ", ((TextBox)Ui.Field(s, "txt_log")).Text);
 
                         //クリア (確認ダイアログの後の処理) と リスト更新
                         typeof(Log_Trace).GetMethod("flie_list_delete", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(s, null);
@@ -82,21 +82,20 @@ namespace Hikari_FAX_Denwa_CTI.Tests
             Process svr = Process.Start(new ProcessStartInfo("mono", "\"" + Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "LicenseServer.exe") + "\"")
             { UseShellExecute = false, RedirectStandardOutput = true });
             svr.StandardOutput.ReadLine();
-            var st = (ApplicationSettingsBase)typeof(CTI_Client).Assembly.GetType("Hikari_FAX_Denwa_CTI_Client.Properties.Settings")
-                .GetProperty("Default", BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic).GetValue(null);
+            var st = Ui.Settings(typeof(CTI_Client));
             object tm = st["TM"], nk = st["NK"];
             string empty = null, typed = null;
             try
             {
-                OnUi(() =>
+                Ui.OnUi(() =>
                 {
                     using (var f = new License())
                     {
                         f.Show();
-                        var touroku = (Button)Field(f, "btn_touroku");
-                        empty = Answer(touroku.PerformClick);
-                        ((TextBox)Field(f, "txt_license_key")).Text = "ABCD-1234";
-                        typed = Answer(touroku.PerformClick);
+                        var touroku = (Button)Ui.Field(f, "btn_touroku");
+                        empty = Ui.Answer(touroku.PerformClick).Single();
+                        ((TextBox)Ui.Field(f, "txt_license_key")).Text = "ABCD-1234";
+                        typed = Ui.Answer(touroku.PerformClick).Single();
                     }
                 });
             }
@@ -112,47 +111,10 @@ namespace Hikari_FAX_Denwa_CTI.Tests
 
         static string[] Names(Log_Trace f)
         {
-            return ((ListBox)Field(f, "lst_log_fname")).Items.Cast<object>().Select(o => o.ToString()).ToArray();
+            return ((ListBox)Ui.Field(f, "lst_log_fname")).Items.Cast<object>().Select(o => o.ToString()).ToArray();
         }
 
-        //操作が出したメッセージボックスの「キャプション|本文」を控えて閉じる (本文は Mono の MessageBoxForm.msgbox_text)
-        static string Answer(Action act)
-        {
-            string seen = null;
-            var t = new System.Windows.Forms.Timer { Interval = 200 };
-            t.Tick += (s, e) =>
-            {
-                foreach (Form m in Application.OpenForms.Cast<Form>().Where(m => m.GetType().Name == "MessageBoxForm").ToArray())
-                {
-                    t.Stop();
-                    seen = m.Text + "|" + Field(m, "msgbox_text");
-                    m.Close();
-                }
-            };
-            t.Start();
-            act();
-            t.Dispose();
-            return seen;
-        }
 
-        static object Field(object o, string name)
-        {
-            for (Type t = o.GetType(); t != null; t = t.BaseType)
-            {
-                FieldInfo f = t.GetField(name, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
-                if (f != null) return f.GetValue(o);
-            }
-            throw new MissingFieldException(o.GetType().Name, name);
-        }
 
-        static void OnUi(Action act)
-        {
-            Exception error = null;
-            var ui = new Thread(() => { try { act(); } catch (Exception ex) { error = ex; } });
-            ui.SetApartmentState(ApartmentState.STA);
-            ui.Start();
-            ui.Join();
-            if (error != null) ExceptionDispatchInfo.Capture(error).Throw();
-        }
     }
 }

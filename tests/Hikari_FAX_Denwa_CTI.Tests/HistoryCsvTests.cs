@@ -26,31 +26,31 @@ namespace Hikari_FAX_Denwa_CTI.Tests
                     $"INSERT INTO tyakushin_rireki (taiou_bi, tel_no, jikyoku_tel_no, youto, id) VALUES ('{new DateTime(2024, 1, 1).AddMinutes(i):yyyy/MM/dd HH:mm:ss}', '0311112222', '0500000000', '代表', 1);")),
                 "INSERT INTO tyakushin_rireki (taiou_bi, tel_no, jikyoku_tel_no, youto, id) VALUES ('2024/02/01 09:00:00', '09099998888', '0500000000', '未登録', NULL)");
             string seen = null;
-            OnUi(() =>
+            Ui.OnUi(() =>
             {
                 using (var f = new TyakushinRireki())
                 {
                     f.Show();
-                    var dgv = (DataGridView)Field(f, "dgv_ichiran");
-                    var kensu = (ToolStripStatusLabel)Field(f, "tssl_hyouji_kensu");
-                    ((RadioButton)Field(f, "rbtn_top100")).PerformClick();
+                    var dgv = (DataGridView)Ui.Field(f, "dgv_ichiran");
+                    var kensu = (ToolStripStatusLabel)Ui.Field(f, "tssl_hyouji_kensu");
+                    ((RadioButton)Ui.Field(f, "rbtn_top100")).PerformClick();
                     Assert.Equal(100, dgv.RowCount);
                     Assert.Equal("表示件数: 100件", kensu.Text);
                     Assert.Equal("2024/02/01 09:00:00", dgv.Rows[0].Cells["着信日時"].Value);
                     Assert.Equal("", dgv.Rows[0].Cells["会社名"].Value.ToString());
                     Assert.Equal("山田商事", dgv.Rows[1].Cells["会社名"].Value);
                     Assert.Equal("山田太郎", dgv.Rows[1].Cells["担当者名"].Value);
-                    ((RadioButton)Field(f, "rbtn_all")).PerformClick();
+                    ((RadioButton)Ui.Field(f, "rbtn_all")).PerformClick();
                     Assert.Equal("表示件数: 121件", kensu.Text);
 
                     //全履歴削除: 確認と完了のメッセージに OK で答える
-                    seen = Answer(((Button)Field(f, "btn_del_rireki")).PerformClick);
+                    seen = string.Join("|", Ui.Answer(((Button)Ui.Field(f, "btn_del_rireki")).PerformClick).Select(m => m.Split('|')[1]));
                     Assert.Equal(0, dgv.RowCount);
                     Assert.Equal("表示件数: 0件", kensu.Text);
                 }
             });
             Assert.Equal("すべての着信履歴を削除しますか？|削除しました。", seen);
-            Assert.Equal(0, Convert.ToInt32(Scalar(db, "SELECT COUNT(*) FROM tyakushin_rireki")));
+            Assert.Equal(0, Convert.ToInt32(Ui.Sql("Data Source=" + db, "SELECT COUNT(*) FROM tyakushin_rireki")));
         }
 
         [Fact]
@@ -63,7 +63,7 @@ namespace Hikari_FAX_Denwa_CTI.Tests
             Encoding sjis = Encoding.GetEncoding("shift_jis");
 
             //エクスポート
-            Wizard(true, csv, f => Assert.Equal("顧客データ 2 件をエクスポートしました。", ((TextBox)Field(f, "txt_syorijyokyou")).Text));
+            Wizard(true, csv, f => Assert.Equal("顧客データ 2 件をエクスポートしました。", ((TextBox)Ui.Field(f, "txt_syorijyokyou")).Text));
             string[] lines = File.ReadAllLines(csv, sjis);
             Assert.StartsWith("id,name,name_kana,", lines[0]);
             Assert.Contains("\"佐藤工業\"", lines[2]);
@@ -71,45 +71,45 @@ namespace Hikari_FAX_Denwa_CTI.Tests
             //編集したファイルのインポート: 2 を更新、3 を追加
             File.WriteAllText(csv, lines[0] + "\r\n" + lines[1] + "\r\n" + lines[2].Replace("佐藤工業", "佐藤工業株式会社") + "\r\n"
                 + lines[2].Replace("\"2\"", "\"3\"").Replace("佐藤花子", "鈴木, \"\"一郎\"\"") + "\r\n", sjis);
-            Wizard(false, csv, f => Assert.Equal("顧客データをインポートしました。\r\n\r\n追加: 1 件\r\n更新: 2 件", ((TextBox)Field(f, "txt_syorijyokyou")).Text));
-            Assert.Equal("佐藤工業株式会社", Scalar(db, "SELECT corp_name FROM m_kokyaku WHERE id = 2"));
-            Assert.Equal("鈴木, \"一郎\"", Scalar(db, "SELECT name FROM m_kokyaku WHERE id = 3"));
-            Assert.Equal(3, Convert.ToInt32(Scalar(db, "SELECT COUNT(*) FROM m_kokyaku")));
+            Wizard(false, csv, f => Assert.Equal("顧客データをインポートしました。\r\n\r\n追加: 1 件\r\n更新: 2 件", ((TextBox)Ui.Field(f, "txt_syorijyokyou")).Text));
+            Assert.Equal("佐藤工業株式会社", Ui.Sql("Data Source=" + db, "SELECT corp_name FROM m_kokyaku WHERE id = 2"));
+            Assert.Equal("鈴木, \"一郎\"", Ui.Sql("Data Source=" + db, "SELECT name FROM m_kokyaku WHERE id = 3"));
+            Assert.Equal(3, Convert.ToInt32(Ui.Sql("Data Source=" + db, "SELECT COUNT(*) FROM m_kokyaku")));
 
             //項目名の違うファイルは、ファイル指定の時点で断られる
             File.WriteAllText(csv, "id,name,company\r\n\"1\",\"x\",\"y\"\r\n", sjis);
             string seen = null;
-            OnUi(() =>
+            Ui.OnUi(() =>
             {
                 using (var f = new Wizrad_CSV())
                 {
                     f.Show();
-                    ((RadioButton)Field(f, "rbtn_import")).Checked = true;
-                    ((Button)Field(f, "btn_next")).PerformClick();
-                    seen = Answer(() => ((TextBox)Field(f, "txt_file_path")).Text = csv);
-                    Assert.Equal("", ((TextBox)Field(f, "txt_file_path")).Text);
-                    Assert.False(((Button)Field(f, "btn_next")).Enabled);
+                    ((RadioButton)Ui.Field(f, "rbtn_import")).Checked = true;
+                    ((Button)Ui.Field(f, "btn_next")).PerformClick();
+                    seen = string.Join("|", Ui.Answer(() => ((TextBox)Ui.Field(f, "txt_file_path")).Text = csv));
+                    Assert.Equal("", ((TextBox)Ui.Field(f, "txt_file_path")).Text);
+                    Assert.False(((Button)Ui.Field(f, "btn_next")).Enabled);
                 }
             });
             Assert.Contains("1行目の項目名が違います", seen);
-            Assert.Equal("佐藤花子", Scalar(db, "SELECT name FROM m_kokyaku WHERE id = 2"));
+            Assert.Equal("佐藤花子", Ui.Sql("Data Source=" + db, "SELECT name FROM m_kokyaku WHERE id = 2"));
             File.Delete(csv);
         }
 
         //ウイザードを 処理選択 → ファイル指定 → 実行 (確認に OK) と進める
         static void Wizard(bool export, string csv, Action<Wizrad_CSV> check)
         {
-            OnUi(() =>
+            Ui.OnUi(() =>
             {
                 using (var f = new Wizrad_CSV())
                 {
                     f.Show();
-                    ((RadioButton)Field(f, export ? "rbtn_export" : "rbtn_import")).Checked = true;
-                    var next = (Button)Field(f, "btn_next");
+                    ((RadioButton)Ui.Field(f, export ? "rbtn_export" : "rbtn_import")).Checked = true;
+                    var next = (Button)Ui.Field(f, "btn_next");
                     next.PerformClick();
-                    ((TextBox)Field(f, "txt_file_path")).Text = csv;
+                    ((TextBox)Ui.Field(f, "txt_file_path")).Text = csv;
                     Assert.True(next.Enabled);
-                    Answer(next.PerformClick);
+                    Ui.Answer(next.PerformClick);
                     check(f);
                 }
             });
@@ -118,66 +118,10 @@ namespace Hikari_FAX_Denwa_CTI.Tests
         //設定 App_Data を、空のDBのコピーに指定の行を入れたものに向ける
         static string NewDb(params string[] sql)
         {
-            string db = Path.Combine(Path.GetTempPath(), "hist_" + Guid.NewGuid().ToString("N") + ".sdf");
-            File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "hd_fax_cti.sdf"), db);
-            using (var cn = new SqlCeConnection("Data Source=" + db))
-            {
-                cn.Open();
-                foreach (string s in sql.SelectMany(x => x.Split(new[] { ";" }, StringSplitOptions.RemoveEmptyEntries)))
-                    new SqlCeCommand(s, cn).ExecuteNonQuery();
-            }
-            var st = (ApplicationSettingsBase)typeof(CTI_Client).Assembly.GetType("Hikari_FAX_Denwa_CTI_Client.Properties.Settings")
-                .GetProperty("Default", BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic).GetValue(null);
-            st["App_Data"] = "Data Source=" + db;
-            return db;
-        }
-
-        static object Scalar(string db, string sql)
-        {
-            using (var cn = new SqlCeConnection("Data Source=" + db))
-            {
-                cn.Open();
-                return new SqlCeCommand(sql, cn).ExecuteScalar();
-            }
-        }
-
-        //操作が出したメッセージボックスの本文を「|」でつないで控え、OK で閉じる (本文は Mono の MessageBoxForm.msgbox_text)
-        static string Answer(Action act)
-        {
-            string seen = null;
-            var t = new System.Windows.Forms.Timer { Interval = 200 };
-            t.Tick += (s, e) =>
-            {
-                foreach (Form m in Application.OpenForms.Cast<Form>().Where(m => m.GetType().Name == "MessageBoxForm").ToArray())
-                {
-                    seen = (seen == null ? "" : seen + "|") + Field(m, "msgbox_text");
-                    m.DialogResult = DialogResult.OK;
-                }
-            };
-            t.Start();
-            act();
-            t.Dispose();
-            return seen;
-        }
-
-        static object Field(object o, string name)
-        {
-            for (Type t = o.GetType(); t != null; t = t.BaseType)
-            {
-                FieldInfo f = t.GetField(name, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
-                if (f != null) return f.GetValue(o);
-            }
-            throw new MissingFieldException(o.GetType().Name, name);
-        }
-
-        static void OnUi(Action act)
-        {
-            Exception error = null;
-            var ui = new Thread(() => { try { act(); } catch (Exception ex) { error = ex; } });
-            ui.SetApartmentState(ApartmentState.STA);
-            ui.Start();
-            ui.Join();
-            if (error != null) ExceptionDispatchInfo.Capture(error).Throw();
+            string cn = Ui.FreshDatabase();
+            foreach (string s in sql.SelectMany(x => x.Split(new[] { ";" }, StringSplitOptions.RemoveEmptyEntries))) Ui.Sql(cn, s);
+            Ui.Settings(typeof(CTI_Client))["App_Data"] = cn;
+            return cn.Substring("Data Source=".Length);
         }
     }
 }
