@@ -76,18 +76,8 @@ namespace Hikari_FAX_Denwa_CTI.Tests
             //着信通知メールは通知先なしでも送信サーバーを読む: 設定画面で入れるサーバーを入れておく
             Ui.Sql(db, "UPDATE setting SET SendSvr_Addr = '127.0.0.1', SendSvr_Port = '25' WHERE id = '01'");
 
-            MethodInfo main = typeof(PopMain).Assembly.EntryPoint;
-            var ui = new Thread(() => main.Invoke(null, new object[] { new[] { "2024-01-31T09:15:00", "0312345678", "sip:0312345678@127.0.0.1", "0501234567", "sip:0501234567@127.0.0.1" } }));
-            ui.SetApartmentState(ApartmentState.STA);
-            ui.IsBackground = true;
-            ui.Start();
-
-            PopMain pop = null;
-            for (int i = 0; i < 300 && pop == null; i++)
-            {
-                Thread.Sleep(100);
-                pop = Application.OpenForms.OfType<PopMain>().FirstOrDefault(f => f.IsHandleCreated && f.Visible);
-            }
+            Thread ui;
+            PopMain pop = Ui.StartPopup("0312345678", out ui);
             Assert.NotNull(pop);
             string id = null, name = null;
             Thread.Sleep(2000);

@@ -48,7 +48,8 @@ namespace Hikari_FAX_Denwa_CTI.Tests
                 foreach (Form m in Application.OpenForms.Cast<Form>().Where(m => m.GetType().Name == "MessageBoxForm").ToArray())
                 {
                     seen.Add(m.Text + "|" + Field(m, "msgbox_text"));
-                    m.DialogResult = answer;
+                    //はい/いいえ のボックスには、OK の代わりに「はい」で答える
+                    m.DialogResult = answer == DialogResult.OK && (MessageBoxButtons)Field(m, "msgbox_buttons") == MessageBoxButtons.YesNo ? DialogResult.Yes : answer;
                     m.Close();
                 }
             };
@@ -75,6 +76,23 @@ namespace Hikari_FAX_Denwa_CTI.Tests
                 if (m != null) return m.Invoke(o, args);
             }
             throw new MissingMethodException(o.GetType().Name, name);
+        }
+
+        //ポップアップを着信の引数で起動し (Program.Main を STA スレッドで)、表示された PopMain を返す (出なければ null)
+        public static Hikari_FAX_Denwa_CTI_Popup_Client.PopMain StartPopup(string caller, out Thread ui)
+        {
+            MethodInfo main = typeof(Hikari_FAX_Denwa_CTI_Popup_Client.PopMain).Assembly.EntryPoint;
+            ui = new Thread(() => main.Invoke(null, new object[] { new[] { "2024-01-31T09:15:00", caller, "sip:" + caller + "@127.0.0.1", "0501234567", "sip:0501234567@127.0.0.1" } }));
+            ui.SetApartmentState(ApartmentState.STA);
+            ui.IsBackground = true;
+            ui.Start();
+            Hikari_FAX_Denwa_CTI_Popup_Client.PopMain pop = null;
+            for (int i = 0; i < 300 && pop == null; i++)
+            {
+                Thread.Sleep(100);
+                pop = Application.OpenForms.OfType<Hikari_FAX_Denwa_CTI_Popup_Client.PopMain>().FirstOrDefault(f => f.IsHandleCreated && f.Visible);
+            }
+            return pop;
         }
 
         //STA スレッドで実行し、例外はテストのスレッドへ投げ直す
