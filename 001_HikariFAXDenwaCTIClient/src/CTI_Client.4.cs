@@ -71,7 +71,8 @@ namespace Hikari_FAX_Denwa_CTI_Client
 					// A blocked Read interrupted by closing the socket from another thread throws
 					// with this message; it is treated as a normal stop, so nothing is reported
 					// and StopSock is not queued again.
-					if (ex.Message.IndexOf("WSACancelBlockingCall") >= 0 && ex.Message.IndexOf("呼び出しに割り込まれました") >= 0) {
+					if ((ex.Message.IndexOf("WSACancelBlockingCall") >= 0 && ex.Message.IndexOf("呼び出しに割り込まれました") >= 0)
+						|| (ex.InnerException as SocketException)?.SocketErrorCode == SocketError.Interrupted || ex.InnerException is ThreadAbortException) {
 					} else {
 						// disp_ExceptionError marshals to the UI thread itself, so it can be
 						// called from this background thread.
@@ -325,7 +326,7 @@ namespace Hikari_FAX_Denwa_CTI_Client
 			// Errors are told apart by parts of the exception message, so these branches match
 			// only Japanese system messages; anything else falls to the generic branch. Each
 			// branch uses Invoke so it also works from the receive thread.
-			if (ex.Message.IndexOf("対象のコンピューターによって拒否されたため") >= 0) {
+			if (ex.Message.IndexOf("対象のコンピューターによって拒否されたため") >= 0 || (ex as SocketException)?.SocketErrorCode == SocketError.ConnectionRefused) {
 				this.Invoke(new Action(() => WriteLog("CTIサーバーから接続を拒否されました。")));
 				this.Invoke(new Action(() => Logs_MessageBox.Show("CTIサーバーから接続を拒否されました。", "エラー", MessageBoxButtons.OK, MessageBoxIcon.Error)));
 			//相手方ホストが確認できないエラー

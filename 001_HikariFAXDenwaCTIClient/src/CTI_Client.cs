@@ -296,7 +296,7 @@ namespace Hikari_FAX_Denwa_CTI_Client
         public static void m2f_DownloadFileTo(System.IO.Stream stm,string fileName)
         {
 
-            using (System.IO.FileStream dstFile = new System.IO.FileStream(fileName, System.IO.FileMode.OpenOrCreate, System.IO.FileAccess.Write))
+            using (System.IO.FileStream dstFile = new System.IO.FileStream(fileName, System.IO.FileMode.Create, System.IO.FileAccess.Write))
             {
                 // データを格納する配列
                 byte[] dt = new byte[1024];
@@ -716,7 +716,7 @@ WHERE id = " + sql_atai(id, 1) + @" AND m2f_bi = " + sql_atai(m2f_bi, 1);
         public static void DownloadFileTo(System.IO.Stream stm,string fileName)
         {
 
-            using (System.IO.FileStream dstFile = new System.IO.FileStream(fileName, System.IO.FileMode.OpenOrCreate, System.IO.FileAccess.Write))
+            using (System.IO.FileStream dstFile = new System.IO.FileStream(fileName, System.IO.FileMode.Create, System.IO.FileAccess.Write))
             {
                 // データを格納する配列
                 byte[] dt = new byte[1024];

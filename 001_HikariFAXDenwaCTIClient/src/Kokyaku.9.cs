@@ -157,7 +157,7 @@ namespace Hikari_FAX_Denwa_CTI_Client
                     return;
                 }
 
-                string applicationdatapath = Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData) + @"\AGRIMO.JP\ひかりFAX電話CTIクライアント\";
+                string applicationdatapath = Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData) + @"\EVNENIA.JP\ひかりFAX電話CTIクライアント\";
 
                 string pdfmasterpath = applicationdatapath + "pdf_master_1" + System.IO.Path.GetExtension(ofd.FileName);
 
@@ -273,7 +273,7 @@ namespace Hikari_FAX_Denwa_CTI_Client
                         }
                         else
                         {
-                            string applicationdatapath = Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData) + @"\AGRIMO.JP\ひかりFAX電話CTIクライアント\";
+                            string applicationdatapath = Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData) + @"\EVNENIA.JP\ひかりFAX電話CTIクライアント\";
                             pdf_path = applicationdatapath + System.IO.Path.GetFileName(this.txt_pdf_file_name_1.Text);
                         }
                     }
@@ -344,7 +344,7 @@ namespace Hikari_FAX_Denwa_CTI_Client
                     return;
                 }
 
-                string applicationdatapath = Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData) + @"\AGRIMO.JP\ひかりFAX電話CTIクライアント\";
+                string applicationdatapath = Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData) + @"\EVNENIA.JP\ひかりFAX電話CTIクライアント\";
 
                 string pdfmasterpath = applicationdatapath + "pdf_master_2" + System.IO.Path.GetExtension(ofd.FileName);
 
@@ -461,7 +461,7 @@ namespace Hikari_FAX_Denwa_CTI_Client
                         }
                         else
                         {
-                            string applicationdatapath = Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData) + @"\AGRIMO.JP\ひかりFAX電話CTIクライアント\";
+                            string applicationdatapath = Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData) + @"\EVNENIA.JP\ひかりFAX電話CTIクライアント\";
                             pdf_path = applicationdatapath + System.IO.Path.GetFileName(this.txt_pdf_file_name_2.Text);
                         }
                     }
@@ -534,7 +534,7 @@ namespace Hikari_FAX_Denwa_CTI_Client
                     return;
                 }
 
-                string applicationdatapath = Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData) + @"\AGRIMO.JP\ひかりFAX電話CTIクライアント\";
+                string applicationdatapath = Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData) + @"\EVNENIA.JP\ひかりFAX電話CTIクライアント\";
 
                 string pdfmasterpath = applicationdatapath + "pdf_master_3" + System.IO.Path.GetExtension(ofd.FileName);
 
@@ -653,7 +653,7 @@ namespace Hikari_FAX_Denwa_CTI_Client
                         }
                         else
                         {
-                            string applicationdatapath = Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData) + @"\AGRIMO.JP\ひかりFAX電話CTIクライアント\";
+                            string applicationdatapath = Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData) + @"\EVNENIA.JP\ひかりFAX電話CTIクライアント\";
                             pdf_path = applicationdatapath + System.IO.Path.GetFileName(this.txt_pdf_file_name_3.Text);
                         }
                     }
@@ -724,7 +724,7 @@ namespace Hikari_FAX_Denwa_CTI_Client
                         }
                         else
                         {
-                            string applicationdatapath = Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData) + @"\AGRIMO.JP\ひかりFAX電話CTIクライアント\";
+                            string applicationdatapath = Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData) + @"\EVNENIA.JP\ひかりFAX電話CTIクライアント\";
                             pdf_path = applicationdatapath + System.IO.Path.GetFileName(this.txt_pdf_file_name_1.Text);
                         }
                     }
@@ -774,7 +774,7 @@ namespace Hikari_FAX_Denwa_CTI_Client
                         }
                         else
                         {
-                            string applicationdatapath = Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData) + @"\AGRIMO.JP\ひかりFAX電話CTIクライアント\";
+                            string applicationdatapath = Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData) + @"\EVNENIA.JP\ひかりFAX電話CTIクライアント\";
                             pdf_path = applicationdatapath + System.IO.Path.GetFileName(this.txt_pdf_file_name_2.Text);
                         }
                     }
@@ -824,7 +824,7 @@ namespace Hikari_FAX_Denwa_CTI_Client
                         }
                         else
                         {
-                            string applicationdatapath = Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData) + @"\AGRIMO.JP\ひかりFAX電話CTIクライアント\";
+                            string applicationdatapath = Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData) + @"\EVNENIA.JP\ひかりFAX電話CTIクライアント\";
                             pdf_path = applicationdatapath + System.IO.Path.GetFileName(this.txt_pdf_file_name_3.Text);
                         }
                     }

@@ -354,7 +354,7 @@ namespace Hikari_FAX_Denwa_CTI_Client
                 String local_path = System.Environment.GetFolderPath(System.Environment.SpecialFolder.ApplicationData);
 
                 //バックアップ対象ファイルパス設定
-                String fpath = local_path + @"\AGRIMO.JP\ひかりFAX電話CTIクライアント\hd_fax_cti.sdf";
+                String fpath = local_path + @"\EVNENIA.JP\ひかりFAX電話CTIクライアント\hd_fax_cti.sdf";
                 if (File.Exists(fpath))
                 {
                     File.Copy(fpath, fname, true);//ファイルコピー（同名ファイルがあった場合は上書きする）

@@ -16,6 +16,7 @@ namespace Hikari_FAX_Denwa_CTI.Tests
         static string[] StartClient(string nk, out string db, out string[] menu)
         {
             var st = Ui.Settings(typeof(CTI_Client));
+            st.Reset();
             db = Ui.FreshDatabase();
             st["App_Data"] = db;
             st["NK"] = nk;

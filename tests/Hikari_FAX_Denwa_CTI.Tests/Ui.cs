@@ -45,7 +45,7 @@ namespace Hikari_FAX_Denwa_CTI.Tests
             var t = new System.Windows.Forms.Timer { Interval = 200 };
             t.Tick += (s, e) =>
             {
-                foreach (Form m in Application.OpenForms.Cast<Form>().Where(m => m.GetType().Name == "MessageBoxForm").ToArray())
+                foreach (Form m in Application.OpenForms.Cast<Form>().Where(m => m.GetType().Name == "MessageBoxForm" && !m.InvokeRequired).ToArray())
                 {
                     seen.Add(m.Text + "|" + Field(m, "msgbox_text"));
                     //はい/いいえ のボックスには、OK の代わりに「はい」で答える
@@ -93,6 +93,33 @@ namespace Hikari_FAX_Denwa_CTI.Tests
                 pop = Application.OpenForms.OfType<Hikari_FAX_Denwa_CTI_Popup_Client.PopMain>().FirstOrDefault(f => f.IsHandleCreated && f.Visible);
             }
             return pop;
+        }
+
+        //空いている TCP ポート
+        public static int FreePort()
+        {
+            var l = new System.Net.Sockets.TcpListener(System.Net.IPAddress.Loopback, 0);
+            l.Start();
+            int port = ((System.Net.IPEndPoint)l.LocalEndpoint).Port;
+            l.Stop();
+            return port;
+        }
+
+        //CTIサーバーの代役 (CtiServer.exe) を空きポートとドキュメントフォルダ docs で起動し、クライアント (Settings と作業用 DB db) の接続先をそこにする
+        public static System.Diagnostics.Process StartCtiServer(string docs, string db)
+        {
+            int port = FreePort();
+            var svr = System.Diagnostics.Process.Start(new System.Diagnostics.ProcessStartInfo("mono", "\"" + Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "CtiServer.exe") + "\" --port " + port + " --docs \"" + docs + "\"")
+            { UseShellExecute = false, RedirectStandardInput = true, RedirectStandardOutput = true });
+            Xunit.Assert.StartsWith("CTI server:", svr.StandardOutput.ReadLine());
+            //設定済みの DB (設定が空の DB は初期化されたものとして、起動時に設定を消される)
+            Sql(db, "UPDATE setting SET ip_addr = '127.0.0.1', listen_port = '" + port + "' WHERE id = '01'");
+            var st = Settings(typeof(Hikari_FAX_Denwa_CTI_Client.CTI_Client));
+            st["App_Data"] = db;
+            st["NK"] = "5";
+            st["cti_svr_addr"] = "127.0.0.1";
+            st["listen_port"] = port.ToString();
+            return svr;
         }
 
         //STA スレッドで実行し、例外はテストのスレッドへ投げ直す

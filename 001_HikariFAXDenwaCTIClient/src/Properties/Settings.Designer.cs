@@ -1321,6 +1321,7 @@ namespace Hikari_FAX_Denwa_CTI_Client.Properties {
         
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         [global::System.Configuration.UserScopedSettingAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("100")]
         public int trb_toumeido {
             get {
                 return ((int)(this["trb_toumeido"]));
