@@ -17,6 +17,8 @@ namespace Hikari_FAX_Denwa_CTI.Tests
             var st = Ui.Settings(typeof(CTI_Client));
             st["App_Data"] = db;
             st["NK"] = "5";
+            //メールアカウントは未設定 (他のテストの設定を残さない)
+            st["AccountKbn"] = ""; st["Recv_Poring_Flag"] = "OFF";
             string[] seen = null;
             Ui.OnUi(() =>
             {
