@@ -721,7 +721,7 @@ namespace Hikari_FAX_Denwa_CTI_Popup_Client
                     string kenmei = "";
                     string honbun = "";
 
-                    if (Properties.Settings.Default.chk_mail_tsuuchi_houhou == "1")
+                    if (Properties.Settings.Default.Toast_tuuchi == "1")
                     {
                         kenmei = Properties.Settings.Default.Toast_Title;
                         honbun = dt.ToString("yyyy年MM月dd日 HH時mm分ss秒")
@@ -800,7 +800,7 @@ namespace Hikari_FAX_Denwa_CTI_Popup_Client
                     notifyIcon1.BalloonTipText = honbun;
                     notifyIcon1.BalloonTipIcon = ToolTipIcon.Info;
                     notifyIcon1.Visible = true;
-                    notifyIcon1.ShowBalloonTip(tByou);
+                    notifyIcon1.ShowBalloonTip(tByou * 1000);
                 }
 
                 Cursor.Current = Cursors.Default;
