@@ -255,7 +255,7 @@ namespace Hikari_FAX_Denwa_CTI_Popup_Client
                 ofd.CheckPathExists = true;
                 ofd.RestoreDirectory = true;
                 if (ofd.ShowDialog() != DialogResult.OK) { ofd.Dispose(); System.Windows.Forms.Cursor.Current = System.Windows.Forms.Cursors.Default; return; }
-                string mydocument = System.Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData) + @"\AGRIMO.JP\ひかりFAX電話CTIクライアント\";
+                string mydocument = System.Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData) + @"\EVNENIA.JP\ひかりFAX電話CTIクライアント\";
                 string filename = mydocument + "pdf_master_1" + System.IO.Path.GetExtension(ofd.FileName);
                 System.IO.File.Copy(ofd.FileName, filename, true);
                 ofd.Dispose();
@@ -316,7 +316,7 @@ namespace Hikari_FAX_Denwa_CTI_Popup_Client
                         { filename = pdf_path + System.IO.Path.GetFileName(txt_pdf_file_name_1.Text); }
                         else
                         {
-                            string mydocument2 = System.Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData) + @"\AGRIMO.JP\ひかりFAX電話CTIクライアント\";
+                            string mydocument2 = System.Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData) + @"\EVNENIA.JP\ひかりFAX電話CTIクライアント\";
                             filename = mydocument2 + System.IO.Path.GetFileName(txt_pdf_file_name_1.Text);
                         }
                     }
@@ -353,7 +353,7 @@ namespace Hikari_FAX_Denwa_CTI_Popup_Client
                 ofd.CheckPathExists = true;
                 ofd.RestoreDirectory = true;
                 if (ofd.ShowDialog() != DialogResult.OK) { ofd.Dispose(); System.Windows.Forms.Cursor.Current = System.Windows.Forms.Cursors.Default; return; }
-                string mydocument = System.Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData) + @"\AGRIMO.JP\ひかりFAX電話CTIクライアント\";
+                string mydocument = System.Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData) + @"\EVNENIA.JP\ひかりFAX電話CTIクライアント\";
                 string filename = mydocument + "pdf_master_2" + System.IO.Path.GetExtension(ofd.FileName);
                 System.IO.File.Copy(ofd.FileName, filename, true);
                 ofd.Dispose();
@@ -414,7 +414,7 @@ namespace Hikari_FAX_Denwa_CTI_Popup_Client
                         { filename = pdf_path + System.IO.Path.GetFileName(txt_pdf_file_name_2.Text); }
                         else
                         {
-                            string mydocument2 = System.Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData) + @"\AGRIMO.JP\ひかりFAX電話CTIクライアント\";
+                            string mydocument2 = System.Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData) + @"\EVNENIA.JP\ひかりFAX電話CTIクライアント\";
                             filename = mydocument2 + System.IO.Path.GetFileName(txt_pdf_file_name_2.Text);
                         }
                     }
@@ -451,7 +451,7 @@ namespace Hikari_FAX_Denwa_CTI_Popup_Client
                 ofd.CheckPathExists = true;
                 ofd.RestoreDirectory = true;
                 if (ofd.ShowDialog() != DialogResult.OK) { ofd.Dispose(); System.Windows.Forms.Cursor.Current = System.Windows.Forms.Cursors.Default; return; }
-                string mydocument = System.Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData) + @"\AGRIMO.JP\ひかりFAX電話CTIクライアント\";
+                string mydocument = System.Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData) + @"\EVNENIA.JP\ひかりFAX電話CTIクライアント\";
                 string filename = mydocument + "pdf_master_3" + System.IO.Path.GetExtension(ofd.FileName);
                 System.IO.File.Copy(ofd.FileName, filename, true);
                 ofd.Dispose();
@@ -512,7 +512,7 @@ namespace Hikari_FAX_Denwa_CTI_Popup_Client
                         { filename = pdf_path + System.IO.Path.GetFileName(txt_pdf_file_name_3.Text); }
                         else
                         {
-                            string mydocument2 = System.Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData) + @"\AGRIMO.JP\ひかりFAX電話CTIクライアント\";
+                            string mydocument2 = System.Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData) + @"\EVNENIA.JP\ひかりFAX電話CTIクライアント\";
                             filename = mydocument2 + System.IO.Path.GetFileName(txt_pdf_file_name_3.Text);
                         }
                     }

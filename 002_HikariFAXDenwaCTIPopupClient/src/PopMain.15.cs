@@ -32,7 +32,7 @@ namespace Hikari_FAX_Denwa_CTI_Popup_Client
                         }
                         else
                         {
-                            string Hikari_FAX_Denwa_CTI_Client_Application_Data = Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData) + @"\AGRIMO.JP\ひかりFAX電話CTIクライアント\";
+                            string Hikari_FAX_Denwa_CTI_Client_Application_Data = Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData) + @"\EVNENIA.JP\ひかりFAX電話CTIクライアント\";
                             imgstr = Hikari_FAX_Denwa_CTI_Client_Application_Data + Path.GetFileName(txt_pdf_file_name_1.Text);
                         }
                     }
@@ -68,7 +68,7 @@ namespace Hikari_FAX_Denwa_CTI_Popup_Client
                         }
                         else
                         {
-                            string Hikari_FAX_Denwa_CTI_Client_Application_Data = Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData) + @"\AGRIMO.JP\ひかりFAX電話CTIクライアント\";
+                            string Hikari_FAX_Denwa_CTI_Client_Application_Data = Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData) + @"\EVNENIA.JP\ひかりFAX電話CTIクライアント\";
                             imgstr = Hikari_FAX_Denwa_CTI_Client_Application_Data + Path.GetFileName(txt_pdf_file_name_2.Text);
                         }
                     }
@@ -104,7 +104,7 @@ namespace Hikari_FAX_Denwa_CTI_Popup_Client
                         }
                         else
                         {
-                            string Hikari_FAX_Denwa_CTI_Client_Application_Data = Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData) + @"\AGRIMO.JP\ひかりFAX電話CTIクライアント\";
+                            string Hikari_FAX_Denwa_CTI_Client_Application_Data = Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData) + @"\EVNENIA.JP\ひかりFAX電話CTIクライアント\";
                             imgstr = Hikari_FAX_Denwa_CTI_Client_Application_Data + Path.GetFileName(txt_pdf_file_name_3.Text);
                         }
                     }

@@ -413,6 +413,8 @@ using (var cnn = new System.Data.SqlServerCe.SqlCeConnection(Hikari_FAX_Denwa_CT
                 if (d_timer - t_count < 0)
                 {
                     Close();
+                    //黒フォームの ShowDialog 中 (表示方法 3/4) は無効なこのフォームの Close を Mono は無視する: 黒フォームを閉じて次の Tick で閉じる
+                    if (bform != null && bform.Visible) bform.Close();
                 }
 
                 btn_nokori.Text = "残り" + (d_timer - t_count).ToString() + "秒で表示が消えます。　　ここをクリックすると停止します。";

@@ -754,7 +754,7 @@ namespace Hikari_FAX_Denwa_CTI_Popup_Client
 
                 // サーバー処理
                 // ローカルデータベースのロールバージョンを強制的にサーバーのロールバージョンにする
-                bool ret_copy_rowversion = copy_rowversion_from_server_to_local_for_koyaku_db(txt_id.Text);
+                bool ret_copy_rowversion = Properties.Settings.Default.cmb_douki_kokyaku != "同期する" || copy_rowversion_from_server_to_local_for_koyaku_db(txt_id.Text); //同期するときだけ (クライアントの顧客情報登録と同じ)
                 if (!ret_copy_rowversion)
                 {
                     Cursor.Current = Cursors.Default;

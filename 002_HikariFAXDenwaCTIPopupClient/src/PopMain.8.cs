@@ -210,7 +210,7 @@ namespace Hikari_FAX_Denwa_CTI_Popup_Client
                 dialog.RestoreDirectory = true;
                 if (dialog.ShowDialog() == DialogResult.OK)
                 {
-                    string mydocumentsfolder = Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData) + @"\AGRIMO.JP\ひかりFAX電話CTIクライアント\";
+                    string mydocumentsfolder = Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData) + @"\EVNENIA.JP\ひかりFAX電話CTIクライアント\";
 
                     string gazoupath = mydocumentsfolder + "temp_master_1" + Path.GetExtension(dialog.FileName);
 
@@ -389,7 +389,7 @@ namespace Hikari_FAX_Denwa_CTI_Popup_Client
                 dialog.RestoreDirectory = true;
                 if (dialog.ShowDialog() == DialogResult.OK)
                 {
-                    string mydocumentsfolder = Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData) + @"\AGRIMO.JP\ひかりFAX電話CTIクライアント\";
+                    string mydocumentsfolder = Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData) + @"\EVNENIA.JP\ひかりFAX電話CTIクライアント\";
 
                     string gazoupath = mydocumentsfolder + "temp_master_2" + Path.GetExtension(dialog.FileName);
 
@@ -568,7 +568,7 @@ namespace Hikari_FAX_Denwa_CTI_Popup_Client
                 dialog.RestoreDirectory = true;
                 if (dialog.ShowDialog() == DialogResult.OK)
                 {
-                    string mydocumentsfolder = Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData) + @"\AGRIMO.JP\ひかりFAX電話CTIクライアント\";
+                    string mydocumentsfolder = Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData) + @"\EVNENIA.JP\ひかりFAX電話CTIクライアント\";
 
                     string gazoupath = mydocumentsfolder + "temp_master_3" + Path.GetExtension(dialog.FileName);
 
@@ -734,7 +734,7 @@ namespace Hikari_FAX_Denwa_CTI_Popup_Client
                     }
                 }
 
-                string mydocumentsfolder = Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData) + @"\AGRIMO.JP\ひかりFAX電話CTIクライアント\";
+                string mydocumentsfolder = Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData) + @"\EVNENIA.JP\ひかりFAX電話CTIクライアント\";
 
                 string gazoupath = mydocumentsfolder + "tegaki_master_1.bmp";
 
@@ -801,7 +801,7 @@ namespace Hikari_FAX_Denwa_CTI_Popup_Client
                         // 通常の場合
                         else
                         {
-                            string mydocumentsfolder_2 = Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData) + @"\AGRIMO.JP\ひかりFAX電話CTIクライアント\";
+                            string mydocumentsfolder_2 = Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData) + @"\EVNENIA.JP\ひかりFAX電話CTIクライアント\";
 
                             gazoupath = mydocumentsfolder_2 + Path.GetFileName(txt_file_name_1.Text);
                         }
@@ -851,7 +851,7 @@ namespace Hikari_FAX_Denwa_CTI_Popup_Client
                         // 通常の場合
                         else
                         {
-                            string mydocumentsfolder_2 = Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData) + @"\AGRIMO.JP\ひかりFAX電話CTIクライアント\";
+                            string mydocumentsfolder_2 = Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData) + @"\EVNENIA.JP\ひかりFAX電話CTIクライアント\";
 
                             gazoupath = mydocumentsfolder_2 + Path.GetFileName(txt_file_name_2.Text);
                         }
@@ -901,7 +901,7 @@ namespace Hikari_FAX_Denwa_CTI_Popup_Client
                         // 通常の場合
                         else
                         {
-                            string mydocumentsfolder_2 = Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData) + @"\AGRIMO.JP\ひかりFAX電話CTIクライアント\";
+                            string mydocumentsfolder_2 = Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData) + @"\EVNENIA.JP\ひかりFAX電話CTIクライアント\";
 
                             gazoupath = mydocumentsfolder_2 + Path.GetFileName(txt_file_name_3.Text);
                         }
@@ -952,7 +952,7 @@ namespace Hikari_FAX_Denwa_CTI_Popup_Client
                         // 通常の場合
                         else
                         {
-                            string mydocumentsfolder_2 = Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData) + @"\AGRIMO.JP\ひかりFAX電話CTIクライアント\";
+                            string mydocumentsfolder_2 = Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData) + @"\EVNENIA.JP\ひかりFAX電話CTIクライアント\";
 
                             gazoupath = mydocumentsfolder_2 + Path.GetFileName(txt_tegaki_file_name_1.Text);
                         }

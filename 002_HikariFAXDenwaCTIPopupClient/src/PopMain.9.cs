@@ -131,7 +131,7 @@ namespace Hikari_FAX_Denwa_CTI_Popup_Client
                 }
 
                 string sPersonalFolder = System.Environment.GetFolderPath(System.Environment.SpecialFolder.ApplicationData);
-                string folder_path = sPersonalFolder + @"\AGRIMO.JP\ひかりFAX電話CTIクライアント\";
+                string folder_path = sPersonalFolder + @"\EVNENIA.JP\ひかりFAX電話CTIクライアント\";
 
                 string tegaki_master2_path = folder_path + @"tegaki_master_2.bmp";
                 System.IO.File.Copy("tegaki_master.bmp", tegaki_master2_path, true);
@@ -269,7 +269,7 @@ namespace Hikari_FAX_Denwa_CTI_Popup_Client
                 }
 
                 string sPersonalFolder = System.Environment.GetFolderPath(System.Environment.SpecialFolder.ApplicationData);
-                string folder_path = sPersonalFolder + @"\AGRIMO.JP\ひかりFAX電話CTIクライアント\";
+                string folder_path = sPersonalFolder + @"\EVNENIA.JP\ひかりFAX電話CTIクライアント\";
 
                 string tegaki_master3_path = folder_path + @"tegaki_master_3.bmp";
                 System.IO.File.Copy("tegaki_master.bmp", tegaki_master3_path, true);
@@ -417,7 +417,7 @@ namespace Hikari_FAX_Denwa_CTI_Popup_Client
                         else
                         {
                             string sPersonalFolder3 = System.Environment.GetFolderPath(System.Environment.SpecialFolder.ApplicationData);
-                            string folder_path3 = sPersonalFolder3 + @"\AGRIMO.JP\ひかりFAX電話CTIクライアント\";   // テンポラリフォルダ
+                            string folder_path3 = sPersonalFolder3 + @"\EVNENIA.JP\ひかりFAX電話CTIクライアント\";   // テンポラリフォルダ
 
                             temp_file_name = folder_path3 + Path.GetFileName(txt_tegaki_file_name_2.Text);
                         }
@@ -471,7 +471,7 @@ namespace Hikari_FAX_Denwa_CTI_Popup_Client
                         else
                         {
                             string sPersonalFolder3 = System.Environment.GetFolderPath(System.Environment.SpecialFolder.ApplicationData);
-                            string folder_path3 = sPersonalFolder3 + @"\AGRIMO.JP\ひかりFAX電話CTIクライアント\";   // テンポラリフォルダ                           
+                            string folder_path3 = sPersonalFolder3 + @"\EVNENIA.JP\ひかりFAX電話CTIクライアント\";   // テンポラリフォルダ                           
 
                             temp_file_name = folder_path3 + Path.GetFileName(txt_tegaki_file_name_3.Text);
                         }

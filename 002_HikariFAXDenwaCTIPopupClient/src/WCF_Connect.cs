@@ -1932,7 +1932,7 @@ namespace Hikari_FAX_Denwa_CTI_Popup_Client
         /* パスが指定フォルダの配下にあるか */
         private static bool is_in_folder(string path, string folder)
         {
-            string full_folder = Path.GetFullPath(folder).TrimEnd('\\') + "\\";
+            string full_folder = Path.GetFullPath(folder.TrimEnd('\\') + "\\");
             return Path.GetFullPath(path).StartsWith(full_folder, StringComparison.OrdinalIgnoreCase);
         }
 
@@ -2094,7 +2094,7 @@ namespace Hikari_FAX_Denwa_CTI_Popup_Client
                         for (int i = 0; i < dt_cti_list.Rows.Count; i++)
                         {
                             //クライアント側のパスを見る
-                            string file_path = dt_cti_list.Rows[i]["path"].ToString();
+                            string file_path = dt_cti_list.Rows[i]["path"].ToString().Replace('/', '\\');
 
                             string my_path = "";
 

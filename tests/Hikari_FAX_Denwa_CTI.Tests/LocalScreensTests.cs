@@ -26,6 +26,8 @@ namespace Hikari_FAX_Denwa_CTI.Tests
                 {
                     seen = Ui.Answer(() => a.Show()).ToArray();
                     then?.Invoke(a);
+                    //閉じてメール受信のタイマーを止める (破棄だけでは後のテストの間も動く)
+                    a.Close();
                 }
             });
             return seen;
@@ -41,7 +43,7 @@ namespace Hikari_FAX_Denwa_CTI.Tests
 
         //open で開いたモーダル画面 (型名 name) を drive で操作してから閉じる。
         //呼び手が破棄しない画面 (設定画面の子画面) は、Mono では破棄された親の上でファイナライザが落ちるので、ここで破棄する
-        static void Modal(string name, Action open, Action<Form> drive)
+        internal static void Modal(string name, Action open, Action<Form> drive)
         {
             Exception error = null;
             Form f = null;
@@ -60,7 +62,7 @@ namespace Hikari_FAX_Denwa_CTI.Tests
         }
 
         //開いたファイル選択ダイアログ (Mono の FileDialog) に path を入れて開く
-        static void Pick(string path, Action act)
+        internal static void Pick(string path, Action act)
         {
             var t = new Timer { Interval = 200 };
             t.Tick += (s, e) =>

@@ -29,6 +29,7 @@ namespace Hikari_FAX_Denwa_CTI.Tests
                 {
                     seen = Ui.Answer(() => a.Show()).ToArray();
                     items = ((ContextMenuStrip)Ui.Field(a, "contextMenuStrip1")).Items.OfType<ToolStripMenuItem>().Select(i => i.Text).ToArray();
+                    a.Close();
                 }
             });
             menu = items;

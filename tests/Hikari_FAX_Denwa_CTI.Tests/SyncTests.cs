@@ -1,13 +1,8 @@
-// クライアントの同期画面 (WCF_Connect): [CHK_CTI_FOLDER] を CTI_Client のソケットで送り、空のファイル一覧で閉じる
+// サーバーとの同期: CTIサーバーの代役 (CtiServer.exe) を一時ドキュメントフォルダと空きポートで起動し、起動時に接続したクライアントで同期・保存する
 using System;
-using System.Configuration;
+using System.Diagnostics;
 using System.IO;
-using System.Net;
-using System.Net.Sockets;
-using System.Reflection;
-using System.Runtime.Serialization;
-using System.ServiceModel;
-using System.Text;
+using System.Linq;
 using System.Threading;
 using System.Windows.Forms;
 using Hikari_FAX_Denwa_CTI_Client;
@@ -15,78 +10,135 @@ using Xunit;
 
 namespace Hikari_FAX_Denwa_CTI.Tests
 {
-    //同期画面が最初に呼ぶ GetItem だけを答える WCF サービス
-    [DataContract(Name = "ItemInfo", Namespace = "http://schemas.datacontract.org/2004/07/SmartConnectService_FAX_Library")]
-    public class SyncItemInfo { [DataMember] public string MyDocument; }
-
-    [ServiceContract(Name = "ISmartConnectService_FAXLibrary")]
-    public interface ISyncGetItem { [OperationContract] SyncItemInfo GetItem(); }
-
-    public class SyncGetItem : ISyncGetItem
+    public class SyncTests : IDisposable
     {
-        public SyncItemInfo GetItem() { return new SyncItemInfo { MyDocument = Path.GetTempPath() }; }
-    }
+        readonly string docs = Path.Combine(Path.GetTempPath(), "svr_" + Guid.NewGuid().ToString("N"));
+        readonly string mine, sdb, db = Ui.FreshDatabase();
+        readonly Process svr;
 
-    public class SyncTests
-    {
-        [Fact]
-        public void Client_sync_sends_CHK_CTI_FOLDER_and_closes_on_empty_listing()
+        public SyncTests()
         {
-            var host = new ServiceHost(typeof(SyncGetItem));
-            host.AddServiceEndpoint(typeof(ISyncGetItem), new BasicHttpBinding { TransferMode = TransferMode.Streamed },
-                "http://127.0.0.1:55315/SmartConnectService_FAX_Library.SmartConnectService_FAXLibrary");
-            host.Open();
-            var tcp = new TcpListener(IPAddress.Loopback, 0);
-            tcp.Start();
-            int port = ((IPEndPoint)tcp.LocalEndpoint).Port;
+            svr = Ui.StartCtiServer(docs, db);
+            sdb = "Data Source=" + Path.Combine(docs, "hd_fax_cti.sdf");
+            var st = Ui.Settings(typeof(CTI_Client));
+            st["chk_auto_douki"] = "";
+            st["cmb_douki_kokyaku"] = "同期する";
+            mine = LocalScreensTests.Folders();
+        }
 
-            //A の設定: サーバーアドレスと、最後の設定読み直しに使うDBのコピー
-            string db = Path.Combine(Path.GetTempPath(), "sync_" + Guid.NewGuid().ToString("N") + ".sdf");
-            File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "hd_fax_cti.sdf"), db);
-            var st = (ApplicationSettingsBase)typeof(CTI_Client).Assembly.GetType("Hikari_FAX_Denwa_CTI_Client.Properties.Settings")
-                .GetProperty("Default", BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic).GetValue(null);
-            st["cti_svr_addr"] = "127.0.0.1";
-            st["App_Data"] = "Data Source=" + db;
+        public void Dispose()
+        {
+            if (!svr.HasExited) svr.Kill();
+            //同期する設定を後のテストに残さない
+            Ui.Settings(typeof(CTI_Client))["cmb_douki_kokyaku"] = "";
+        }
 
-            Exception error = null;
-            var ui = new Thread(() =>
+        //クライアントを起動し (接続できれば起動時に接続)、act の後で代役を止め、切断を受けてから閉じる
+        void WithClient(Action<CTI_Client> act)
+        {
+            Ui.OnUi(() =>
             {
-                try
+                using (var a = new CTI_Client())
                 {
-                    var a = new CTI_Client();
-                    var h = a.Handle;
-                    a.textBoxIp.Text = "127.0.0.1";
-                    a.textBoxPortNo.Text = port.ToString();
-                    a.StartSock();
-                    //WCF_Connect は両方の exe にあるので、fwcf の型から作る (メニューと同じく Owner は CTI_Client)
-                    FieldInfo fwcf = typeof(CTI_Client).GetField("fwcf");
-                    fwcf.SetValue(a, Activator.CreateInstance(fwcf.FieldType));
-                    a.fwcf.ShowDialog(a);
-                    a.fwcf = null;
+                    Ui.Answer(a.Show);
+                    act(a);
+                    svr.Kill();
+                    for (int i = 0; i < 200 && !a.butStart.Enabled; i++) { Application.DoEvents(); Thread.Sleep(50); }
+                    a.Close();
                 }
-                catch (Exception ex) { error = ex; }
             });
-            ui.SetApartmentState(ApartmentState.STA);
-            ui.IsBackground = true;
-            ui.Start();
+        }
 
-            Encoding sjis = Encoding.GetEncoding("shift_jis");
-            string received;
-            using (TcpClient c = tcp.AcceptTcpClient())
+        static T C<T>(Form f, string name) { return (T)Ui.Field(f, name); }
+
+        [Fact]
+        public void Tray_sync_brings_the_servers_customer_and_picture_and_drops_a_picture_the_server_lacks()
+        {
+            Ui.Sql(sdb, "INSERT INTO m_kokyaku (id, corp_name, tel1, pict_file) VALUES (8, 'サーバー商事', '0311112222', '8.png')");
+            File.WriteAllBytes(Path.Combine(docs, "Hikari FAX Denwa CTI", "picture", "8.png"), new byte[] { 1, 2, 3 });
+            svr.StandardInput.WriteLine("backup");
+            while (svr.StandardOutput.ReadLine() != "backup done") { }
+            File.WriteAllBytes(Path.Combine(mine, "picture", "9.png"), new byte[] { 9 });
+
+            string[] seen = null;
+            WithClient(a => seen = Ui.Answer(C<ToolStripMenuItem>(a, "サーバーとの同期処理ToolStripMenuItem").PerformClick).ToArray());
+
+            Assert.Equal(new[] { "確認|CTIサーバーとの同期処理を行いますか？" }, seen);
+            Assert.Equal("サーバー商事", Ui.Sql(db, "SELECT corp_name FROM m_kokyaku WHERE id = 8"));
+            Assert.Equal(new byte[] { 1, 2, 3 }, File.ReadAllBytes(Path.Combine(mine, "picture", "8.png")));
+            Assert.False(File.Exists(Path.Combine(mine, "picture", "9.png")));
+        }
+
+        [Fact]
+        public void Kokyaku_save_with_sync_on_puts_the_new_customer_in_the_servers_database()
+        {
+            Ui.Sql(sdb, "INSERT INTO m_kokyaku (id, corp_name, tel1) VALUES (8, 'サーバー商事', '0311112222')");
+            string id = null;
+            string[] seen = null;
+            WithClient(a =>
             {
-                c.ReceiveTimeout = 30000;
-                NetworkStream s = c.GetStream();
-                byte[] buf = new byte[1000];
-                received = sjis.GetString(buf, 0, s.Read(buf, 0, buf.Length));
-                byte[] reply = sjis.GetBytes("[JSON_DATA_START]{\"データ\":[]}[JSON_DATA_END]");
-                s.Write(reply, 0, reply.Length);
-                Assert.True(ui.Join(60000), "同期画面が閉じない");
-            }
-            tcp.Stop();
-            host.Close();
+                using (var k = new Kokyaku())
+                {
+                    k.Show(a);
+                    seen = Ui.Answer(() =>
+                    {
+                        C<Button>(k, "btn_new").PerformClick();
+                        id = C<TextBox>(k, "txt_id").Text;
+                        C<TextBox>(k, "txt_corp_name").Text = "新規商事";
+                        C<TextBox>(k, "txt_corp_kana").Text = "しんきしょうじ";
+                        C<MaskedTextBox>(k, "txt_tel1").Text = "06   -3333-4444";
+                        C<Button>(k, "btn_input").PerformClick();
+                    }).ToArray();
+                }
+            });
 
-            Assert.Null(error);
-            Assert.Equal("[CHK_CTI_FOLDER]", received);
+            Assert.Equal(new[] { "確認|画面を消去してもよろしいですか？", "確認|このデータを登録しますか？", "確認|登録しました。" }, seen);
+            Assert.Equal("9", id);
+            Assert.Equal("新規商事", Ui.Sql(sdb, "SELECT corp_name FROM m_kokyaku WHERE id = 9"));
+        }
+
+        [Fact]
+        public void Kokyaku_per_customer_sync_brings_the_servers_newer_row()
+        {
+            //クライアントは顧客8を行バージョンごと持ち、その後サーバーで他のクライアントが更新した
+            Ui.Sql(sdb, "INSERT INTO m_kokyaku (id, corp_name, tel1) VALUES (8, '旧商事', '0311112222')");
+            Ui.Sql(db, "INSERT INTO m_kokyaku (id, corp_name, tel1, rownum) VALUES (8, '旧商事', '0311112222', CONVERT(varbinary(8), "
+                + Ui.Sql(sdb, "SELECT rowver FROM m_kokyaku WHERE id = 8") + "))");
+            Ui.Sql(sdb, "UPDATE m_kokyaku SET corp_name = '新商事' WHERE id = 8");
+            bool stale = false, fresh = true;
+            string shown = null;
+            string[] seen = null;
+            WithClient(a =>
+            {
+                using (var k = new Kokyaku())
+                {
+                    k.Show(a);
+                    Ui.Call(k, "dgv_tel_ichiran_CellClick", C<DataGridView>(k, "dgv_tel_ichiran"), new DataGridViewCellEventArgs(1, 0));
+                    stale = C<Button>(k, "btn_douki").Visible && !C<Button>(k, "btn_input").Visible;
+                    //「表示中の１件のみ同期する」= いいえ
+                    seen = Ui.Answer(C<Button>(k, "btn_douki").PerformClick, DialogResult.No).ToArray();
+                    fresh = C<Button>(k, "btn_input").Visible && !C<Button>(k, "btn_douki").Visible;
+                    shown = C<TextBox>(k, "txt_corp_name").Text;
+                }
+            });
+
+            Assert.True(stale);
+            Assert.Single(seen);
+            Assert.True(fresh);
+            Assert.Equal("新商事", shown);
+            Assert.Equal("新商事", Ui.Sql(db, "SELECT corp_name FROM m_kokyaku WHERE id = 8"));
+        }
+
+        [Fact]
+        public void Past_the_trial_limit_the_tray_sync_refuses()
+        {
+            Ui.Settings(typeof(CTI_Client))["NK"] = "0";
+            Ui.Sql(sdb, "INSERT INTO m_kokyaku (id, corp_name, tel1) VALUES (8, 'サーバー商事', '0311112222')");
+            string[] seen = null;
+            WithClient(a => seen = Ui.Answer(C<ToolStripMenuItem>(a, "サーバーとの同期処理ToolStripMenuItem").PerformClick).ToArray());
+
+            Assert.Equal(new[] { "確認|体験版モードでの起動制限回数に達しましたので、\r\nこの機能はご利用頂けません。" }, seen);
+            Assert.Null(Ui.Sql(db, "SELECT corp_name FROM m_kokyaku WHERE id = 8"));
         }
     }
 }
