@@ -42,16 +42,6 @@ namespace Hikari_FAX_Denwa_CTI.Tests
             return null;
         }
 
-        //UI スレッドで受信を処理しながら、done になるまで待つ (10秒まで)
-        static void Pump(Func<bool> done)
-        {
-            for (int i = 0; i < 200 && !done(); i++)
-            {
-                Application.DoEvents();
-                Thread.Sleep(50);
-            }
-        }
-
         //クライアントを起動 (起動時に接続) し、act を実行して画面を閉じる。出たメッセージを返す
         static string[] WithClient(Action<CTI_Client> act)
         {
@@ -84,13 +74,13 @@ namespace Hikari_FAX_Denwa_CTI.Tests
             string[] seen = WithClient(a =>
             {
                 svr.StandardInput.WriteLine("fax " + Path.Combine(docs, "fax.json"));
-                Pump(() => File.Exists(local) && new FileInfo(local).Length == 2000);
+                Ui.WaitFor(() => File.Exists(local) && new FileInfo(local).Length == 2000);
                 //同じ FAX の記録が短いファイルで来直すと、記録を更新してファイルを置き換える
                 File.WriteAllBytes(inbox, new byte[] { 1, 2, 3 });
                 svr.StandardInput.WriteLine("fax " + Path.Combine(docs, "fax.json"));
-                Pump(() => File.Exists(local) && new FileInfo(local).Length != 2000);
+                Ui.WaitFor(() => File.Exists(local) && new FileInfo(local).Length != 2000);
                 svr.StandardInput.WriteLine("m2f " + Path.Combine(docs, "m2f.json"));
-                Pump(() => File.Exists(Path.Combine(mine, "m2f", "fax", "M1.tiff")));
+                Ui.WaitFor(() => File.Exists(Path.Combine(mine, "m2f", "fax", "M1.tiff")));
 
                 using (var f = new FaxRireki())
                 {
@@ -129,7 +119,7 @@ namespace Hikari_FAX_Denwa_CTI.Tests
 
                 ((Button)Ui.Field(a, "butStop")).PerformClick();
                 var t = DateTime.Now;
-                Pump(() => DateTime.Now > t.AddSeconds(1));
+                Ui.WaitFor(() => DateTime.Now > t.AddSeconds(1));
                 stopped = a.butStart.Enabled && ServerSays("disconnected") != null;
 
                 ((ToolStripMenuItem)Ui.Field(a, "サーバーへ再接続ToolStripMenuItem")).PerformClick();
@@ -171,7 +161,7 @@ namespace Hikari_FAX_Denwa_CTI.Tests
             {
                 svr.StandardInput.WriteLine("call 0312345678 0501234567");
                 Process popup = null;
-                Pump(() => (popup = Children().FirstOrDefault(p => CommandLine(p).Contains("Hikari_FAX_Denwa_CTI_Popup_Client.exe"))) != null);
+                Ui.WaitFor(() => (popup = Children().FirstOrDefault(p => CommandLine(p).Contains("Hikari_FAX_Denwa_CTI_Popup_Client.exe"))) != null);
                 cmdline = popup == null ? null : CommandLine(popup);
                 popup?.Kill();
             });

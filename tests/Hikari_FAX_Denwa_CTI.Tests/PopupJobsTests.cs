@@ -75,16 +75,6 @@ namespace Hikari_FAX_Denwa_CTI.Tests
             return dir;
         }
 
-        //done になるまで (最長 tenths × 0.1 秒) 待つ。UI スレッドではその間もメッセージを処理する
-        static void WaitFor(Func<bool> done, int tenths = 100)
-        {
-            for (int i = 0; i < tenths && !done(); i++)
-            {
-                Application.DoEvents();
-                Thread.Sleep(100);
-            }
-        }
-
         [Fact]
         public void Toast_mode_shows_the_plain_toast_for_the_set_seconds_and_a_click_on_it_opens_the_popup()
         {
@@ -120,7 +110,7 @@ namespace Hikari_FAX_Denwa_CTI.Tests
 
             Popup(Known, p => { });
 
-            WaitFor(() => File.Exists(got));
+            Ui.WaitFor(() => File.Exists(got));
             Assert.Equal(Known + " 0501234567\n", File.ReadAllText(got));
         }
 
@@ -139,10 +129,10 @@ namespace Hikari_FAX_Denwa_CTI.Tests
                 Database("disp_timer = '30', tyakushin_dousa = '1', tou_mess = 'からお電話です', tou_saisei_kaisu = '2'");
                 Popup(Known, p =>
                 {
-                    WaitFor(() => File.Exists(dir + "/pid") && File.Exists(dir + "/said"));
+                    Ui.WaitFor(() => File.Exists(dir + "/pid") && File.Exists(dir + "/said"));
                     string pid = File.ReadAllText(dir + "/pid").Trim();
                     ((Button)Ui.Field(p, "btn_nokori")).PerformClick();
-                    WaitFor(() => !Directory.Exists("/proc/" + pid));
+                    Ui.WaitFor(() => !Directory.Exists("/proc/" + pid));
                     stopped = !Directory.Exists("/proc/" + pid);
                     countdown = ((Button)Ui.Field(p, "btn_nokori")).Visible;
                     said = File.ReadAllText(dir + "/said");
@@ -179,11 +169,11 @@ namespace Hikari_FAX_Denwa_CTI.Tests
                 Database("disp_timer = '30', tyakushin_dousa = '2', wav_file = '" + wav + "'");
                 Popup(Known, p =>
                 {
-                    WaitFor(() => Interlocked.Read(ref heard) > 0);
+                    Ui.WaitFor(() => Interlocked.Read(ref heard) > 0);
                     ((Button)Ui.Field(p, "btn_nokori")).PerformClick();
-                    WaitFor(() => false, 5);
+                    Ui.WaitFor(() => false, 5);
                     atStop = Interlocked.Read(ref heard);
-                    WaitFor(() => false, 5);
+                    Ui.WaitFor(() => false, 5);
                     later = Interlocked.Read(ref heard);
                 });
             }

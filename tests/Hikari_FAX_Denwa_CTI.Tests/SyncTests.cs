@@ -43,7 +43,7 @@ namespace Hikari_FAX_Denwa_CTI.Tests
                     Ui.Answer(a.Show);
                     act(a);
                     svr.Kill();
-                    for (int i = 0; i < 200 && !a.butStart.Enabled; i++) { Application.DoEvents(); Thread.Sleep(50); }
+                    Ui.WaitFor(() => a.butStart.Enabled);
                     a.Close();
                 }
             });

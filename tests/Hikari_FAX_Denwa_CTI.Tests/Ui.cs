@@ -95,6 +95,16 @@ namespace Hikari_FAX_Denwa_CTI.Tests
             return pop;
         }
 
+        //done になるまで (最長 tenths × 0.1 秒) 待つ。UI スレッドではその間もメッセージを処理する
+        public static void WaitFor(Func<bool> done, int tenths = 100)
+        {
+            for (int i = 0; i < tenths && !done(); i++)
+            {
+                Application.DoEvents();
+                Thread.Sleep(100);
+            }
+        }
+
         //空いている TCP ポート
         public static int FreePort()
         {
