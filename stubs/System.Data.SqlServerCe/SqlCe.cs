@@ -65,8 +65,9 @@ namespace System.Data.SqlServerCe
             Inner = null;
         }
 
+        //SQL CE の既定 (ReadCommitted): 初めの書き込みまでロックしない
         public SqlCeTransaction BeginTransaction() =>
-            new SqlCeTransaction(SqlCeException.Run(() => Inner.BeginTransaction()));
+            new SqlCeTransaction(SqlCeException.Run(() => Inner.BeginTransaction(IsolationLevel.ReadCommitted)));
 
         public SqlCeCommand CreateCommand() => new SqlCeCommand(null, this);
     }
