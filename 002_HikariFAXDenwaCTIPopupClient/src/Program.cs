@@ -25,6 +25,8 @@ namespace Hikari_FAX_Denwa_CTI_Popup_Client
         [STAThread]
         static void Main(string[] args)
         {
+            // UI スレッドに同期コンテキストを置かない: Mono の HTTP クライアントは WCF 呼び出しの続きをそこへ送り、呼び出しを待つ UI スレッドと互いに待ち合う
+            WindowsFormsSynchronizationContext.AutoInstall = false;
             try
             {
                 ILog log = LogManager.GetLogger(MethodBase.GetCurrentMethod().DeclaringType);

@@ -13,11 +13,11 @@ namespace Hikari_FAX_Denwa_CTI.Tests
 {
     public class PopupJobsTests
     {
-        const string Known = "0312345678";
+        internal const string Known = "0312345678";
 
         //作業用DBをデータフォルダ (|DataDirectory|) に置き、顧客7 (電話1 Known) と setting の値 (set 句) を入れて、その接続文字列を返す。
         //ドキュメントの下のフォルダ (クライアントが初めの起動で作る) も作る
-        static string Database(string set)
+        internal static string Database(string set)
         {
             LocalScreensTests.Folders();
             string dir = TempDir();
@@ -31,7 +31,7 @@ namespace Hikari_FAX_Denwa_CTI.Tests
         }
 
         //ポップアップを caller からの着信の引数で起動し、Load の間は loading を、表示が済んだら drive を UI スレッドで実行して閉じる
-        static void Popup(string caller, Action<PopMain> drive, Action<PopMain> loading = null)
+        internal static void Popup(string caller, Action<PopMain> drive, Action<PopMain> loading = null)
         {
             Thread ui;
             PopMain pop = Ui.StartPopup(caller, out ui);

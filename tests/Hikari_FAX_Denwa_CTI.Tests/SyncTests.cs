@@ -130,6 +130,64 @@ namespace Hikari_FAX_Denwa_CTI.Tests
         }
 
         [Fact]
+        public void Popup_douki_for_the_caller_alone_brings_the_servers_newer_row()
+        {
+            //ポップアップの DB は顧客7を行バージョンごと持ち、その後サーバーで他のクライアントが更新した
+            Ui.Sql(sdb, "INSERT INTO m_kokyaku (id, corp_name, corp_name_kana, name, tel1) VALUES (7, '株式会社テスト', 'かぶしきがいしゃてすと', '山田太郎', '" + PopupJobsTests.Known + "')");
+            string pdb = PopupJobsTests.Database("ip_addr = '127.0.0.1', listen_port = '" + Ui.Settings(typeof(CTI_Client))["listen_port"] + "', cmb_douki_kokyaku = '同期する'");
+            Ui.Sql(pdb, "UPDATE m_kokyaku SET rownum = CONVERT(varbinary(8), " + Ui.Sql(sdb, "SELECT rowver FROM m_kokyaku WHERE id = 7") + ") WHERE id = 7");
+            Ui.Sql(sdb, "UPDATE m_kokyaku SET corp_name = '新商事' WHERE id = 7");
+            string[] seen = null;
+            string shown = null;
+            PopupJobsTests.Popup(PopupJobsTests.Known, p =>
+            {
+                //ポップアップのソケット画面がサーバーにつながってから
+                for (int i = 0; i < 100 && ((Hikari_FAX_Denwa_CTI_Popup_Client.PopSocket)Ui.Field(p, "fps")).butStart.Enabled; i++) { Application.DoEvents(); Thread.Sleep(100); }
+                seen = Ui.Answer(C<Button>(p, "btn_douki").PerformClick, DialogResult.No).ToArray();
+                shown = p.txt_corp_name.Text;
+            });
+
+            Assert.Single(seen);
+            Assert.Equal("新商事", shown);
+            Assert.Equal("新商事", Ui.Sql(pdb, "SELECT corp_name FROM m_kokyaku WHERE id = 7"));
+        }
+
+        [Fact]
+        public void With_client_access_restricted_on_the_server_the_start_asks_the_password_and_a_wrong_one_is_refused()
+        {
+            Ui.Sql(sdb, "UPDATE setting SET client_access_flag = '1'");
+            Ui.Sql(sdb, "INSERT INTO m_client_access (id, ip_addr, mac_addr, passwd) VALUES (1, '*', '*', 'pw')");
+            //パスワード入力画面に、1回目は違うパスワード、2回目は正しいパスワードを入れる
+            var typed = new System.Collections.Generic.Queue<string>(new[] { "xx", "pw" });
+            var t = new System.Windows.Forms.Timer { Interval = 300 };
+            t.Tick += (s, e) =>
+            {
+                var f = Application.OpenForms.OfType<InputPasswd>().FirstOrDefault(x => x.Visible && !x.InvokeRequired);
+                if (f == null || typed.Count == 0) return;
+                f.txt_ca_passwd.Text = typed.Dequeue();
+                C<Button>(f, "btn_ok").PerformClick();
+            };
+            string[] seen = null;
+            bool connected = false;
+            Ui.OnUi(() =>
+            {
+                t.Start();
+                using (var a = new CTI_Client())
+                {
+                    seen = Ui.Answer(a.Show).ToArray();
+                    connected = !a.butStart.Enabled;
+                    a.Close();
+                }
+                t.Dispose();
+            });
+
+            Assert.Empty(typed);
+            Assert.Contains("入力エラー|パスワードが間違っています。", seen);
+            Assert.True(connected);
+            Assert.Equal("pw", Ui.Sql(db, "SELECT passwd FROM m_client_access WHERE id = 1"));
+        }
+
+        [Fact]
         public void Past_the_trial_limit_the_tray_sync_refuses()
         {
             Ui.Settings(typeof(CTI_Client))["NK"] = "0";

@@ -13,6 +13,9 @@ namespace Hikari_FAX_Denwa_CTI.Tests
 {
     static class Ui
     {
+        //プログラムの Main と同じく、UI スレッドに同期コンテキストを置かない
+        static Ui() { WindowsFormsSynchronizationContext.AutoInstall = false; }
+
         //プログラムの Properties.Settings.Default (A は Hikari_FAX_Denwa_CTI_Client、B は Hikari_FAX_Denwa_CTI_Popup_Client)
         public static ApplicationSettingsBase Settings(Type anyTypeOfProgram)
         {
