@@ -56,16 +56,14 @@ namespace CtiServer
                 File.Move(tmp, dbPath);
             }
 
-            // WCF サービス（クライアントの CtiServerDB と同じ BasicHttpBinding）。
-            // 応答は Content-Length 付きで返し、応答ごとに接続を閉じる: Mono のクライアントは、届いた応答を待ち続けることがある
+            // WCF サービス（クライアントの CtiServerDB と同じバインディング）
             var bind = new BasicHttpBinding
             {
                 MaxReceivedMessageSize = int.MaxValue,
-                MaxBufferSize = int.MaxValue,
+                TransferMode = TransferMode.Streamed,
                 HostNameComparisonMode = HostNameComparisonMode.Exact,
             };
             var host = new ServiceHost(typeof(Service));
-            host.Description.Behaviors.Add(new CloseAfterReply());
             host.AddServiceEndpoint(typeof(ISmartConnectService_FAXLibrary), bind, "http://127.0.0.1:55315/SmartConnectService_FAX_Library.SmartConnectService_FAXLibrary");
             host.Open();
 

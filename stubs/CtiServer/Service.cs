@@ -78,23 +78,4 @@ namespace CtiServer
         public UploadFileResponse UploadFile(RemoteFileInfo request) => throw new NotImplementedException();
         public Task<UploadFileResponse> UploadFileAsync(RemoteFileInfo request) => throw new NotImplementedException();
     }
-
-    // 応答ごとに接続を閉じる (Connection: close)。Program の WCF サービスが使う
-    class CloseAfterReply : System.ServiceModel.Description.IServiceBehavior, System.ServiceModel.Dispatcher.IDispatchMessageInspector
-    {
-        public void ApplyDispatchBehavior(System.ServiceModel.Description.ServiceDescription d, System.ServiceModel.ServiceHostBase host)
-        {
-            foreach (System.ServiceModel.Dispatcher.ChannelDispatcher cd in host.ChannelDispatchers)
-                foreach (var ed in cd.Endpoints) ed.DispatchRuntime.MessageInspectors.Add(this);
-        }
-        public void AddBindingParameters(System.ServiceModel.Description.ServiceDescription d, System.ServiceModel.ServiceHostBase host, System.Collections.ObjectModel.Collection<System.ServiceModel.Description.ServiceEndpoint> e, System.ServiceModel.Channels.BindingParameterCollection p) { }
-        public void Validate(System.ServiceModel.Description.ServiceDescription d, System.ServiceModel.ServiceHostBase host) { }
-        public object AfterReceiveRequest(ref System.ServiceModel.Channels.Message request, System.ServiceModel.IClientChannel channel, System.ServiceModel.InstanceContext context) => null;
-        public void BeforeSendReply(ref System.ServiceModel.Channels.Message reply, object state)
-        {
-            var http = new System.ServiceModel.Channels.HttpResponseMessageProperty();
-            http.Headers[System.Net.HttpResponseHeader.Connection] = "close";
-            reply.Properties[System.ServiceModel.Channels.HttpResponseMessageProperty.Name] = http;
-        }
-    }
 }
