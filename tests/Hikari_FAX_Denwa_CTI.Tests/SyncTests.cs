@@ -3,7 +3,6 @@ using System;
 using System.Diagnostics;
 using System.IO;
 using System.Linq;
-using System.Threading;
 using System.Windows.Forms;
 using Hikari_FAX_Denwa_CTI_Client;
 using Xunit;
@@ -142,7 +141,7 @@ namespace Hikari_FAX_Denwa_CTI.Tests
             PopupJobsTests.Popup(PopupJobsTests.Known, p =>
             {
                 //ポップアップのソケット画面がサーバーにつながってから
-                for (int i = 0; i < 100 && ((Hikari_FAX_Denwa_CTI_Popup_Client.PopSocket)Ui.Field(p, "fps")).butStart.Enabled; i++) { Application.DoEvents(); Thread.Sleep(100); }
+                Ui.WaitFor(() => !((Hikari_FAX_Denwa_CTI_Popup_Client.PopSocket)Ui.Field(p, "fps")).butStart.Enabled);
                 seen = Ui.Answer(C<Button>(p, "btn_douki").PerformClick, DialogResult.No).ToArray();
                 shown = p.txt_corp_name.Text;
             });
