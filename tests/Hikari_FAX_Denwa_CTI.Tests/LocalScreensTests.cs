@@ -61,17 +61,29 @@ namespace Hikari_FAX_Denwa_CTI.Tests
             if (error != null) System.Runtime.ExceptionServices.ExceptionDispatchInfo.Capture(error).Throw();
         }
 
-        //開いたファイル選択ダイアログ (Mono の FileDialog) に path を入れて開く
+        //開いたファイル選択ダイアログ (Mono の FileDialog) に path を入れて開く。
+        //Mono の縮小画像スレッドは鍵を持ったまま UI スレッドへ Invoke し、開くボタンは UI スレッドでその鍵を待つので、先に別スレッドで止める
         internal static void Pick(string path, Action act)
         {
             var t = new Timer { Interval = 200 };
+            bool busy = false;
             t.Tick += (s, e) =>
             {
                 Form d = Application.OpenForms.Cast<Form>().FirstOrDefault(x => x.GetType().Name == "DialogForm" && x.Visible);
-                if (d == null) return;
+                if (d == null || busy) return;
+                busy = true;
                 object fd = Ui.Field(d, "owner");
-                ((ComboBox)Ui.Field(fd, "fileNameComboBox")).Text = path;
-                ((Button)Ui.Field(fd, "openSaveButton")).PerformClick();
+                object thumbs = Ui.Field(Ui.Field(fd, "mwfFileView"), "thumbCreator");
+                new System.Threading.Thread(() =>
+                {
+                    thumbs?.GetType().GetMethod("Stop").Invoke(thumbs, null);
+                    d.BeginInvoke((Action)(() =>
+                    {
+                        ((ComboBox)Ui.Field(fd, "fileNameComboBox")).Text = path;
+                        ((Button)Ui.Field(fd, "openSaveButton")).PerformClick();
+                        busy = false;
+                    }));
+                }).Start();
             };
             t.Start();
             try { act(); } finally { t.Dispose(); }

@@ -82,11 +82,14 @@ namespace Hikari_FAX_Denwa_CTI.Tests
             Ui.Sql(db, "INSERT INTO M_SOUSHIN_BUNSHO_TOAST (BUNSHO_ID, Kenmei, Honbun, byou) VALUES ('01', '{{会社名}}', '{{電話番号}}', 20)");
             string title = null, text = null, id = null;
             int shownFor = 0;
+            Form black = null;
             Popup(Known, p => id = p.txt_id.Text, p =>
             {
-                //トーストの窓 (Mono の NotifyIcon の BalloonWindow) が出たら読み、トーストをクリックする: 見えない黒フォームが閉じてポップアップが出る
+                //トーストの窓 (Mono の NotifyIcon の BalloonWindow) と見えない黒フォームが出たら読み、トーストをクリックする: 黒フォームが閉じてポップアップが出る。
+                //黒フォームは出た次の回に閉じる (ShowDialog が表示を済ませる前に閉じると、Mono は破棄済みの例外を出す)
                 Form balloon = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.GetType().Name == "BalloonWindow");
                 if (balloon == null || title != null) return;
+                if (p.bform == null || black != p.bform) { black = p.bform; return; }
                 var icon = (NotifyIcon)Ui.Field(p, "notifyIcon1");
                 title = icon.BalloonTipTitle;
                 text = icon.BalloonTipText;
