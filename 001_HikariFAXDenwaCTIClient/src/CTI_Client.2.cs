@@ -289,7 +289,7 @@ namespace Hikari_FAX_Denwa_CTI_Client
                                 // Note: since we don't have an OAuth2 token, disable
                                 // the XOAUTH2 authentication mechanism.
                                 imap.AuthenticationMechanisms.Remove("XOAUTH2");
-                                imap.Authenticate(Properties.Settings.Default.IMAP4_AccountNM3, Properties.Settings.Default.MPasswd3);
+                                imap.Authenticate(string.IsNullOrEmpty(Properties.Settings.Default.IMAP4_AccountNM3) ? Properties.Settings.Default.AccountNM3 : Properties.Settings.Default.IMAP4_AccountNM3, Properties.Settings.Default.MPasswd3);
 
                                 // 受信メール Save
                                 save_mail3_imap(imap.Inbox, "1");

@@ -291,9 +291,9 @@ namespace Hikari_FAX_Denwa_CTI_Client
                             {
                                 client.Connect(Properties.Settings.Default.RecvSvr_Addr, int.Parse(Properties.Settings.Default.RecvSvr_Port), SSL_flg);
                                 client.AuthenticationMechanisms.Remove("XOAUTH2");
-                                // IMAP logs in with IMAP4_AccountNM, not with the AccountNM
-                                // setting that POP3 uses.
-                                client.Authenticate(Properties.Settings.Default.IMAP4_AccountNM, Properties.Settings.Default.MPasswd);
+                                // IMAP logs in with IMAP4_AccountNM, or with the AccountNM
+                                // setting that POP3 uses when it is empty.
+                                client.Authenticate(string.IsNullOrEmpty(Properties.Settings.Default.IMAP4_AccountNM) ? Properties.Settings.Default.AccountNM : Properties.Settings.Default.IMAP4_AccountNM, Properties.Settings.Default.MPasswd);
 
                                 // Inboxの受信処理
                                 save_mail_imap(client.Inbox, "1");

@@ -438,9 +438,9 @@ namespace Hikari_FAX_Denwa_CTI_Client
                             {
                                 client.Connect(Properties.Settings.Default.RecvSvr_Addr2, Int32.Parse(Properties.Settings.Default.RecvSvr_Port2), IBSecureSocketOptions);
                                 client.AuthenticationMechanisms.Remove("XOAUTH2");
-                                // IMAP logs in with IMAP4_AccountNM2 rather than AccountNM2, with
-                                // the same password.
-                                client.Authenticate(Properties.Settings.Default.IMAP4_AccountNM2, Properties.Settings.Default.MPasswd2);
+                                // IMAP logs in with IMAP4_AccountNM2, or with AccountNM2 when it is
+                                // empty, with the same password.
+                                client.Authenticate(string.IsNullOrEmpty(Properties.Settings.Default.IMAP4_AccountNM2) ? Properties.Settings.Default.AccountNM2 : Properties.Settings.Default.IMAP4_AccountNM2, Properties.Settings.Default.MPasswd2);
 
                                 //INBOX→保存先フォルダは'INBOX'
                                 save_mail2_imap(client.Inbox, "1");

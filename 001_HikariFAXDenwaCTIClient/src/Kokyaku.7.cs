@@ -77,7 +77,7 @@ namespace Hikari_FAX_Denwa_CTI_Client
                                 client.Connect(Properties.Settings.Default.RecvSvr_Addr, Int32.Parse(Properties.Settings.Default.RecvSvr_Port), option);
                                 client.AuthenticationMechanisms.Remove("XOAUTH2");
 
-                                client.Authenticate(Properties.Settings.Default.IMAP4_AccountNM, Properties.Settings.Default.MPasswd);
+                                client.Authenticate(string.IsNullOrEmpty(Properties.Settings.Default.IMAP4_AccountNM) ? Properties.Settings.Default.AccountNM : Properties.Settings.Default.IMAP4_AccountNM, Properties.Settings.Default.MPasswd);
 
                                 long uid;
                                 if (!Int64.TryParse(dgv.Rows[e.RowIndex].Cells["UID"].Value.ToString(), out uid))
@@ -217,7 +217,7 @@ namespace Hikari_FAX_Denwa_CTI_Client
                                 client.Connect(Properties.Settings.Default.RecvSvr_Addr2, Int32.Parse(Properties.Settings.Default.RecvSvr_Port2), option);
                                 client.AuthenticationMechanisms.Remove("XOAUTH2");
 
-                                client.Authenticate(Properties.Settings.Default.IMAP4_AccountNM2, Properties.Settings.Default.MPasswd2);
+                                client.Authenticate(string.IsNullOrEmpty(Properties.Settings.Default.IMAP4_AccountNM2) ? Properties.Settings.Default.AccountNM2 : Properties.Settings.Default.IMAP4_AccountNM2, Properties.Settings.Default.MPasswd2);
 
                                 long uid;
                                 if (!Int64.TryParse(dgv.Rows[e.RowIndex].Cells["UID"].Value.ToString(), out uid))
@@ -357,7 +357,7 @@ namespace Hikari_FAX_Denwa_CTI_Client
                                 client.Connect(Properties.Settings.Default.RecvSvr_Addr3, Int32.Parse(Properties.Settings.Default.RecvSvr_Port3), option);
                                 client.AuthenticationMechanisms.Remove("XOAUTH2");
 
-                                client.Authenticate(Properties.Settings.Default.IMAP4_AccountNM3, Properties.Settings.Default.MPasswd3);
+                                client.Authenticate(string.IsNullOrEmpty(Properties.Settings.Default.IMAP4_AccountNM3) ? Properties.Settings.Default.AccountNM3 : Properties.Settings.Default.IMAP4_AccountNM3, Properties.Settings.Default.MPasswd3);
 
                                 long uid;
                                 if (!Int64.TryParse(dgv.Rows[e.RowIndex].Cells["UID"].Value.ToString(), out uid))

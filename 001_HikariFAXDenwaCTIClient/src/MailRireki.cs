@@ -622,7 +622,7 @@ ORDER BY mail3_rireki.mail_bi DESC
                                                 socket_option_value);
 
                                 client.AuthenticationMechanisms.Remove("XOAUTH2");  // XOAUTH2か認証するかどうか
-                                client.Authenticate(Properties.Settings.Default.IMAP4_AccountNM,
+                                client.Authenticate(string.IsNullOrEmpty(Properties.Settings.Default.IMAP4_AccountNM) ? Properties.Settings.Default.AccountNM : Properties.Settings.Default.IMAP4_AccountNM,
                                                     Properties.Settings.Default.MPasswd);
 
                                 string strUID = dgv.Rows[e.RowIndex].Cells["UID"].Value.ToString();
@@ -769,7 +769,7 @@ ORDER BY mail3_rireki.mail_bi DESC
                                                 socket_option_value);
 
                                 client.AuthenticationMechanisms.Remove("XOAUTH2");  // XOAUTH2か認証するかどうか
-                                client.Authenticate(Properties.Settings.Default.IMAP4_AccountNM2,
+                                client.Authenticate(string.IsNullOrEmpty(Properties.Settings.Default.IMAP4_AccountNM2) ? Properties.Settings.Default.AccountNM2 : Properties.Settings.Default.IMAP4_AccountNM2,
                                                     Properties.Settings.Default.MPasswd2);
 
                                 string strUID = dgv.Rows[e.RowIndex].Cells["UID"].Value.ToString();
@@ -916,7 +916,7 @@ ORDER BY mail3_rireki.mail_bi DESC
                                                 socket_option_value);
 
                                 client.AuthenticationMechanisms.Remove("XOAUTH2");  // XOAUTH2か認証するかどうか
-                                client.Authenticate(Properties.Settings.Default.IMAP4_AccountNM3,
+                                client.Authenticate(string.IsNullOrEmpty(Properties.Settings.Default.IMAP4_AccountNM3) ? Properties.Settings.Default.AccountNM3 : Properties.Settings.Default.IMAP4_AccountNM3,
                                                     Properties.Settings.Default.MPasswd3);
 
                                 string strUID = dgv.Rows[e.RowIndex].Cells["UID"].Value.ToString();

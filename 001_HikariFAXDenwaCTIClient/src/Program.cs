@@ -135,7 +135,7 @@ namespace Hikari_FAX_Denwa_CTI_Client
                 foreach (string file in files)
                 {
                     //データベースとログフォルダだけ残す
-                    if ((file.IndexOf("hd_fax_cti.sdf") < 0) && (file.IndexOf("\\Logs") < 0))
+                    if ((file.IndexOf("hd_fax_cti.sdf") < 0) && (file.Replace('/', '\\').IndexOf("\\Logs") < 0))
                     {
                         System.IO.File.Delete(file);
                     }

@@ -70,7 +70,6 @@ namespace Hikari_FAX_Denwa_CTI_Client
             this.dgv_ichiran.SelectionMode = System.Windows.Forms.DataGridViewSelectionMode.FullRowSelect;
             this.dgv_ichiran.Size = new System.Drawing.Size(1023, 505);
             this.dgv_ichiran.TabIndex = 0;
-            this.dgv_ichiran.CellContentClick += new System.Windows.Forms.DataGridViewCellEventHandler(this.dgv_ichiran_CellContentClick);
             // 
             // btn_close
             // 

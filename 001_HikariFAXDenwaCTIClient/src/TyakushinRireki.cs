@@ -81,18 +81,6 @@ ORDER BY tyakushin_rireki.taiou_bi DESC
                     this.dgv_ichiran.Columns["担当者名"].Width = 120;
                     this.dgv_ichiran.Columns["着信日時"].DefaultCellStyle.BackColor = Color.LightGreen;
 
-                    if (dgv_ichiran.Columns.Count < 8)
-                    {
-                        DataGridViewButtonColumn btn = new DataGridViewButtonColumn();
-                        btn.Name = "顧客情報";
-                        btn.UseColumnTextForButtonValue = true;
-                        btn.Text = "顧客表示";
-                        dgv_ichiran.Columns.Add(btn);
-                        dgv_ichiran.Columns["顧客情報"].Width = 75;
-                    }
-                    // 再表示でデータ列が作り直されても、ボタン列は最後に表示する
-                    dgv_ichiran.Columns["顧客情報"].DisplayIndex = dgv_ichiran.Columns.Count - 1;
-
                     tssl_hyouji_kensu.Text = "表示件数: " + this.dgv_ichiran.RowCount.ToString() + "件";
                     this.dgv_ichiran.CurrentCell = null;
 
@@ -221,34 +209,6 @@ ORDER BY tyakushin_rireki.taiou_bi DESC
                 }
             }
             return bl_rslt;
-        }
-
-        /// <summary>
-        /// 顧客表示ボタンクリック：顧客情報登録画面を開く
-        /// （顧客情報登録画面は顧客IDを受け取れないため、メニューと同じく開き、顧客は画面上で選択する）
-        /// </summary>
-        private void dgv_ichiran_CellContentClick(object sender, DataGridViewCellEventArgs e)
-        {
-            try
-            {
-                DataGridView dgv = (DataGridView)sender;
-
-                // ボタンセルがクリックされた
-                if (e.ColumnIndex >= 0 && e.RowIndex >= 0 && dgv.Columns[e.ColumnIndex].Name == "顧客情報")
-                {
-                    if (!string.IsNullOrEmpty(dgv.Rows[e.RowIndex].Cells["顧客ID"].Value.ToString()))
-                    {
-                        using (Kokyaku f = new Kokyaku())
-                        {
-                            f.ShowDialog(this);
-                        }
-                    }
-                }
-            }
-            catch (Exception ex)
-            {
-                Logs_MessageBox.Show(ex.Message, "エラー", MessageBoxButtons.OK, MessageBoxIcon.Error);
-            }
         }
 
         private void timer1_Tick(object sender, EventArgs e)

@@ -466,7 +466,7 @@ namespace Hikari_FAX_Denwa_CTI_Popup_Client
                                 client.Connect(Settings.Default.RecvSvr_Addr, int.Parse(Settings.Default.RecvSvr_Port), ssloption);
 
                                 client.AuthenticationMechanisms.Remove("XOAUTH2");
-                                client.Authenticate(Settings.Default.IMAP4_AccountNM, Settings.Default.MPasswd);
+                                client.Authenticate(string.IsNullOrEmpty(Settings.Default.IMAP4_AccountNM) ? Settings.Default.AccountNM : Settings.Default.IMAP4_AccountNM, Settings.Default.MPasswd);
 
                                 // UIDが数値に変換できない場合
                                 long uid_number;

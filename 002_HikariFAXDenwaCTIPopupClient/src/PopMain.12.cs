@@ -88,7 +88,7 @@ namespace Hikari_FAX_Denwa_CTI_Popup_Client
                             {
                                 imap.Connect(Properties.Settings.Default.RecvSvr_Addr2, Int32.Parse(Properties.Settings.Default.RecvSvr_Port2), sslios);
                                 imap.AuthenticationMechanisms.Remove("XOAUTH2");
-                                imap.Authenticate(Properties.Settings.Default.IMAP4_AccountNM2, Properties.Settings.Default.MPasswd2);
+                                imap.Authenticate(string.IsNullOrEmpty(Properties.Settings.Default.IMAP4_AccountNM2) ? Properties.Settings.Default.AccountNM2 : Properties.Settings.Default.IMAP4_AccountNM2, Properties.Settings.Default.MPasswd2);
 
                                 long uid = 0;
                                 if (!long.TryParse(dgv.Rows[e.RowIndex].Cells["UID"].Value.ToString(), out uid))
@@ -213,7 +213,7 @@ namespace Hikari_FAX_Denwa_CTI_Popup_Client
                             {
                                 imap.Connect(Properties.Settings.Default.RecvSvr_Addr3, Int32.Parse(Properties.Settings.Default.RecvSvr_Port3), sslios);
                                 imap.AuthenticationMechanisms.Remove("XOAUTH2");
-                                imap.Authenticate(Properties.Settings.Default.IMAP4_AccountNM3, Properties.Settings.Default.MPasswd3);
+                                imap.Authenticate(string.IsNullOrEmpty(Properties.Settings.Default.IMAP4_AccountNM3) ? Properties.Settings.Default.AccountNM3 : Properties.Settings.Default.IMAP4_AccountNM3, Properties.Settings.Default.MPasswd3);
 
                                 long uid = 0;
                                 if (!long.TryParse(dgv.Rows[e.RowIndex].Cells["UID"].Value.ToString(), out uid))
@@ -640,6 +640,7 @@ fax,
 mobile,
 ip_tel,
 email,
+email2,
 url,
 pict_file,
 tegakimemo1,
@@ -675,6 +676,7 @@ sql_atai(svr_dt.Rows[i]["fax"].ToString(), 1) + ",\r\n" +
 sql_atai(svr_dt.Rows[i]["mobile"].ToString(), 1) + ",\r\n" +
 sql_atai(svr_dt.Rows[i]["ip_tel"].ToString(), 1) + ",\r\n" +
 sql_atai(svr_dt.Rows[i]["email"].ToString(), 1) + ",\r\n" +
+sql_atai(svr_dt.Rows[i]["email2"].ToString(), 1) + ",\r\n" +
 sql_atai(svr_dt.Rows[i]["url"].ToString(), 1) + ",\r\n" +
 sql_atai(svr_dt.Rows[i]["pict_file"].ToString(), 1) + ",\r\n" +
 sql_atai(svr_dt.Rows[i]["tegakimemo1"].ToString(), 1) + ",\r\n" +

@@ -442,6 +442,7 @@ namespace Hikari_FAX_Denwa_CTI_Popup_Client
                         "mobile," + "\r\n" +
                         "ip_tel," + "\r\n" +
                         "email," + "\r\n" +
+                        "email2," + "\r\n" +
                         "url," + "\r\n" +
                         "pict_file," + "\r\n" +
                         "tegakimemo1," + "\r\n" +
@@ -477,6 +478,7 @@ namespace Hikari_FAX_Denwa_CTI_Popup_Client
                             sql_atai(ds1.Tables[0].Rows[i]["mobile"].ToString(), 1) + ",\r\n" +
                             sql_atai(ds1.Tables[0].Rows[i]["ip_tel"].ToString(), 1) + ",\r\n" +
                             sql_atai(ds1.Tables[0].Rows[i]["email"].ToString(), 1) + ",\r\n" +
+                            sql_atai(ds1.Tables[0].Rows[i]["email2"].ToString(), 1) + ",\r\n" +
                             sql_atai(ds1.Tables[0].Rows[i]["url"].ToString(), 1) + ",\r\n" +
                             sql_atai(ds1.Tables[0].Rows[i]["pict_file"].ToString(), 1) + ",\r\n" +
                             sql_atai(ds1.Tables[0].Rows[i]["tegakimemo1"].ToString(), 1) + ",\r\n" +
@@ -491,7 +493,7 @@ namespace Hikari_FAX_Denwa_CTI_Popup_Client
                             "@rownum" + "\r\n" +
                             ")\r\n";
 
-                        cmd.Parameters["@rownum"].Value = ds1.Tables[0].Rows[i]["rownum"];
+                        cmd.Parameters["@rownum"].Value = ds1.Tables[0].Rows[i]["rowver"];
 
                         cmd.ExecuteNonQuery();
                     }

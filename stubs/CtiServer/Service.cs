@@ -23,7 +23,8 @@ namespace CtiServer
 
         public ItemInfo GetItem() => new ItemInfo { MyDocument = Program.Root };
 
-        public Stream GetStream(string filePath) => File.OpenRead(Local(filePath));
+        // 返信を送った後にファイルを掴んだままにしないよう、中身をメモリに読んで返す
+        public Stream GetStream(string filePath) => new MemoryStream(File.ReadAllBytes(Local(filePath)));
 
         public string[] get_fileList(string path, string pattern) =>
             Directory.Exists(Local(path)) ? Directory.GetFiles(Local(path), pattern) : new string[0];

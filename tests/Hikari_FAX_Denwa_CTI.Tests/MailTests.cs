@@ -36,7 +36,8 @@ namespace Hikari_FAX_Denwa_CTI.Tests
             st["App_Data"] = db;
             //設定画面で入れる受信メールアカウント
             st["AccountKbn"] = kbn; st["RecvSvr_Addr"] = "127.0.0.1"; st["RecvSvr_Port"] = port; st["RecvSvr_SSL"] = "0";
-            st["AccountNM"] = Account; st["IMAP4_AccountNM"] = Account; st["MPasswd"] = "ctitest"; st["Mail"] = Address;
+            //IMAPアカウント名は空: ログオン情報のアカウント名でログインする
+            st["AccountNM"] = Account; st["IMAP4_AccountNM"] = ""; st["MPasswd"] = "ctitest"; st["Mail"] = Address;
             st["Recv_Poring_Flag"] = "ON";
             //プログラムの起動 (Program.Main) が作る保存フォルダ
             string mail = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.Personal), "Hikari FAX Denwa CTI Client", "mail");

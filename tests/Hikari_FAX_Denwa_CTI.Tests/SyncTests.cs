@@ -53,7 +53,7 @@ namespace Hikari_FAX_Denwa_CTI.Tests
         [Fact]
         public void Tray_sync_brings_the_servers_customer_and_picture_and_drops_a_picture_the_server_lacks()
         {
-            Ui.Sql(sdb, "INSERT INTO m_kokyaku (id, corp_name, tel1, pict_file) VALUES (8, 'サーバー商事', '0311112222', '8.png')");
+            Ui.Sql(sdb, "INSERT INTO m_kokyaku (id, corp_name, tel1, email2, pict_file) VALUES (8, 'サーバー商事', '0311112222', 'taka2@example.jp', '8.png')");
             File.WriteAllBytes(Path.Combine(docs, "Hikari FAX Denwa CTI", "picture", "8.png"), new byte[] { 1, 2, 3 });
             svr.StandardInput.WriteLine("backup");
             while (svr.StandardOutput.ReadLine() != "backup done") { }
@@ -63,7 +63,9 @@ namespace Hikari_FAX_Denwa_CTI.Tests
             WithClient(a => seen = Ui.Answer(C<ToolStripMenuItem>(a, "サーバーとの同期処理ToolStripMenuItem").PerformClick).ToArray());
 
             Assert.Equal(new[] { "確認|CTIサーバーとの同期処理を行いますか？" }, seen);
-            Assert.Equal("サーバー商事", Ui.Sql(db, "SELECT corp_name FROM m_kokyaku WHERE id = 8"));
+            Assert.Equal("サーバー商事|taka2@example.jp", Ui.Sql(db, "SELECT corp_name || '|' || email2 FROM m_kokyaku WHERE id = 8"));
+            //ポップアップの鮮度チェックが比べる行バージョン: サーバーの rowver
+            Assert.Equal(Ui.Sql(sdb, "SELECT rowver FROM m_kokyaku WHERE id = 8"), Ui.Sql(db, "SELECT CONVERT(bigint, rownum) FROM m_kokyaku WHERE id = 8"));
             Assert.Equal(new byte[] { 1, 2, 3 }, File.ReadAllBytes(Path.Combine(mine, "picture", "8.png")));
             Assert.False(File.Exists(Path.Combine(mine, "picture", "9.png")));
         }
@@ -103,7 +105,7 @@ namespace Hikari_FAX_Denwa_CTI.Tests
             Ui.Sql(sdb, "INSERT INTO m_kokyaku (id, corp_name, tel1) VALUES (8, '旧商事', '0311112222')");
             Ui.Sql(db, "INSERT INTO m_kokyaku (id, corp_name, tel1, rownum) VALUES (8, '旧商事', '0311112222', CONVERT(varbinary(8), "
                 + Ui.Sql(sdb, "SELECT rowver FROM m_kokyaku WHERE id = 8") + "))");
-            Ui.Sql(sdb, "UPDATE m_kokyaku SET corp_name = '新商事' WHERE id = 8");
+            Ui.Sql(sdb, "UPDATE m_kokyaku SET corp_name = '新商事', email2 = 'taka2@example.jp' WHERE id = 8");
             bool stale = false, fresh = true;
             string shown = null;
             string[] seen = null;
@@ -125,7 +127,7 @@ namespace Hikari_FAX_Denwa_CTI.Tests
             Assert.Single(seen);
             Assert.True(fresh);
             Assert.Equal("新商事", shown);
-            Assert.Equal("新商事", Ui.Sql(db, "SELECT corp_name FROM m_kokyaku WHERE id = 8"));
+            Assert.Equal("新商事|taka2@example.jp", Ui.Sql(db, "SELECT corp_name || '|' || email2 FROM m_kokyaku WHERE id = 8"));
         }
 
         [Fact]
@@ -135,7 +137,7 @@ namespace Hikari_FAX_Denwa_CTI.Tests
             Ui.Sql(sdb, "INSERT INTO m_kokyaku (id, corp_name, corp_name_kana, name, tel1) VALUES (7, '株式会社テスト', 'かぶしきがいしゃてすと', '山田太郎', '" + PopupJobsTests.Known + "')");
             string pdb = PopupJobsTests.Database("ip_addr = '127.0.0.1', listen_port = '" + Ui.Settings(typeof(CTI_Client))["listen_port"] + "', cmb_douki_kokyaku = '同期する'");
             Ui.Sql(pdb, "UPDATE m_kokyaku SET rownum = CONVERT(varbinary(8), " + Ui.Sql(sdb, "SELECT rowver FROM m_kokyaku WHERE id = 7") + ") WHERE id = 7");
-            Ui.Sql(sdb, "UPDATE m_kokyaku SET corp_name = '新商事' WHERE id = 7");
+            Ui.Sql(sdb, "UPDATE m_kokyaku SET corp_name = '新商事', email2 = 'taka2@example.jp' WHERE id = 7");
             string[] seen = null;
             string shown = null;
             PopupJobsTests.Popup(PopupJobsTests.Known, p =>
@@ -148,7 +150,7 @@ namespace Hikari_FAX_Denwa_CTI.Tests
 
             Assert.Single(seen);
             Assert.Equal("新商事", shown);
-            Assert.Equal("新商事", Ui.Sql(pdb, "SELECT corp_name FROM m_kokyaku WHERE id = 7"));
+            Assert.Equal("新商事|taka2@example.jp", Ui.Sql(pdb, "SELECT corp_name || '|' || email2 FROM m_kokyaku WHERE id = 7"));
         }
 
         [Fact]
