@@ -52,7 +52,7 @@ namespace Hikari_FAX_Denwa_CTI_Client
                 // 1.9.0-----Start
                 // SX Set
                 string sx_mail_addr = "";
-                if (message.From.Count > 0)
+                if (message.From.Count > 0 && message.From[0] is MailboxAddress)
                 {
                     sx_mail_addr = ((MailboxAddress)message.From[0]).Address;
                 }
@@ -60,7 +60,7 @@ namespace Hikari_FAX_Denwa_CTI_Client
 
                 // RX Set
                 string rx_mail_addr = "";
-                if (message.To.Count > 0)
+                if (message.To.Count > 0 && message.To[0] is MailboxAddress)
                 {
                     rx_mail_addr = ((MailboxAddress)message.To[0]).Address;
                 }
@@ -238,14 +238,14 @@ namespace Hikari_FAX_Denwa_CTI_Client
 
                                     // SX Set
                                     string sx_mail_addr = "";
-                                    if (message.From.Count > 0)
+                                    if (message.From.Count > 0 && message.From[0] is MailboxAddress)
                                     {
                                         sx_mail_addr = ((MailboxAddress)message.From[0]).Address;
                                     }
 
                                     // RX Set
                                     string rx_mail_addr = "";
-                                    if (message.To.Count > 0)
+                                    if (message.To.Count > 0 && message.To[0] is MailboxAddress)
                                     {
                                         rx_mail_addr = ((MailboxAddress)message.To[0]).Address;
                                     }
@@ -980,7 +980,7 @@ namespace Hikari_FAX_Denwa_CTI_Client
                 // 1.9.0-----Start
                 // SX Set
                 string sx_mail_addr = "";
-                if (message.From.Count > 0)
+                if (message.From.Count > 0 && message.From[0] is MailboxAddress)
                 {
                     sx_mail_addr = ((MailboxAddress)message.From[0]).Address;
                 }
@@ -988,7 +988,7 @@ namespace Hikari_FAX_Denwa_CTI_Client
 
                 // RX Set
                 string rx_mail_addr = "";
-                if (message.To.Count > 0)
+                if (message.To.Count > 0 && message.To[0] is MailboxAddress)
                 {
                     rx_mail_addr = ((MailboxAddress)message.To[0]).Address;
                 }
