@@ -227,12 +227,12 @@ namespace Hikari_FAX_Denwa_CTI_Client
                                     MimeMessage message = client.GetMessage(i);
 
                                     string sxm = "";
-                                    if (message.From.Count > 0)
+                                    if (message.From.Count > 0 && message.From[0] is MailboxAddress)
                                     {
                                         sxm = ((MailboxAddress)message.From[0]).Address;
                                     }
                                     string rxm = "";
-                                    if (message.To.Count > 0)
+                                    if (message.To.Count > 0 && message.To[0] is MailboxAddress)
                                     {
                                         rxm = ((MailboxAddress)message.To[0]).Address;
                                     }
@@ -957,12 +957,12 @@ namespace Hikari_FAX_Denwa_CTI_Client
                 }
 
                 string sxm = "";
-                if (message.From.Count > 0)
+                if (message.From.Count > 0 && message.From[0] is MailboxAddress)
                 {
                     sxm = ((MailboxAddress)message.From[0]).Address;
                 }
                 string rxm = "";
-                if (message.To.Count > 0)
+                if (message.To.Count > 0 && message.To[0] is MailboxAddress)
                 {
                     rxm = ((MailboxAddress)message.To[0]).Address;
                 }
@@ -1027,6 +1027,7 @@ namespace Hikari_FAX_Denwa_CTI_Client
             {
                 isSuccess = ServerStart();  //サーバ接続開始処理を実行
                 picIndicator.BackColor = Color.Green;  //サーバとして動作していると緑色         
+                if (isSuccess == false) picIndicator.BackColor = Color.Navy;  //開始に失敗した場合は紺色
             }
             else  //クライアントとして動作している場合
             {
@@ -1085,7 +1086,7 @@ namespace Hikari_FAX_Denwa_CTI_Client
             // Only one client is accepted per run of this thread; log writes go through
             // BeginInvoke because this code runs on threadServer.
             textBoxLog.BeginInvoke(new dlgWriteText(WriteLog), "クライアントが接続しました。");
-            picIndicator.BackColor = Color.LightGreen;  //受信開始時は黄緑色にする
+            picIndicator.BeginInvoke(new Action(() => { picIndicator.BackColor = Color.LightGreen; }));  //受信開始時は黄緑色にする
 
             //ネットワークストリームを取得する
             NetworkStream nsr = server.GetStream();
@@ -1145,6 +1146,7 @@ namespace Hikari_FAX_Denwa_CTI_Client
                     // Any other read error is shown, StartSock is queued on the form's thread to
                     // start the link again in the selected mode, and this thread ends.
                     disp_ExceptionError(e);
+                    nsr.Close();
                     //サーバ切り替え
                     butStart.BeginInvoke(new dlgMydelegate(StartSock));
                     return;

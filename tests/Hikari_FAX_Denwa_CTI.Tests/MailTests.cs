@@ -26,7 +26,8 @@ namespace Hikari_FAX_Denwa_CTI.Tests
         public void Polled_mails_of_a_customer_show_in_MailRireki_and_the_customer_tab_and_open_as_eml(string kbn, string port)
         {
             Inbox(true);
-            Deliver("cust@example.com", "見積のお願い", "本文1", DateTimeOffset.Now.AddMinutes(-2));
+            //BCC で届いたメール: 宛先はグループ (undisclosed-recipients:;)
+            Deliver("cust@example.com", "見積のお願い", "本文1", DateTimeOffset.Now.AddMinutes(-2), true);
             Deliver("cust@example.com", "注文します", "本文2", DateTimeOffset.Now.AddMinutes(-1));
             Wait(2);
 
@@ -167,18 +168,18 @@ namespace Hikari_FAX_Denwa_CTI.Tests
             Assert.Contains("0311112222", got.Subject + got.TextBody);
         }
 
-        static void Deliver(string from, string subject, string body, DateTimeOffset date)
+        static void Deliver(string from, string subject, string body, DateTimeOffset date, bool bcc = false)
         {
             var m = new MimeMessage();
             m.From.Add(MailboxAddress.Parse(from));
-            m.To.Add(MailboxAddress.Parse(Address));
+            m.To.Add(bcc ? (InternetAddress)new GroupAddress("undisclosed-recipients") : MailboxAddress.Parse(Address));
             m.Subject = subject;
             m.Date = date;
             m.Body = new TextPart("plain") { Text = body };
             using (var c = new MailKit.Net.Smtp.SmtpClient())
             {
                 c.Connect("127.0.0.1", 2525, MailKit.Security.SecureSocketOptions.None);
-                c.Send(m);
+                c.Send(m, m.From.Mailboxes.First(), new[] { MailboxAddress.Parse(Address) });
                 c.Disconnect(true);
             }
         }
