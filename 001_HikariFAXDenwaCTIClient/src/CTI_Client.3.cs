@@ -1098,6 +1098,8 @@ namespace Hikari_FAX_Denwa_CTI_Client
             // chunk.
             dlgWriteText XWriteText;
             XWriteText = WriteReadText;
+            // One decoder keeps a double-byte character split between reads until its second byte arrives.
+            Decoder sjisDecoder = ecSjis.GetDecoder();
 
             while (true)
             {
@@ -1115,11 +1117,10 @@ namespace Hikari_FAX_Denwa_CTI_Client
                         // Only the rsize bytes actually read are copied, e.g. 37 bytes out of the
                         // 1000-byte buffer, so stale bytes from an earlier read are not decoded.
                         for (int i = 0; i < rsize; i++) bytes[i] = rbytes[i];
-                        // Each chunk is converted from ecSjis to ecUni and decoded on its own, so
-                        // the chunks follow TCP reads rather than any message boundary.
-                        byte[] pincode = System.Text.Encoding.Convert(ecSjis, ecUni, bytes);
+                        // The chunks follow TCP reads rather than any message boundary.
+                        char[] pincode = new char[ecSjis.GetMaxCharCount(rsize)];
                         string data;
-                        data = ecUni.GetString(pincode);
+                        data = new string(pincode, 0, sjisDecoder.GetChars(bytes, 0, rsize, pincode, 0));
 
                         //受信したデータを表示
                         textBoxWrite.Invoke(XWriteText, data);

@@ -35,6 +35,8 @@ namespace Hikari_FAX_Denwa_CTI_Client
 			Byte[] readBytes = new Byte[1000];
 			//スレッド内でテキストボックスへ受信テキストを表示
 			dlgWriteText d1 = WriteReadText;
+			// One decoder keeps a double-byte character split between reads until its second byte arrives.
+			Decoder sjisDecoder = ecSjis.GetDecoder();
 			
 			// The loop ends only by return: on a zero-byte read, on thread abort, or on any other
 			// exception.
@@ -51,8 +53,9 @@ namespace Hikari_FAX_Denwa_CTI_Client
 						// 900-byte one copies indexes 0 to 299.
 						for (int i = 0; i < readSize; i++) ReceiveBytes[i] = readBytes[i];
 						//Shift-JISからUnicodeへ変換して出力
-						Byte[] SjisReceiveBytes = System.Text.Encoding.Convert(ecSjis, ecUni, ReceiveBytes);
-						string SJISReceiveMessage = ecUni.GetString(SjisReceiveBytes);
+						char[] SjisReceiveChars = new char[ecSjis.GetMaxCharCount(readSize)];
+						int SjisCharCount = sjisDecoder.GetChars(ReceiveBytes, 0, readSize, SjisReceiveChars, 0);
+						string SJISReceiveMessage = new string(SjisReceiveChars, 0, SjisCharCount);
 						// Invoke is synchronous, so the loop does not read again until
 						// WriteReadText has finished on the UI thread.
 						textBoxWrite.Invoke(d1, SJISReceiveMessage);

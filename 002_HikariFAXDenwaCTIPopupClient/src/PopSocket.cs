@@ -15,7 +15,6 @@ namespace Hikari_FAX_Denwa_CTI_Popup_Client
 {
     public class PopSocket : Form
     {
-        private System.Text.Encoding ecUni = System.Text.Encoding.GetEncoding("utf-16");
         private System.Text.Encoding ecSjis = System.Text.Encoding.GetEncoding("shift-jis");
 
         TcpClient client = null;
@@ -77,6 +76,8 @@ namespace Hikari_FAX_Denwa_CTI_Popup_Client
             NetworkStream stream = client.GetStream();
             Byte[] readBytes = new Byte[1000];
             dlgWriteText d1 = WriteReadText;
+            // One decoder keeps a double-byte character split between reads until its second byte arrives.
+            System.Text.Decoder sjisDecoder = ecSjis.GetDecoder();
 
             while (true)
             {
@@ -89,8 +90,9 @@ namespace Hikari_FAX_Denwa_CTI_Popup_Client
                         Byte[] ReceiveBytes = new Byte[readSize];
                         for (int i = 0; i < readSize; i++) ReceiveBytes[i] = readBytes[i];
                         //Shift-JISからUnicodeへ変換して出力
-                        Byte[] SjisReceiveBytes = System.Text.Encoding.Convert(ecSjis, ecUni, ReceiveBytes);
-                        textBoxWrite.Invoke(d1, ecUni.GetString(SjisReceiveBytes));
+                        char[] SjisReceiveChars = new char[ecSjis.GetMaxCharCount(readSize)];
+                        int SjisCharCount = sjisDecoder.GetChars(ReceiveBytes, 0, readSize, SjisReceiveChars, 0);
+                        textBoxWrite.Invoke(d1, new string(SjisReceiveChars, 0, SjisCharCount));
                     }
                     else
                     {

@@ -106,6 +106,36 @@ namespace Hikari_FAX_Denwa_CTI.Tests
         }
 
         [Fact]
+        public void A_record_whose_double_byte_character_straddles_two_reads_is_stored_whole()
+        {
+            File.WriteAllBytes(Path.Combine(docs, "Hikari FAX Denwa CTI", "fax", "Inbox", "F2.tiff"), new byte[] { 1 });
+            //Shift-JIS の生のまま送る CTI サーバー: 「積」の1バイト目で最初の1000バイトの読み取りが終わる
+            var listener = new System.Net.Sockets.TcpListener(System.Net.IPAddress.Loopback, 0);
+            listener.Start();
+            Ui.Settings(typeof(CTI_Client))["listen_port"] = ((System.Net.IPEndPoint)listener.LocalEndpoint).Port.ToString();
+            var sjis = System.Text.Encoding.GetEncoding("shift_jis");
+            string head = "[FAX_JSON_DATA_START]{\"データ\":[{\"id\":\"7\",\"fax_bi\":\"2024/01/31 09:15:00\",\"kbn\":\"1\",\"fax_id\":\"F2\",\"pad\":\"";
+            head += new string('x', 997 - sjis.GetByteCount(head + "\",\"kenmei\":\"")) + "\",\"kenmei\":\"";
+            byte[] b = sjis.GetBytes(head + "見積書\",\"sx_fax_no\":\"0312345678\",\"rx_fax_no\":\"0501234567\",\"pages\":1,\"size\":1,\"DeviceName\":\"FAX1\",\"TransmissionStart\":\"2024/01/31 09:14:00\",\"TransmissionEnd\":\"2024/01/31 09:15:00\"}]}[FAX_JSON_DATA_END]");
+            object kenmei = null;
+
+            WithClient(a =>
+            {
+                using (var c = listener.AcceptTcpClient())
+                {
+                    c.GetStream().Write(b, 0, 1000);
+                    Thread.Sleep(300);
+                    c.GetStream().Write(b, 1000, b.Length - 1000);
+                    Ui.WaitFor(() => File.Exists(Path.Combine(mine, "fax", "Inbox", "F2.tiff")));
+                }
+                kenmei = Ui.Sql(Ui.Settings(typeof(CTI_Client))["App_Data"].ToString(), "SELECT kenmei FROM fax_rireki WHERE fax_id = 'F2'");
+            });
+            listener.Stop();
+
+            Assert.Equal("見積書", kenmei);
+        }
+
+        [Fact]
         public void Stop_send_and_reconnect_work_without_error_boxes()
         {
             bool connected = false, stopped = false, reconnected = false;
