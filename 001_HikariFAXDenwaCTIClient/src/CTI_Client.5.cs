@@ -158,6 +158,7 @@ namespace Hikari_FAX_Denwa_CTI_Client
 							// The relative file name is resolved against the process's current
 							// directory, and the file is decoded as Shift_JIS.
 							StreamReader sr1 = new StreamReader("insert_data.sql", System.Text.Encoding.GetEncoding("Shift_JIS"));
+							using (sr1)
 							do
 							{
 								wline1 = sr1.ReadLine();
@@ -293,6 +294,7 @@ namespace Hikari_FAX_Denwa_CTI_Client
 							// The second script follows the same GO-splitting rule as the first.
 							// Starting wsqltxt2 at "" instead of null gives the same result.
 							StreamReader sr2 = new StreamReader("insert_data_v1_7.sql", System.Text.Encoding.GetEncoding("Shift_JIS"));
+							using (sr2)
 							do
 							{
 								wline2 = sr2.ReadLine();
