@@ -368,6 +368,7 @@ namespace Hikari_FAX_Denwa_CTI_Client
             }
             catch (Exception ex)
             {
+                current_DB_connection.Close();
                 Logs_MessageBox.Show(ex.Message, "エラー", MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
             return sts;
@@ -823,6 +824,7 @@ namespace Hikari_FAX_Denwa_CTI_Client
             }
             catch (Exception ex)
             {
+                current_DB_connection.Close();
                 Logs_MessageBox.Show(ex.Message, "エラー", MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
 
@@ -1221,6 +1223,7 @@ namespace Hikari_FAX_Denwa_CTI_Client
                 p.StartInfo.Arguments = string.Join(" ", args_list);
 
                 Boolean sts = p.Start();
+                p.Dispose();
 
             }
             catch (Exception ex)
