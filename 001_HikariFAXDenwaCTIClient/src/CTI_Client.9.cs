@@ -287,6 +287,7 @@ namespace Hikari_FAX_Denwa_CTI_Client
         {
             version_info f = new version_info();
             f.ShowDialog(this);
+            f.Dispose();
         }
         /// <summary>
         /// Opens the help page in the default browser through the shell.
@@ -448,8 +449,8 @@ namespace Hikari_FAX_Denwa_CTI_Client
                 // With no server proxy the method returns false before any local change. The
                 // finally block still closes the connection.
                 if (db.proxy == null) return r;
-                DataTable dt1 = db.query(sql);
-                db.close();
+                DataTable dt1;
+                try { dt1 = db.query(sql); } finally { db.close(); }
                 // Rows are deleted only after the server query has succeeded, so a failed query
                 // leaves the local table as it was.
                 if (dt1.Rows.Count > 0)
@@ -521,8 +522,8 @@ namespace Hikari_FAX_Denwa_CTI_Client
                 string sql = "SELECT client_access_flag FROM setting";
                 CtiServerDB db = new CtiServerDB();
                 if (db.proxy == null) return r;
-                DataTable dt1 = db.query(sql);
-                db.close();
+                DataTable dt1;
+                try { dt1 = db.query(sql); } finally { db.close(); }
                 // Only the first row of the server's setting table is used.
                 if (dt1.Rows.Count > 0)
                 {
