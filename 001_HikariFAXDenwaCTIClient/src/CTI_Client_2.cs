@@ -379,16 +379,15 @@ namespace Hikari_FAX_Denwa_CTI_Client
                                     var message = client.GetMessage(i);
 
                                     string sxm = "";
-                                    // Only the first From and To entries are used; the cast to
-                                    // MailboxAddress throws InvalidCastException when that entry
-                                    // is a group address, which ends the run in the general catch.
-                                    if (message.From.Count > 0)
+                                    // Only the first From and To entries are used; when that entry
+                                    // is a group address, the address is left empty.
+                                    if (message.From.Count > 0 && message.From[0] is MimeKit.MailboxAddress)
                                     {
                                         sxm = ((MimeKit.MailboxAddress)message.From[0]).Address;
                                     }
 
                                     string rxm = "";
-                                    if (message.To.Count > 0)
+                                    if (message.To.Count > 0 && message.To[0] is MimeKit.MailboxAddress)
                                     {
                                         rxm = ((MimeKit.MailboxAddress)message.To[0]).Address;
                                     }
