@@ -294,6 +294,8 @@ ORDER BY fax_rireki.fax_bi DESC
                 }
                 finally
                 {
+                    sqlCom.Dispose();
+                    sqlTransaction.Dispose();
                     cn.Close();
                 }
             }

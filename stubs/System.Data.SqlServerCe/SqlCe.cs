@@ -78,6 +78,7 @@ namespace System.Data.SqlServerCe
         internal SqlCeTransaction(SqliteTransaction inner) { Inner = inner; }
         public void Commit() { SqlCeException.Run(() => { Inner.Commit(); return 0; }); }
         public void Rollback() { SqlCeException.Run(() => { Inner.Rollback(); return 0; }); }
+        public void Dispose() { Inner.Dispose(); }
     }
 
     public class SqlCeParameter
