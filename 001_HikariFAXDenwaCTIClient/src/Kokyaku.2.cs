@@ -85,7 +85,10 @@ namespace Hikari_FAX_Denwa_CTI_Client
                     if (dgv_tel_ichiran.Rows[i].Cells["顧客ID"].Value.ToString() == txt_id.Text.Trim())
                     {
                         dgv_tel_ichiran.Rows[i].Selected = true;
-                        dgv_tel_ichiran.FirstDisplayedScrollingRowIndex = Displayed_index;
+                        if (Displayed_index < dgv_tel_ichiran.RowCount)
+                        {
+                            dgv_tel_ichiran.FirstDisplayedScrollingRowIndex = Displayed_index;
+                        }
                         if (dgv_tel_ichiran.Rows[i].Displayed == false){
                             dgv_tel_ichiran.FirstDisplayedScrollingRowIndex = i;
                         }
