@@ -203,8 +203,15 @@ namespace Hikari_FAX_Denwa_CTI_Client
                     CtiServerDB cti = new CtiServerDB();
                     if (cti.proxy != null)
                     {
-                        DataTable result = cti.query(sql);
-                        cti.close();
+                        DataTable result;
+                        try
+                        {
+                            result = cti.query(sql);
+                        }
+                        finally
+                        {
+                            cti.close();
+                        }
                         if (result.Rows.Count > 0)
                         {
                             dt = true;
@@ -244,8 +251,15 @@ namespace Hikari_FAX_Denwa_CTI_Client
                 CtiServerDB cti = new CtiServerDB();
                 if (cti.proxy != null)
                 {
-                    DataTable ds_server = cti.query(sql);
-                    cti.close();
+                    DataTable ds_server;
+                    try
+                    {
+                        ds_server = cti.query(sql);
+                    }
+                    finally
+                    {
+                        cti.close();
+                    }
                     if (ds_server.Rows.Count > 0)
                     {
                         //サーバのデータをローカルDBにコピー
@@ -429,10 +443,16 @@ namespace Hikari_FAX_Denwa_CTI_Client
                         string path = System.Environment.GetFolderPath(System.Environment.SpecialFolder.ApplicationData);
                         path += "\\EVNENIA.JP\\ひかりFAX電話CTIクライアント\\";
                         System.Environment.CurrentDirectory = path;
-                        File.Copy(savepath + Path.GetFileName(txt_pdf_file_name_1.Text), path + "pdf_master_1.pdf", true);
-                        GhostscriptSharp.GhostscriptWrapper.GeneratePageThumb("pdf_master_1.pdf", "pdf_master_1.jpg", 1, 100, 100, 0, 0);
-                        pic_pdf_1.ImageLocation = path + "pdf_master_1.jpg";
-                        System.Environment.CurrentDirectory = org_dir;
+                        try
+                        {
+                            File.Copy(savepath + Path.GetFileName(txt_pdf_file_name_1.Text), path + "pdf_master_1.pdf", true);
+                            GhostscriptSharp.GhostscriptWrapper.GeneratePageThumb("pdf_master_1.pdf", "pdf_master_1.jpg", 1, 100, 100, 0, 0);
+                            pic_pdf_1.ImageLocation = path + "pdf_master_1.jpg";
+                        }
+                        finally
+                        {
+                            System.Environment.CurrentDirectory = org_dir;
+                        }
                         pdf_path_1 = savepath + Path.GetFileName(txt_pdf_file_name_1.Text);
                         s_pdf_path_1 = savepath + Path.GetFileName(txt_pdf_file_name_1.Text);
                     }
@@ -451,10 +471,16 @@ namespace Hikari_FAX_Denwa_CTI_Client
                         string path = System.Environment.GetFolderPath(System.Environment.SpecialFolder.ApplicationData);
                         path += "\\EVNENIA.JP\\ひかりFAX電話CTIクライアント\\";
                         System.Environment.CurrentDirectory = path;
-                        File.Copy(savepath + Path.GetFileName(txt_pdf_file_name_2.Text), path + "pdf_master_2.pdf", true);
-                        GhostscriptSharp.GhostscriptWrapper.GeneratePageThumb("pdf_master_2.pdf", "pdf_master_2.jpg", 1, 100, 100, 0, 0);
-                        pic_pdf_2.ImageLocation = path + "pdf_master_2.jpg";
-                        System.Environment.CurrentDirectory = org_dir;
+                        try
+                        {
+                            File.Copy(savepath + Path.GetFileName(txt_pdf_file_name_2.Text), path + "pdf_master_2.pdf", true);
+                            GhostscriptSharp.GhostscriptWrapper.GeneratePageThumb("pdf_master_2.pdf", "pdf_master_2.jpg", 1, 100, 100, 0, 0);
+                            pic_pdf_2.ImageLocation = path + "pdf_master_2.jpg";
+                        }
+                        finally
+                        {
+                            System.Environment.CurrentDirectory = org_dir;
+                        }
                         pdf_path_2 = savepath + Path.GetFileName(txt_pdf_file_name_2.Text);
                         s_pdf_path_2 = savepath + Path.GetFileName(txt_pdf_file_name_2.Text);
                     }
@@ -473,10 +499,16 @@ namespace Hikari_FAX_Denwa_CTI_Client
                         string path = System.Environment.GetFolderPath(System.Environment.SpecialFolder.ApplicationData);
                         path += "\\EVNENIA.JP\\ひかりFAX電話CTIクライアント\\";
                         System.Environment.CurrentDirectory = path;
-                        File.Copy(savepath + Path.GetFileName(txt_pdf_file_name_3.Text), path + "pdf_master_3.pdf", true);
-                        GhostscriptSharp.GhostscriptWrapper.GeneratePageThumb("pdf_master_3.pdf", "pdf_master_3.jpg", 1, 100, 100, 0, 0);
-                        pic_pdf_3.ImageLocation = path + "pdf_master_3.jpg";
-                        System.Environment.CurrentDirectory = org_dir;
+                        try
+                        {
+                            File.Copy(savepath + Path.GetFileName(txt_pdf_file_name_3.Text), path + "pdf_master_3.pdf", true);
+                            GhostscriptSharp.GhostscriptWrapper.GeneratePageThumb("pdf_master_3.pdf", "pdf_master_3.jpg", 1, 100, 100, 0, 0);
+                            pic_pdf_3.ImageLocation = path + "pdf_master_3.jpg";
+                        }
+                        finally
+                        {
+                            System.Environment.CurrentDirectory = org_dir;
+                        }
                         pdf_path_3 = savepath + Path.GetFileName(txt_pdf_file_name_3.Text);
                         s_pdf_path_3 = savepath + Path.GetFileName(txt_pdf_file_name_3.Text);
                     }
