@@ -895,12 +895,14 @@ namespace Hikari_FAX_Denwa_CTI_Client
                     case ".GIF":
                         pic_temp_1.Image.Save(sfd.FileName, System.Drawing.Imaging.ImageFormat.Gif);
                         break;
+                    case ".JPG":
                     case ".JPEG":
                         pic_temp_1.Image.Save(sfd.FileName, System.Drawing.Imaging.ImageFormat.Jpeg);
                         break;
                     case ".PNG":
                         pic_temp_1.Image.Save(sfd.FileName, System.Drawing.Imaging.ImageFormat.Png);
                         break;
+                    case ".TIF":
                     case ".TIFF":
                         pic_temp_1.Image.Save(sfd.FileName, System.Drawing.Imaging.ImageFormat.Tiff);
                         break;
@@ -1110,12 +1112,14 @@ namespace Hikari_FAX_Denwa_CTI_Client
                     case ".GIF":
                         pic_temp_2.Image.Save(sfd.FileName, System.Drawing.Imaging.ImageFormat.Gif);
                         break;
+                    case ".JPG":
                     case ".JPEG":
                         pic_temp_2.Image.Save(sfd.FileName, System.Drawing.Imaging.ImageFormat.Jpeg);
                         break;
                     case ".PNG":
                         pic_temp_2.Image.Save(sfd.FileName, System.Drawing.Imaging.ImageFormat.Png);
                         break;
+                    case ".TIF":
                     case ".TIFF":
                         pic_temp_2.Image.Save(sfd.FileName, System.Drawing.Imaging.ImageFormat.Tiff);
                         break;
