@@ -96,12 +96,14 @@ namespace Hikari_FAX_Denwa_CTI_Client
                     case ".GIF":
                         this.pic_temp_3.Image.Save(sfd.FileName, System.Drawing.Imaging.ImageFormat.Gif);
                         break;
+                    case ".JPG":
                     case ".JPEG":
                         this.pic_temp_3.Image.Save(sfd.FileName, System.Drawing.Imaging.ImageFormat.Jpeg);
                         break;
                     case ".PNG":
                         this.pic_temp_3.Image.Save(sfd.FileName, System.Drawing.Imaging.ImageFormat.Png);
                         break;
+                    case ".TIF":
                     case ".TIFF":
                         this.pic_temp_3.Image.Save(sfd.FileName, System.Drawing.Imaging.ImageFormat.Tiff);
                         break;
@@ -167,6 +169,7 @@ namespace Hikari_FAX_Denwa_CTI_Client
                 p.Start();
                 // プロセスが終了するまで待つ
                 p.WaitForExit();
+                p.Dispose();
                 // ファイル名を設定する
                 this.txt_tegaki_file_name_1.Text = System.IO.Path.GetFileName(strFilePath);
                 // 一時領域に保存
@@ -430,6 +433,7 @@ namespace Hikari_FAX_Denwa_CTI_Client
                 d_proc.Start();
                 // プロセスが終了するまで待つ
                 d_proc.WaitForExit();
+                d_proc.Dispose();
 
                 // Paint has closed by this point because of WaitForExit, so the box is pointed at
                 // the file that was just edited.
@@ -547,12 +551,20 @@ namespace Hikari_FAX_Denwa_CTI_Client
                 //ダイアログを破棄する
                 sfd.Dispose();
 
-                // The source is the text box name joined to the tegaki folder under Documents.
-                // When no file is found there, the warning below is shown and nothing is copied.
+                // The source is the text box name joined to the tegaki folder under Documents, or
+                // to the ApplicationData client folder when it is not there. When no file is found
+                // in either, the warning below is shown and nothing is copied.
                 string myDocumentDir = System.Environment.GetFolderPath(Environment.SpecialFolder.Personal);
                 string tempPath = myDocumentDir + "\\Hikari FAX Denwa CTI Client\\tegaki\\";
+                if (File.Exists(tempPath + this.txt_tegaki_file_name_1.Text) == false)
+                {
+                    // 共通append下のパス名を取得
+                    tempPath = Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData) +
+                        "\\EVNENIA.JP\\ひかりFAX電話CTIクライアント\\";
+                }
                 // With the name tegaki_master_1.bmp, the path checked is Documents\Hikari FAX
-                // Denwa CTI Client\tegaki\tegaki_master_1.bmp. The copy uses overwrite true; by
+                // Denwa CTI Client\tegaki\tegaki_master_1.bmp, then the same name in the
+                // ApplicationData client folder. The copy uses overwrite true; by
                 // default the save dialog has already asked before an existing file is chosen.
                 if (File.Exists(tempPath + this.txt_tegaki_file_name_1.Text) == true)
                 {
@@ -618,6 +630,7 @@ namespace Hikari_FAX_Denwa_CTI_Client
                 p.Start();
                 // プロセスが終了するまで待つ
                 p.WaitForExit();
+                p.Dispose();
                 // ファイル名を設定する
                 this.txt_tegaki_file_name_2.Text = System.IO.Path.GetFileName(strFilePath);
                 // 一時領域に保存
@@ -737,10 +750,16 @@ namespace Hikari_FAX_Denwa_CTI_Client
                 //ダイアログを破棄する
                 sfd.Dispose();
 
-                // The source is looked for only under Documents\Hikari FAX Denwa CTI
-                // Client\tegaki, joined with the bare name.
+                // The source is looked for under Documents\Hikari FAX Denwa CTI
+                // Client\tegaki, then the ApplicationData client folder, joined with the bare name.
                 string myDocumentDir = System.Environment.GetFolderPath(Environment.SpecialFolder.Personal);
                 string tempPath = myDocumentDir + "\\Hikari FAX Denwa CTI Client\\tegaki\\";
+                if (File.Exists(tempPath + this.txt_tegaki_file_name_2.Text) == false)
+                {
+                    // 共通append下のパス名を取得
+                    tempPath = Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData) +
+                        "\\EVNENIA.JP\\ひかりFAX電話CTIクライアント\\";
+                }
                 // The copy runs only if the file exists; otherwise the not-found warning is shown.
                 if (File.Exists(tempPath + this.txt_tegaki_file_name_2.Text) == true)
                 {
@@ -805,6 +824,7 @@ namespace Hikari_FAX_Denwa_CTI_Client
                 p.Start();
                 // プロセスが終了するまで待つ
                 p.WaitForExit();
+                p.Dispose();
                 // ファイル名を設定する
                 this.txt_tegaki_file_name_3.Text = System.IO.Path.GetFileName(strFilePath);
                 // 一時領域に保存
@@ -921,9 +941,15 @@ namespace Hikari_FAX_Denwa_CTI_Client
                 //ダイアログを破棄する
                 sfd.Dispose();
 
-                // The tegaki folder under Documents is the only place searched for the source.
+                // The tegaki folder under Documents is searched first, then the ApplicationData client folder.
                 string myDocumentDir = System.Environment.GetFolderPath(Environment.SpecialFolder.Personal);
                 string tempPath = myDocumentDir + "\\Hikari FAX Denwa CTI Client\\tegaki\\";
+                if (File.Exists(tempPath + this.txt_tegaki_file_name_3.Text) == false)
+                {
+                    // 共通append下のパス名を取得
+                    tempPath = Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData) +
+                        "\\EVNENIA.JP\\ひかりFAX電話CTIクライアント\\";
+                }
                 // When the file is missing, nothing is copied and the warning is shown instead.
                 if (File.Exists(tempPath + this.txt_tegaki_file_name_3.Text) == true)
                 {
@@ -1002,6 +1028,7 @@ namespace Hikari_FAX_Denwa_CTI_Client
                 d_proc.Start();
                 // プロセスが終了するまで待つ
                 d_proc.WaitForExit();
+                d_proc.Dispose();
 
                 // The box is pointed at the path just edited, once Paint has exited.
                 pic_tegaki_2.ImageLocation = path;
@@ -1066,6 +1093,7 @@ namespace Hikari_FAX_Denwa_CTI_Client
                 d_proc.Start();
                 // プロセスが終了するまで待つ
                 d_proc.WaitForExit();
+                d_proc.Dispose();
 
                 // The box is pointed at the file after Paint has closed.
                 pic_tegaki_3.ImageLocation = path;
