@@ -652,6 +652,7 @@ namespace Hikari_FAX_Denwa_CTI_Client
         //----------------------------------------------------------------------
         private bool save_picture_for_server()
         {
+            SmartConnectServiceReference.ISmartConnectService_FAXLibraryChannel channel = null;
             try
             {
                 ItemInfo info;
@@ -662,7 +663,7 @@ namespace Hikari_FAX_Denwa_CTI_Client
                 http_bind.SendTimeout = TimeSpan.Parse("00:10:00");
                 http_bind.TransferMode = TransferMode.Streamed;
 
-                SmartConnectServiceReference.ISmartConnectService_FAXLibraryChannel channel = ChannelFactory<SmartConnectServiceReference.ISmartConnectService_FAXLibraryChannel>.CreateChannel(http_bind, endpoint_address);
+                channel = ChannelFactory<SmartConnectServiceReference.ISmartConnectService_FAXLibraryChannel>.CreateChannel(http_bind, endpoint_address);
 
                 // サーバ側フォルダ情報取得
                 info = channel.GetItem();
@@ -678,11 +679,13 @@ namespace Hikari_FAX_Denwa_CTI_Client
                         if (txt_filename.Text != (kokyaku_picture_path + txt_id.Text + System.IO.Path.GetExtension(txt_filename.Text)))
                         {
                             channel.SetString(kokyaku_picture_path + txt_id.Text + System.IO.Path.GetExtension(txt_filename.Text));
-                            FileStream fs = File.OpenRead(txt_filename.Text);
-                            channel.SetStream(fs);
+                            using (FileStream fs = File.OpenRead(txt_filename.Text))
+                            {
+                                channel.SetStream(fs);
 
-                            fs.Close();
-                            fs.Dispose();
+                                fs.Close();
+                                fs.Dispose();
+                            }
                         }
                     }
                 }
@@ -702,11 +705,13 @@ namespace Hikari_FAX_Denwa_CTI_Client
                     if (s_gazou_path_1 != (gazoutemp_path + txt_id.Text + "_1" + System.IO.Path.GetExtension(s_gazou_path_1)))
                     {
                         channel.SetString(gazoutemp_path + txt_id.Text + "_1" + System.IO.Path.GetExtension(s_gazou_path_1));
-                        FileStream fs = File.OpenRead(s_gazou_path_1);
-                        channel.SetStream(fs);
+                        using (FileStream fs = File.OpenRead(s_gazou_path_1))
+                        {
+                            channel.SetStream(fs);
 
-                        fs.Close();
-                        fs.Dispose();
+                            fs.Close();
+                            fs.Dispose();
+                        }
                         txt_file_name_1.Text = txt_id.Text + "_1" + System.IO.Path.GetExtension(s_gazou_path_1);
                         s_gazou_path_1 = "";
                     }
@@ -716,11 +721,13 @@ namespace Hikari_FAX_Denwa_CTI_Client
                     if (s_gazou_path_2 != (gazoutemp_path + txt_id.Text + "_2" + System.IO.Path.GetExtension(s_gazou_path_2)))
                     {
                         channel.SetString(gazoutemp_path + txt_id.Text + "_2" + System.IO.Path.GetExtension(s_gazou_path_2));
-                        FileStream fs = File.OpenRead(s_gazou_path_2);
-                        channel.SetStream(fs);
+                        using (FileStream fs = File.OpenRead(s_gazou_path_2))
+                        {
+                            channel.SetStream(fs);
 
-                        fs.Close();
-                        fs.Dispose();
+                            fs.Close();
+                            fs.Dispose();
+                        }
                         txt_file_name_2.Text = txt_id.Text + "_2" + System.IO.Path.GetExtension(s_gazou_path_2);
                         s_gazou_path_2 = "";
                     }
@@ -730,11 +737,13 @@ namespace Hikari_FAX_Denwa_CTI_Client
                     if (s_gazou_path_3 != (gazoutemp_path + txt_id.Text + "_3" + System.IO.Path.GetExtension(s_gazou_path_3)))
                     {
                         channel.SetString(gazoutemp_path + txt_id.Text + "_3" + System.IO.Path.GetExtension(s_gazou_path_3));
-                        FileStream fs = File.OpenRead(s_gazou_path_3);
-                        channel.SetStream(fs);
+                        using (FileStream fs = File.OpenRead(s_gazou_path_3))
+                        {
+                            channel.SetStream(fs);
 
-                        fs.Close();
-                        fs.Dispose();
+                            fs.Close();
+                            fs.Dispose();
+                        }
                         txt_file_name_3.Text = txt_id.Text + "_3" + System.IO.Path.GetExtension(s_gazou_path_3);
                         s_gazou_path_3 = "";
                     }
@@ -762,11 +771,13 @@ namespace Hikari_FAX_Denwa_CTI_Client
                     if (s_tegaki_gazou_path_1 != (tegaki_path + txt_id.Text + "_1.bmp"))
                     {
                         channel.SetString(tegaki_path + txt_id.Text + "_1.bmp");
-                        FileStream fs = File.OpenRead(s_tegaki_gazou_path_1);
-                        channel.SetStream(fs);
+                        using (FileStream fs = File.OpenRead(s_tegaki_gazou_path_1))
+                        {
+                            channel.SetStream(fs);
 
-                        fs.Close();
-                        fs.Dispose();
+                            fs.Close();
+                            fs.Dispose();
+                        }
                         txt_tegaki_file_name_1.Text = txt_id.Text + "_1.bmp";
                         s_tegaki_gazou_path_1 = "";
                     }
@@ -776,11 +787,13 @@ namespace Hikari_FAX_Denwa_CTI_Client
                     if (s_tegaki_gazou_path_2 != (tegaki_path + txt_id.Text + "_2.bmp"))
                     {
                         channel.SetString(tegaki_path + txt_id.Text + "_2.bmp");
-                        FileStream fs = File.OpenRead(s_tegaki_gazou_path_2);
-                        channel.SetStream(fs);
+                        using (FileStream fs = File.OpenRead(s_tegaki_gazou_path_2))
+                        {
+                            channel.SetStream(fs);
 
-                        fs.Close();
-                        fs.Dispose();
+                            fs.Close();
+                            fs.Dispose();
+                        }
                         txt_tegaki_file_name_2.Text = txt_id.Text + "_2.bmp";
                         s_tegaki_gazou_path_2 = "";
                     }
@@ -790,11 +803,13 @@ namespace Hikari_FAX_Denwa_CTI_Client
                     if (s_tegaki_gazou_path_3 != (tegaki_path + txt_id.Text + "_3.bmp"))
                     {
                         channel.SetString(tegaki_path + txt_id.Text + "_3.bmp");
-                        FileStream fs = File.OpenRead(s_tegaki_gazou_path_3);
-                        channel.SetStream(fs);
+                        using (FileStream fs = File.OpenRead(s_tegaki_gazou_path_3))
+                        {
+                            channel.SetStream(fs);
 
-                        fs.Close();
-                        fs.Dispose();
+                            fs.Close();
+                            fs.Dispose();
+                        }
                         txt_tegaki_file_name_3.Text = txt_id.Text + "_3.bmp";
                         s_tegaki_gazou_path_3 = "";
                     }
@@ -817,48 +832,6 @@ namespace Hikari_FAX_Denwa_CTI_Client
 
                 // PDF
                 string pdf_path = myDoc + "\\Hikari FAX Denwa CTI\\pdf\\";
-                if (!String.IsNullOrEmpty(s_pdf_path_1))
-                {
-                    if (s_pdf_path_1 != (pdf_path + txt_id.Text + "_1.pdf"))
-                    {
-                        channel.SetString(pdf_path + txt_id.Text + "_1.pdf");
-                        FileStream fs = File.OpenRead(s_pdf_path_1);
-                        channel.SetStream(fs);
-
-                        fs.Close();
-                        fs.Dispose();
-                        txt_pdf_file_name_1.Text = txt_id.Text + "_1.pdf";
-                        s_pdf_path_1 = "";
-                    }
-                }
-                if (!String.IsNullOrEmpty(s_pdf_path_2))
-                {
-                    if (s_pdf_path_2 != (pdf_path + txt_id.Text + "_2.pdf"))
-                    {
-                        channel.SetString(pdf_path + txt_id.Text + "_2.pdf");
-                        FileStream fs = File.OpenRead(s_pdf_path_2);
-                        channel.SetStream(fs);
-
-                        fs.Close();
-                        fs.Dispose();
-                        txt_pdf_file_name_2.Text = txt_id.Text + "_2.pdf";
-                        s_pdf_path_2 = "";
-                    }
-                }
-                if (!String.IsNullOrEmpty(s_pdf_path_3))
-                {
-                    if (s_pdf_path_3 != (pdf_path + txt_id.Text + "_3.pdf"))
-                    {
-                        channel.SetString(pdf_path + txt_id.Text + "_3.pdf");
-                        FileStream fs = File.OpenRead(s_pdf_path_3);
-                        channel.SetStream(fs);
-
-                        fs.Close();
-                        fs.Dispose();
-                        txt_pdf_file_name_3.Text = txt_id.Text + "_3.pdf";
-                        s_pdf_path_3 = "";
-                    }
-                }
                 if (!String.IsNullOrEmpty(s_del_pdf_path_1))
                 {
                     channel.Del_File(pdf_path + Path.GetFileName(s_del_pdf_path_1));
@@ -874,6 +847,54 @@ namespace Hikari_FAX_Denwa_CTI_Client
                     channel.Del_File(pdf_path + Path.GetFileName(s_del_pdf_path_3));
                     s_del_pdf_path_3 = "";
                 }
+                if (!String.IsNullOrEmpty(s_pdf_path_1))
+                {
+                    if (s_pdf_path_1 != (pdf_path + txt_id.Text + "_1.pdf"))
+                    {
+                        channel.SetString(pdf_path + txt_id.Text + "_1.pdf");
+                        using (FileStream fs = File.OpenRead(s_pdf_path_1))
+                        {
+                            channel.SetStream(fs);
+
+                            fs.Close();
+                            fs.Dispose();
+                        }
+                        txt_pdf_file_name_1.Text = txt_id.Text + "_1.pdf";
+                        s_pdf_path_1 = "";
+                    }
+                }
+                if (!String.IsNullOrEmpty(s_pdf_path_2))
+                {
+                    if (s_pdf_path_2 != (pdf_path + txt_id.Text + "_2.pdf"))
+                    {
+                        channel.SetString(pdf_path + txt_id.Text + "_2.pdf");
+                        using (FileStream fs = File.OpenRead(s_pdf_path_2))
+                        {
+                            channel.SetStream(fs);
+
+                            fs.Close();
+                            fs.Dispose();
+                        }
+                        txt_pdf_file_name_2.Text = txt_id.Text + "_2.pdf";
+                        s_pdf_path_2 = "";
+                    }
+                }
+                if (!String.IsNullOrEmpty(s_pdf_path_3))
+                {
+                    if (s_pdf_path_3 != (pdf_path + txt_id.Text + "_3.pdf"))
+                    {
+                        channel.SetString(pdf_path + txt_id.Text + "_3.pdf");
+                        using (FileStream fs = File.OpenRead(s_pdf_path_3))
+                        {
+                            channel.SetStream(fs);
+
+                            fs.Close();
+                            fs.Dispose();
+                        }
+                        txt_pdf_file_name_3.Text = txt_id.Text + "_3.pdf";
+                        s_pdf_path_3 = "";
+                    }
+                }
 
                 channel.Close();
 
@@ -882,6 +903,7 @@ namespace Hikari_FAX_Denwa_CTI_Client
             }
             catch (Exception ex)
             {
+                if (channel != null) channel.Abort();
                 Logs_MessageBox.Show(ex.Message, "エラー", MessageBoxButtons.OK, MessageBoxIcon.Error);
                 return false;
             }
