@@ -12,6 +12,7 @@ namespace Hikari_FAX_Denwa_CTI_Client
     {
         private bool delete_picture_for_server()
         {
+            ISmartConnectService_FAXLibraryChannel servicechannel = null;
             try
             {
                 EndpointAddress address =
@@ -22,7 +23,7 @@ namespace Hikari_FAX_Denwa_CTI_Client
                 binding.TransferMode = TransferMode.Streamed;
 
 
-                ISmartConnectService_FAXLibraryChannel servicechannel = ChannelFactory<ISmartConnectService_FAXLibraryChannel>.CreateChannel(binding, address);
+                servicechannel = ChannelFactory<ISmartConnectService_FAXLibraryChannel>.CreateChannel(binding, address);
 
                 SmartConnectServiceReference.ItemInfo item = servicechannel.GetItem();
 
@@ -79,6 +80,10 @@ namespace Hikari_FAX_Denwa_CTI_Client
             }
             catch (Exception ex)
             {
+                if (servicechannel != null)
+                {
+                    servicechannel.Abort();
+                }
                 Logs_MessageBox.Show(ex.Message, "エラー", MessageBoxButtons.OK, MessageBoxIcon.Error);
                 return false;
             }
@@ -173,12 +178,17 @@ namespace Hikari_FAX_Denwa_CTI_Client
                 string env_cd = System.Environment.CurrentDirectory;
                 System.Environment.CurrentDirectory = applicationdatapath;
 
-                File.Copy(ofd.FileName, @"pdf_master_1.pdf", true);
-                GhostscriptSharp.GhostscriptWrapper.GeneratePageThumb("pdf_master_1.pdf", @"pdf_master_1.jpg", 1, 100, 100, 0, 0);
+                try
+                {
+                    File.Copy(ofd.FileName, @"pdf_master_1.pdf", true);
+                    GhostscriptSharp.GhostscriptWrapper.GeneratePageThumb("pdf_master_1.pdf", @"pdf_master_1.jpg", 1, 100, 100, 0, 0);
 
-                pic_pdf_1.ImageLocation = pdfmasterpath.Replace(".pdf", ".jpg");
-
-                System.Environment.CurrentDirectory = env_cd;
+                    pic_pdf_1.ImageLocation = applicationdatapath + "pdf_master_1.jpg";
+                }
+                finally
+                {
+                    System.Environment.CurrentDirectory = env_cd;
+                }
 
             }
             catch (Exception ex)
@@ -361,12 +371,17 @@ namespace Hikari_FAX_Denwa_CTI_Client
                 string env_cd = System.Environment.CurrentDirectory;
                 System.Environment.CurrentDirectory = applicationdatapath;
 
-                File.Copy(ofd.FileName, @"pdf_master_2.pdf", true);
-                GhostscriptSharp.GhostscriptWrapper.GeneratePageThumb("pdf_master_2.pdf", @"pdf_master_2.jpg", 1, 100, 100, 0, 0);
+                try
+                {
+                    File.Copy(ofd.FileName, @"pdf_master_2.pdf", true);
+                    GhostscriptSharp.GhostscriptWrapper.GeneratePageThumb("pdf_master_2.pdf", @"pdf_master_2.jpg", 1, 100, 100, 0, 0);
 
-                pic_pdf_2.ImageLocation = pdfmasterpath.Replace(".pdf", ".jpg");
-
-                System.Environment.CurrentDirectory = env_cd;
+                    pic_pdf_2.ImageLocation = applicationdatapath + "pdf_master_2.jpg";
+                }
+                finally
+                {
+                    System.Environment.CurrentDirectory = env_cd;
+                }
 
             }
             catch (Exception ex)
@@ -551,12 +566,17 @@ namespace Hikari_FAX_Denwa_CTI_Client
                 string env_cd = System.Environment.CurrentDirectory;
                 System.Environment.CurrentDirectory = applicationdatapath;
 
-                File.Copy(ofd.FileName, @"pdf_master_3.pdf", true);
-                GhostscriptSharp.GhostscriptWrapper.GeneratePageThumb("pdf_master_3.pdf", @"pdf_master_3.jpg", 1, 100, 100, 0, 0);
+                try
+                {
+                    File.Copy(ofd.FileName, @"pdf_master_3.pdf", true);
+                    GhostscriptSharp.GhostscriptWrapper.GeneratePageThumb("pdf_master_3.pdf", @"pdf_master_3.jpg", 1, 100, 100, 0, 0);
 
-                pic_pdf_3.ImageLocation = pdfmasterpath.Replace(".pdf", ".jpg");
-
-                System.Environment.CurrentDirectory = env_cd;
+                    pic_pdf_3.ImageLocation = applicationdatapath + "pdf_master_3.jpg";
+                }
+                finally
+                {
+                    System.Environment.CurrentDirectory = env_cd;
+                }
 
             }
             catch (Exception ex)
