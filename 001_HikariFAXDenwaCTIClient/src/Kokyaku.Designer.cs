@@ -137,9 +137,15 @@ namespace Hikari_FAX_Denwa_CTI_Client
                                     Stream filestream = db.proxy.GetStream(from_filepath);
 
                                     // streamをファイルに書き出します。
-                                    DownloadFileTo(filestream, local_file_list_picture_save_folder + @"\" + Path.GetFileName(from_filepath));
-                                    filestream.Close();
-                                    filestream.Dispose();
+                                    try
+                                    {
+                                        DownloadFileTo(filestream, local_file_list_picture_save_folder + @"\" + Path.GetFileName(from_filepath));
+                                    }
+                                    finally
+                                    {
+                                        filestream.Close();
+                                        filestream.Dispose();
+                                    }
                                 }
 
                                 foreach (string from_filepath in local_file_list_tegaki)
@@ -154,9 +160,15 @@ namespace Hikari_FAX_Denwa_CTI_Client
                                     Stream filestream = db.proxy.GetStream(from_filepath);
 
                                     // streamをファイルに書き出します。
-                                    DownloadFileTo(filestream, local_file_list_tegaki_save_folder + @"\" + Path.GetFileName(from_filepath));
-                                    filestream.Close();
-                                    filestream.Dispose();
+                                    try
+                                    {
+                                        DownloadFileTo(filestream, local_file_list_tegaki_save_folder + @"\" + Path.GetFileName(from_filepath));
+                                    }
+                                    finally
+                                    {
+                                        filestream.Close();
+                                        filestream.Dispose();
+                                    }
                                 }
 
                                 foreach (string from_filepath in local_file_list_gazoutemp)
@@ -171,9 +183,15 @@ namespace Hikari_FAX_Denwa_CTI_Client
                                     Stream filestream = db.proxy.GetStream(from_filepath);
 
                                     // streamをファイルに書き出します。
-                                    DownloadFileTo(filestream, local_file_list_gazoutemp_save_folder + @"\" + Path.GetFileName(from_filepath));
-                                    filestream.Close();
-                                    filestream.Dispose();
+                                    try
+                                    {
+                                        DownloadFileTo(filestream, local_file_list_gazoutemp_save_folder + @"\" + Path.GetFileName(from_filepath));
+                                    }
+                                    finally
+                                    {
+                                        filestream.Close();
+                                        filestream.Dispose();
+                                    }
                                 }
 
                                 foreach (string from_filepath in local_file_list_pdf)
@@ -188,9 +206,15 @@ namespace Hikari_FAX_Denwa_CTI_Client
                                     Stream filestream = db.proxy.GetStream(from_filepath);
 
                                     // streamをファイルに書き出します。
-                                    DownloadFileTo(filestream, local_file_list_pdf_save_folder + @"\" + Path.GetFileName(from_filepath));
-                                    filestream.Close();
-                                    filestream.Dispose();
+                                    try
+                                    {
+                                        DownloadFileTo(filestream, local_file_list_pdf_save_folder + @"\" + Path.GetFileName(from_filepath));
+                                    }
+                                    finally
+                                    {
+                                        filestream.Close();
+                                        filestream.Dispose();
+                                    }
                                 }
                             }
 
@@ -205,9 +229,15 @@ namespace Hikari_FAX_Denwa_CTI_Client
                                     {
                                         File.Delete(local_file_list_fax_save_folder + fax_id);
                                         Stream filestream = db.proxy.GetStream(folder_from_path + @"\Hikari FAX Denwa CTI\fax" + fax_id);
-                                        DownloadFileTo(filestream, local_file_list_fax_save_folder + fax_id);
-                                        filestream.Close();
-                                        filestream.Dispose();
+                                        try
+                                        {
+                                            DownloadFileTo(filestream, local_file_list_fax_save_folder + fax_id);
+                                        }
+                                        finally
+                                        {
+                                            filestream.Close();
+                                            filestream.Dispose();
+                                        }
                                     }
                                 }
                             }
@@ -731,6 +761,10 @@ ORDER BY id ASC
             catch (Exception ex)
             {
                 Logs_MessageBox.Show(ex.Message, "エラー", MessageBoxButtons.OK, MessageBoxIcon.Error);
+            }
+            finally
+            {
+                cn.Close();
             }
 
             return ret;
