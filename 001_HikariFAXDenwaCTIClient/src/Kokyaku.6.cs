@@ -1157,8 +1157,8 @@ namespace Hikari_FAX_Denwa_CTI_Client
             {
                 if (dgv_ichiran_mail_1.RowCount > 0)
                 {
-                    // The mail grids use column 3 instead, and the same visibility rule applies.
-                    dgv_ichiran_mail_1.CurrentCell = dgv_ichiran_mail_1[3, 0];
+                    // The mail grids use column 2 instead, and the same visibility rule applies.
+                    dgv_ichiran_mail_1.CurrentCell = dgv_ichiran_mail_1[2, 0];
                 }
             }
             else if (tabControl1.SelectedTab == tab_mail_2)
@@ -1167,7 +1167,7 @@ namespace Hikari_FAX_Denwa_CTI_Client
                 {
                     // Same first-row selection for the second mail tab, guarded against an empty
                     // grid.
-                    dgv_ichiran_mail_2.CurrentCell = dgv_ichiran_mail_2[3, 0];
+                    dgv_ichiran_mail_2.CurrentCell = dgv_ichiran_mail_2[2, 0];
                 }
             }
             else if (tabControl1.SelectedTab == tab_mail_3)
@@ -1176,7 +1176,7 @@ namespace Hikari_FAX_Denwa_CTI_Client
                 {
                     // Same first-row selection for the third mail tab, guarded against an empty
                     // grid.
-                    dgv_ichiran_mail_3.CurrentCell = dgv_ichiran_mail_3[3, 0];
+                    dgv_ichiran_mail_3.CurrentCell = dgv_ichiran_mail_3[2, 0];
                 }
             }
         }

@@ -558,7 +558,7 @@ namespace Hikari_FAX_Denwa_CTI_Client
                 }
                 if (dgv_ichiran_mail_1.RowCount > 0)
                 {
-                    dgv_ichiran_mail_1.CurrentCell = dgv_ichiran_mail_1[3, 0];
+                    dgv_ichiran_mail_1.CurrentCell = dgv_ichiran_mail_1[2, 0];
                 }
 
                 //メール2対応履歴一覧表示
@@ -605,7 +605,7 @@ namespace Hikari_FAX_Denwa_CTI_Client
                 }
                 if (dgv_ichiran_mail_2.RowCount > 0)
                 {
-                    dgv_ichiran_mail_2.CurrentCell = dgv_ichiran_mail_2[3, 0];
+                    dgv_ichiran_mail_2.CurrentCell = dgv_ichiran_mail_2[2, 0];
                 }
 
 
@@ -652,7 +652,7 @@ namespace Hikari_FAX_Denwa_CTI_Client
                 }
                 if (dgv_ichiran_mail_3.RowCount > 0)
                 {
-                    dgv_ichiran_mail_3.CurrentCell = dgv_ichiran_mail_3[3, 0];
+                    dgv_ichiran_mail_3.CurrentCell = dgv_ichiran_mail_3[2, 0];
                 }
 
                 flg = true;
