@@ -159,14 +159,22 @@ namespace Hikari_FAX_Denwa_CTI_Client
                     //user.configはアプリケーション設定ファイル。バージョンによってパスが変わっているので、例外が発生したパス取得し
                     //以前のuser.configを上書きしても良いように別名に変更してから再起動する
                     //エラーを起こしているファイルのパスを取得
-                    System.Configuration.Configuration myConfiguration = ConfigurationManager.OpenExeConfiguration(ConfigurationUserLevel.PerUserRoamingAndLocal);
-                    if (System.IO.File.Exists(myConfiguration.FilePath))
+                    string configPath = null;
+                    for (Exception e = ex; e != null && string.IsNullOrEmpty(configPath); e = e.InnerException)
                     {
-                        if (System.IO.File.Exists(myConfiguration.FilePath + ".old"))
+                        ConfigurationErrorsException ce = e as ConfigurationErrorsException;
+                        if (ce != null)
                         {
-                            System.IO.File.Delete(myConfiguration.FilePath + ".old");
+                            configPath = ce.Filename;
                         }
-                        System.IO.File.Move(myConfiguration.FilePath, myConfiguration.FilePath + ".old");
+                    }
+                    if (!string.IsNullOrEmpty(configPath) && System.IO.File.Exists(configPath))
+                    {
+                        if (System.IO.File.Exists(configPath + ".old"))
+                        {
+                            System.IO.File.Delete(configPath + ".old");
+                        }
+                        System.IO.File.Move(configPath, configPath + ".old");
                     }
 
                     //再起動する
