@@ -27,6 +27,7 @@ namespace Hikari_FAX_Denwa_CTI_Client
         {
             Log_Data l_data = new Log_Data();
             l_data.ShowDialog(this);
+            l_data.Dispose();
         }
 
         //　システムログ
@@ -66,23 +67,28 @@ namespace Hikari_FAX_Denwa_CTI_Client
         // 起動プログラムの指定
         private void btn_prog1_Click(object sender, EventArgs e)
         {
-            txt_prog_path1.Text = assign_program();
+            string path = assign_program();
+            if (path != "") txt_prog_path1.Text = path;
         }
         private void btn_prog2_Click(object sender, EventArgs e)
         {
-            txt_prog_path2.Text = assign_program();
+            string path = assign_program();
+            if (path != "") txt_prog_path2.Text = path;
         }
         private void btn_prog3_Click(object sender, EventArgs e)
         {
-            txt_prog_path3.Text = assign_program();
+            string path = assign_program();
+            if (path != "") txt_prog_path3.Text = path;
         }
         private void btn_prog4_Click(object sender, EventArgs e)
         {
-            txt_prog_path4.Text = assign_program();
+            string path = assign_program();
+            if (path != "") txt_prog_path4.Text = path;
         }
         private void btn_prog5_Click(object sender, EventArgs e)
         {
-            txt_prog_path5.Text = assign_program();
+            string path = assign_program();
+            if (path != "") txt_prog_path5.Text = path;
         }
 
         // 起動プログラムの選択
@@ -263,6 +269,7 @@ namespace Hikari_FAX_Denwa_CTI_Client
                 sf.LineAlignment = System.Drawing.StringAlignment.Center;
                 e.Graphics.DrawString(item_txt, e.Font, b, e.Bounds, sf);
                 b.Dispose();
+                sf.Dispose();
             }
 
 
@@ -413,16 +420,20 @@ namespace Hikari_FAX_Denwa_CTI_Client
         // 
         private void btn_tyakureki_convert_Click(object sender, EventArgs e)
         {
-            backgroundWorker1.RunWorkerAsync();
+            if (!backgroundWorker1.IsBusy)
+                backgroundWorker1.RunWorkerAsync();
         }
 
         private void backgroundWorker1_DoWork(object sender, DoWorkEventArgs e)
         {
-            CTI_Client_Upgrade_DB_UpdateForm f = new CTI_Client_Upgrade_DB_UpdateForm();
-            f.ShowDialog(this);
-            f.Close();
-            f.Dispose();
-            f = null;
+            this.Invoke((MethodInvoker)delegate
+            {
+                CTI_Client_Upgrade_DB_UpdateForm f = new CTI_Client_Upgrade_DB_UpdateForm();
+                f.ShowDialog(this);
+                f.Close();
+                f.Dispose();
+                f = null;
+            });
         }
 
         protected override void Dispose(bool disposing)
