@@ -362,7 +362,7 @@ namespace Hikari_FAX_Denwa_CTI_Client
                 else
                 {
                     //バックアップ対象ファイルパス（個別インストーラー）設定
-                    fpath = @"\hd_fax_cti.sdf";
+                    fpath = @".\hd_fax_cti.sdf";
                     File.Copy(fpath, fname, true);//ファイルコピー（同名ファイルがあった場合は上書きする）
                 }
 
@@ -472,10 +472,10 @@ namespace Hikari_FAX_Denwa_CTI_Client
         {
             bool returnValue = false;
             SqlCeConnection Cn = new SqlCeConnection("Data Source=" + txt_file_path.Text);
-            Cn.Open();
 
             try
             {
+                Cn.Open();
                 String SQL = "SELECT * FROM setting WHERE id = '01'";
 
                 System.Data.DataSet TempData = new System.Data.DataSet();
