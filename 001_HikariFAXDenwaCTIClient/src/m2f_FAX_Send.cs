@@ -366,6 +366,7 @@ namespace Hikari_FAX_Denwa_CTI_Client
                             if (m2f_send_mail() == true)
                             {
                                 Logs_MessageBox.Show("FAX送信しました。", "確認", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
+                                this.Close();
                             }
                             else
                             {
@@ -374,8 +375,6 @@ namespace Hikari_FAX_Denwa_CTI_Client
                         }
 
                         Cursor.Current = Cursors.Default;
-
-                        this.Close();
                     }
                 }
             }
@@ -609,9 +608,15 @@ namespace Hikari_FAX_Denwa_CTI_Client
                     }
                 }
 
-                client.Send(msg);
-                msg.Dispose();
-                client.Dispose();
+                try
+                {
+                    client.Send(msg);
+                }
+                finally
+                {
+                    msg.Dispose();
+                    client.Dispose();
+                }
 
                 Cursor.Current = Cursors.Default;
 
