@@ -234,6 +234,11 @@ namespace Hikari_FAX_Denwa_CTI_Popup_Client
 
                     //サーバ情報
                     SmtpClient client = new SmtpClient();
+                    System.Net.Mail.MailMessage mail1 = null;
+                    System.Net.Mail.MailMessage mail2 = null;
+                    System.Net.Mail.MailMessage mail3 = null;
+                    try
+                    {
                     client.Host = Settings.Default.SendSvr_Addr;
                     client.Port = int.Parse(Settings.Default.SendSvr_Port);
                     if (Settings.Default.SMTP_Auth == "1")
@@ -250,9 +255,9 @@ namespace Hikari_FAX_Denwa_CTI_Popup_Client
                     }
 
                     //メールインスタンス生成
-                    System.Net.Mail.MailMessage mail1 = new System.Net.Mail.MailMessage();
-                    System.Net.Mail.MailMessage mail2 = new System.Net.Mail.MailMessage();
-                    System.Net.Mail.MailMessage mail3 = new System.Net.Mail.MailMessage();
+                    mail1 = new System.Net.Mail.MailMessage();
+                    mail2 = new System.Net.Mail.MailMessage();
+                    mail3 = new System.Net.Mail.MailMessage();
 
                     if (pSendMode == "1")
                     {
@@ -310,10 +315,14 @@ namespace Hikari_FAX_Denwa_CTI_Popup_Client
                         client.Send(mail3);
                     }
 
-                    mail1.Dispose();
-                    mail2.Dispose();
-                    mail3.Dispose();
-                    client.Dispose();
+                    }
+                    finally
+                    {
+                        if (mail1 != null) mail1.Dispose();
+                        if (mail2 != null) mail2.Dispose();
+                        if (mail3 != null) mail3.Dispose();
+                        client.Dispose();
+                    }
                 }
                 Cursor.Current = Cursors.Default;
                 return true;
