@@ -33,8 +33,12 @@ namespace Hikari_FAX_Denwa_CTI_Popup_Client
                 CtiServerDB sdb = new CtiServerDB();
                 if ( sdb.proxy != null ) {
                     // SELECT文を実行
-                    DataTable dt = sdb.query(sql);
-                    sdb.close();
+                    DataTable dt;
+                    try {
+                        dt = sdb.query(sql);
+                    } finally {
+                        sdb.close();
+                    }
 
                     cm.CommandText = "DELETE FROM taiou_rireki WHERE id = " + sql_atai(txt_id.Text , 2);
                     cm.ExecuteNonQuery();
@@ -500,8 +504,11 @@ namespace Hikari_FAX_Denwa_CTI_Popup_Client
                 CtiServerDB sdb = new CtiServerDB();
                 if ( sdb.proxy != null ) {
                     // インサートを実行
-                    sdb.exec_nonquery(sql);
-                    sdb.close();
+                    try {
+                        sdb.exec_nonquery(sql);
+                    } finally {
+                        sdb.close();
+                    }
 
                     // 戻り値
                     bl = true;
@@ -646,8 +653,12 @@ namespace Hikari_FAX_Denwa_CTI_Popup_Client
                 CtiServerDB sdb = new CtiServerDB();
                 if ( sdb.proxy != null ) {
                     // アップデートを実行
-                    int cnt = sdb.exec_nonquery(sql);
-                    sdb.close();
+                    int cnt;
+                    try {
+                        cnt = sdb.exec_nonquery(sql);
+                    } finally {
+                        sdb.close();
+                    }
 
                     // 戻り値
                     bl = true;
