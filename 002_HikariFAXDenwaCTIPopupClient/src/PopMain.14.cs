@@ -19,6 +19,7 @@ namespace Hikari_FAX_Denwa_CTI_Popup_Client
         /// <returns>実行結果</returns>
         private bool save_picture_for_server()
         {
+            ISmartConnectService_FAXLibraryChannel channel = null;
             try
             {
                 EndpointAddress ep = new EndpointAddress("http://" + Properties.Settings.Default.ip_addr + ":55315/SmartConnectService_FAX_Library.SmartConnectService_FAXLibrary");
@@ -26,7 +27,7 @@ namespace Hikari_FAX_Denwa_CTI_Popup_Client
                 bindig.MaxReceivedMessageSize = 2147483647;
                 bindig.SendTimeout = TimeSpan.Parse("00:10:00");
                 bindig.TransferMode = TransferMode.Streamed;
-                ISmartConnectService_FAXLibraryChannel channel = ChannelFactory<ISmartConnectService_FAXLibraryChannel>.CreateChannel(bindig, ep);
+                channel = ChannelFactory<ISmartConnectService_FAXLibraryChannel>.CreateChannel(bindig, ep);
                 ItemInfo item_local = channel.GetItem();
                 string mydocument = item_local.MyDocument;
                 string pic_path = mydocument + @"\Hikari FAX Denwa CTI\picture\";
@@ -38,10 +39,7 @@ namespace Hikari_FAX_Denwa_CTI_Popup_Client
                         if (txt_filename.Text != pic_path + txt_id.Text + System.IO.Path.GetExtension(txt_filename.Text))
                         {
                             channel.SetString(pic_path + txt_id.Text + System.IO.Path.GetExtension(txt_filename.Text));
-                            System.IO.FileStream fs_file_copy = System.IO.File.OpenRead(txt_filename.Text);
-                            channel.SetStream(fs_file_copy);
-                            fs_file_copy.Close();
-                            fs_file_copy.Dispose();
+                            using (System.IO.FileStream fs_file_copy = System.IO.File.OpenRead(txt_filename.Text)) { channel.SetStream(fs_file_copy); }
                         }
                     }
                 }
@@ -62,10 +60,7 @@ namespace Hikari_FAX_Denwa_CTI_Popup_Client
                     if (s_gazou_path_1 != pic_path_2 + txt_id.Text + "_1" + System.IO.Path.GetExtension(s_gazou_path_1))
                     {
                         channel.SetString(pic_path_2 + txt_id.Text + "_1" + System.IO.Path.GetExtension(s_gazou_path_1));
-                        System.IO.FileStream fs_file = System.IO.File.OpenRead(s_gazou_path_1);
-                        channel.SetStream(fs_file);
-                        fs_file.Close();
-                        fs_file.Dispose();
+                        using (System.IO.FileStream fs_file = System.IO.File.OpenRead(s_gazou_path_1)) { channel.SetStream(fs_file); }
                         txt_file_name_1.Text = txt_id.Text + "_1" + System.IO.Path.GetExtension(s_gazou_path_1);
                         s_gazou_path_1 = "";
                     }
@@ -75,10 +70,7 @@ namespace Hikari_FAX_Denwa_CTI_Popup_Client
                     if (s_gazou_path_2 != pic_path_2 + txt_id.Text + "_2" + System.IO.Path.GetExtension(s_gazou_path_2))
                     {
                         channel.SetString(pic_path_2 + txt_id.Text + "_2" + System.IO.Path.GetExtension(s_gazou_path_2));
-                        System.IO.FileStream fs_file = System.IO.File.OpenRead(s_gazou_path_2);
-                        channel.SetStream(fs_file);
-                        fs_file.Close();
-                        fs_file.Dispose();
+                        using (System.IO.FileStream fs_file = System.IO.File.OpenRead(s_gazou_path_2)) { channel.SetStream(fs_file); }
                         txt_file_name_2.Text = txt_id.Text + "_2" + System.IO.Path.GetExtension(s_gazou_path_2);
                         s_gazou_path_2 = "";
                     }
@@ -88,10 +80,7 @@ namespace Hikari_FAX_Denwa_CTI_Popup_Client
                     if (s_gazou_path_3 != pic_path_2 + txt_id.Text + "_3" + System.IO.Path.GetExtension(s_gazou_path_3))
                     {
                         channel.SetString(pic_path_2 + txt_id.Text + "_3" + System.IO.Path.GetExtension(s_gazou_path_3));
-                        System.IO.FileStream fs_file = System.IO.File.OpenRead(s_gazou_path_3);
-                        channel.SetStream(fs_file);
-                        fs_file.Close();
-                        fs_file.Dispose();
+                        using (System.IO.FileStream fs_file = System.IO.File.OpenRead(s_gazou_path_3)) { channel.SetStream(fs_file); }
                         txt_file_name_3.Text = txt_id.Text + "_3" + System.IO.Path.GetExtension(s_gazou_path_3);
                         s_gazou_path_3 = "";
                     }
@@ -108,10 +97,7 @@ namespace Hikari_FAX_Denwa_CTI_Popup_Client
                     if (s_tegaki_gazou_path_1 != pic_path_3 + txt_id.Text + "_1.bmp")
                     {
                         channel.SetString(pic_path_3 + txt_id.Text + "_1.bmp");
-                        System.IO.FileStream fs_file = System.IO.File.OpenRead(s_tegaki_gazou_path_1);
-                        channel.SetStream(fs_file);
-                        fs_file.Close();
-                        fs_file.Dispose();
+                        using (System.IO.FileStream fs_file = System.IO.File.OpenRead(s_tegaki_gazou_path_1)) { channel.SetStream(fs_file); }
                         txt_tegaki_file_name_1.Text = txt_id.Text + "_1.bmp";
                         s_tegaki_gazou_path_1 = "";
                     }
@@ -121,10 +107,7 @@ namespace Hikari_FAX_Denwa_CTI_Popup_Client
                     if (s_tegaki_gazou_path_2 != pic_path_3 + txt_id.Text + "_2.bmp")
                     {
                         channel.SetString(pic_path_3 + txt_id.Text + "_2.bmp");
-                        System.IO.FileStream fs_file = System.IO.File.OpenRead(s_tegaki_gazou_path_2);
-                        channel.SetStream(fs_file);
-                        fs_file.Close();
-                        fs_file.Dispose();
+                        using (System.IO.FileStream fs_file = System.IO.File.OpenRead(s_tegaki_gazou_path_2)) { channel.SetStream(fs_file); }
                         txt_tegaki_file_name_2.Text = txt_id.Text + "_2.bmp";
                         s_tegaki_gazou_path_2 = "";
                     }
@@ -134,10 +117,7 @@ namespace Hikari_FAX_Denwa_CTI_Popup_Client
                     if (s_tegaki_gazou_path_3 != pic_path_3 + txt_id.Text + "_3.bmp")
                     {
                         channel.SetString(pic_path_3 + txt_id.Text + "_3.bmp");
-                        System.IO.FileStream fs_file = System.IO.File.OpenRead(s_tegaki_gazou_path_3);
-                        channel.SetStream(fs_file);
-                        fs_file.Close();
-                        fs_file.Dispose();
+                        using (System.IO.FileStream fs_file = System.IO.File.OpenRead(s_tegaki_gazou_path_3)) { channel.SetStream(fs_file); }
                         txt_tegaki_file_name_3.Text = txt_id.Text + "_3.bmp";
                         s_tegaki_gazou_path_3 = "";
                     }
@@ -150,15 +130,15 @@ namespace Hikari_FAX_Denwa_CTI_Popup_Client
                 #region PDF1-3
 
                 string pic_path_pdf = mydocument + @"\Hikari FAX Denwa CTI\pdf\";
+                if (!String.IsNullOrEmpty(s_del_pdf_path_1)) { channel.Del_File(pic_path_pdf + System.IO.Path.GetFileName(s_del_pdf_path_1)); s_del_pdf_path_1 = ""; }
+                if (!String.IsNullOrEmpty(s_del_pdf_path_2)) { channel.Del_File(pic_path_pdf + System.IO.Path.GetFileName(s_del_pdf_path_2)); s_del_pdf_path_2 = ""; }
+                if (!String.IsNullOrEmpty(s_del_pdf_path_3)) { channel.Del_File(pic_path_pdf + System.IO.Path.GetFileName(s_del_pdf_path_3)); s_del_pdf_path_3 = ""; }
                 if (!String.IsNullOrEmpty(s_pdf_path_1))
                 {
                     if (s_pdf_path_1 != pic_path_pdf + txt_id.Text + "_1.pdf")
                     {
                         channel.SetString(pic_path_pdf + txt_id.Text + "_1.pdf");
-                        System.IO.FileStream fs_file = System.IO.File.OpenRead(s_pdf_path_1);
-                        channel.SetStream(fs_file);
-                        fs_file.Close();
-                        fs_file.Dispose();
+                        using (System.IO.FileStream fs_file = System.IO.File.OpenRead(s_pdf_path_1)) { channel.SetStream(fs_file); }
                         txt_pdf_file_name_1.Text = txt_id.Text + "_1.pdf";
                         s_pdf_path_1 = "";
                     }
@@ -168,10 +148,7 @@ namespace Hikari_FAX_Denwa_CTI_Popup_Client
                     if (s_pdf_path_2 != pic_path_pdf + txt_id.Text + "_2.pdf")
                     {
                         channel.SetString(pic_path_pdf + txt_id.Text + "_2.pdf");
-                        System.IO.FileStream fs_file = System.IO.File.OpenRead(s_pdf_path_2);
-                        channel.SetStream(fs_file);
-                        fs_file.Close();
-                        fs_file.Dispose();
+                        using (System.IO.FileStream fs_file = System.IO.File.OpenRead(s_pdf_path_2)) { channel.SetStream(fs_file); }
                         txt_pdf_file_name_2.Text = txt_id.Text + "_2.pdf";
                         s_pdf_path_2 = "";
                     }
@@ -181,17 +158,11 @@ namespace Hikari_FAX_Denwa_CTI_Popup_Client
                     if (s_pdf_path_3 != pic_path_pdf + txt_id.Text + "_3.pdf")
                     {
                         channel.SetString(pic_path_pdf + txt_id.Text + "_3.pdf");
-                        System.IO.FileStream fs_file = System.IO.File.OpenRead(s_pdf_path_3);
-                        channel.SetStream(fs_file);
-                        fs_file.Close();
-                        fs_file.Dispose();
+                        using (System.IO.FileStream fs_file = System.IO.File.OpenRead(s_pdf_path_3)) { channel.SetStream(fs_file); }
                         txt_pdf_file_name_3.Text = txt_id.Text + "_3.pdf";
                         s_pdf_path_3 = "";
                     }
                 }
-                if (!String.IsNullOrEmpty(s_del_pdf_path_1)) { channel.Del_File(pic_path_pdf + System.IO.Path.GetFileName(s_del_pdf_path_1)); s_del_pdf_path_1 = ""; }
-                if (!String.IsNullOrEmpty(s_del_pdf_path_2)) { channel.Del_File(pic_path_pdf + System.IO.Path.GetFileName(s_del_pdf_path_2)); s_del_pdf_path_2 = ""; }
-                if (!String.IsNullOrEmpty(s_del_pdf_path_3)) { channel.Del_File(pic_path_pdf + System.IO.Path.GetFileName(s_del_pdf_path_3)); s_del_pdf_path_3 = ""; }
                 #endregion
 
                 channel.Close();
@@ -199,6 +170,7 @@ namespace Hikari_FAX_Denwa_CTI_Popup_Client
             }
             catch (Exception ex)
             {
+                if (channel != null) { channel.Abort(); }
                 Logs_MessageBox.Show(ex.Message, "エラー", MessageBoxButtons.OK, MessageBoxIcon.Error);
                 return false;
             }
@@ -264,10 +236,13 @@ namespace Hikari_FAX_Denwa_CTI_Popup_Client
                 s_pdf_path_1 = filename;
                 string current_path = System.Environment.CurrentDirectory;
                 Environment.CurrentDirectory = mydocument;
-                System.IO.File.Copy(ofd.FileName, "pdf_master_1.pdf", true);
-                GhostscriptSharp.GhostscriptWrapper.GeneratePageThumb("pdf_master_1." + "pdf", "pdf_master_1." + "jpg", 1, 100, 100, 0, 0);
-                pic_pdf_1.ImageLocation = filename.Replace(".pdf", ".jpg");
-                Environment.CurrentDirectory = current_path;
+                try
+                {
+                    System.IO.File.Copy(ofd.FileName, "pdf_master_1.pdf", true);
+                    GhostscriptSharp.GhostscriptWrapper.GeneratePageThumb("pdf_master_1." + "pdf", "pdf_master_1." + "jpg", 1, 100, 100, 0, 0);
+                    pic_pdf_1.ImageLocation = System.IO.Path.ChangeExtension(filename, ".jpg");
+                }
+                finally { Environment.CurrentDirectory = current_path; }
             }
             catch (Exception ex) { Logs_MessageBox.Show(ex.Message, "エラー", MessageBoxButtons.OK, MessageBoxIcon.Error); }
         }
@@ -362,10 +337,13 @@ namespace Hikari_FAX_Denwa_CTI_Popup_Client
                 s_pdf_path_2 = filename;
                 string current_path = System.Environment.CurrentDirectory;
                 Environment.CurrentDirectory = mydocument;
-                System.IO.File.Copy(ofd.FileName, "pdf_master_2.pdf", true);
-                GhostscriptSharp.GhostscriptWrapper.GeneratePageThumb("pdf_master_2." + "pdf", "pdf_master_2." + "jpg", 1, 100, 100, 0, 0);
-                pic_pdf_2.ImageLocation = filename.Replace(".pdf", ".jpg");
-                Environment.CurrentDirectory = current_path;
+                try
+                {
+                    System.IO.File.Copy(ofd.FileName, "pdf_master_2.pdf", true);
+                    GhostscriptSharp.GhostscriptWrapper.GeneratePageThumb("pdf_master_2." + "pdf", "pdf_master_2." + "jpg", 1, 100, 100, 0, 0);
+                    pic_pdf_2.ImageLocation = System.IO.Path.ChangeExtension(filename, ".jpg");
+                }
+                finally { Environment.CurrentDirectory = current_path; }
             }
             catch (Exception ex) { Logs_MessageBox.Show(ex.Message, "エラー", MessageBoxButtons.OK, MessageBoxIcon.Error); }
         }
@@ -460,10 +438,13 @@ namespace Hikari_FAX_Denwa_CTI_Popup_Client
                 s_pdf_path_3 = filename;
                 string current_path = System.Environment.CurrentDirectory;
                 Environment.CurrentDirectory = mydocument;
-                System.IO.File.Copy(ofd.FileName, "pdf_master_3.pdf", true);
-                GhostscriptSharp.GhostscriptWrapper.GeneratePageThumb("pdf_master_3." + "pdf", "pdf_master_3." + "jpg", 1, 100, 100, 0, 0);
-                pic_pdf_3.ImageLocation = filename.Replace(".pdf", ".jpg");
-                Environment.CurrentDirectory = current_path;
+                try
+                {
+                    System.IO.File.Copy(ofd.FileName, "pdf_master_3.pdf", true);
+                    GhostscriptSharp.GhostscriptWrapper.GeneratePageThumb("pdf_master_3." + "pdf", "pdf_master_3." + "jpg", 1, 100, 100, 0, 0);
+                    pic_pdf_3.ImageLocation = System.IO.Path.ChangeExtension(filename, ".jpg");
+                }
+                finally { Environment.CurrentDirectory = current_path; }
             }
             catch (Exception ex) { Logs_MessageBox.Show(ex.Message, "エラー", MessageBoxButtons.OK, MessageBoxIcon.Error); }
         }
