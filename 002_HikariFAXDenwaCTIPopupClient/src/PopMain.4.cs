@@ -96,8 +96,17 @@ WHERE gaisen_tel = " + sql_atai( Hikari_FAX_Denwa_CTI_Popup_Client.Properties.Se
             f_run_path = f_run_path.Replace("%recvtel%",f_syutu_tel);
 
             //Exeファイル名
-            string f_file_name = System.IO.Path.GetFileName(f_run_path);
-            if(f_file_name.IndexOf(" ") < 0)
+            int f_sep = f_run_path.IndexOf(" ");
+            while(f_sep >= 0 && !System.IO.File.Exists(f_run_path.Substring(0,f_sep)))
+            {
+             f_sep = f_run_path.IndexOf(" ", f_sep + 1);
+            }
+            string f_file_name = f_sep >= 0 ? "" : System.IO.Path.GetFileName(f_run_path);
+            if(f_sep >= 0)
+            {
+             Process.Start(f_run_path.Substring(0,f_sep), f_run_path.Substring(f_sep).Trim());
+            }
+            else if(f_file_name.IndexOf(" ") < 0)
             {
              //パラメータなし
              Process.Start(f_run_path);
