@@ -382,21 +382,21 @@ namespace Hikari_FAX_Denwa_CTI_Popup_Client
             {
                 if (dgv_ichiran_mail_1.RowCount > 0)
                 {
-                    dgv_ichiran_mail_1.CurrentCell = dgv_ichiran_mail_1[3, 0];
+                    dgv_ichiran_mail_1.CurrentCell = dgv_ichiran_mail_1[2, 0];
                 }
             }
             else if (tabControl1.SelectedTab == tab_mail_2)
             {
                 if (dgv_ichiran_mail_2.RowCount > 0)
                 {
-                    dgv_ichiran_mail_2.CurrentCell = dgv_ichiran_mail_2[3, 0];
+                    dgv_ichiran_mail_2.CurrentCell = dgv_ichiran_mail_2[2, 0];
                 }
             }
             else if (tabControl1.SelectedTab == tab_mail_3)
             {
                 if (dgv_ichiran_mail_3.RowCount > 0)
                 {
-                    dgv_ichiran_mail_3.CurrentCell = dgv_ichiran_mail_3[3, 0];
+                    dgv_ichiran_mail_3.CurrentCell = dgv_ichiran_mail_3[2, 0];
                 }
             }
         }

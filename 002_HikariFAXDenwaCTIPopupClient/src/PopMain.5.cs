@@ -72,7 +72,7 @@ ORDER BY mail_bi DESC
                 // 先頭行を選択
                 if (dgv_ichiran_mail_1.RowCount > 0)
                 {
-                    dgv_ichiran_mail_1.CurrentCell = dgv_ichiran_mail_1[3, 0];
+                    dgv_ichiran_mail_1.CurrentCell = dgv_ichiran_mail_1[2, 0];
                 }
 
                 string sql2 = @"SELECT
@@ -115,7 +115,7 @@ ORDER BY mail_bi DESC
                 // 先頭行を選択
                 if (dgv_ichiran_mail_2.RowCount > 0)
                 {
-                    dgv_ichiran_mail_2.CurrentCell = dgv_ichiran_mail_2[3, 0];
+                    dgv_ichiran_mail_2.CurrentCell = dgv_ichiran_mail_2[2, 0];
                 }
 
                 string sql3 = @"SELECT
@@ -158,7 +158,7 @@ ORDER BY mail_bi DESC
                 // 先頭行を選択
                 if (dgv_ichiran_mail_3.RowCount > 0)
                 {
-                    dgv_ichiran_mail_3.CurrentCell = dgv_ichiran_mail_3[3, 0];
+                    dgv_ichiran_mail_3.CurrentCell = dgv_ichiran_mail_3[2, 0];
                 }
                 flag = true;
             }
@@ -422,7 +422,7 @@ ORDER BY fax_bi DESC
                     decimal num;
                     if (decimal.TryParse(atai.ToString(), System.Globalization.NumberStyles.Number, System.Globalization.CultureInfo.InvariantCulture, out num))
                     {
-                        sql_str = atai.ToString();
+                        sql_str = num.ToString(System.Globalization.CultureInfo.InvariantCulture);
                     }
                     else
                     {
@@ -495,8 +495,15 @@ ORDER BY fax_bi DESC
                 if (db.proxy != null)
                 {
                     //問い合わせ結果テーブルの作成
-                    System.Data.DataTable dt = db.query(sql);
-                    db.close();
+                    System.Data.DataTable dt;
+                    try
+                    {
+                        dt = db.query(sql);
+                    }
+                    finally
+                    {
+                        db.close();
+                    }
                     if (dt.Rows.Count > 0)
                     {
                         if (!string.IsNullOrEmpty(dt.Rows[0][0].ToString()))
