@@ -538,6 +538,12 @@ namespace Hikari_FAX_Denwa_CTI_Popup_Client
                             btn_tegaki_delete_1.Visible = false;
                             btn_tegaki_delete_2.Visible = false;
                             btn_tegaki_delete_3.Visible = false;
+                            btn_temp_insert_1.Visible = false;
+                            btn_temp_insert_2.Visible = false;
+                            btn_temp_insert_3.Visible = false;
+                            btn_temp_delete_1.Visible = false;
+                            btn_temp_delete_2.Visible = false;
+                            btn_temp_delete_3.Visible = false;
                             btn_pdf_insert_1.Visible = false;
                             btn_pdf_insert_2.Visible = false;
                             btn_pdf_insert_3.Visible = false;
