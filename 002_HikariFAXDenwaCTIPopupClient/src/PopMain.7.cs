@@ -103,8 +103,15 @@ namespace Hikari_FAX_Denwa_CTI_Popup_Client
 
                     if (db.proxy != null)
                     {
-                        DataTable rtable = db.query(sql);
-                        db.close();
+                        DataTable rtable;
+                        try
+                        {
+                            rtable = db.query(sql);
+                        }
+                        finally
+                        {
+                            db.close();
+                        }
 
                         if (rtable.Rows.Count > 0)
                         {
@@ -155,8 +162,15 @@ namespace Hikari_FAX_Denwa_CTI_Popup_Client
 
                 if (db.proxy != null)
                 {
-                    DataTable rtable = db.query(query_string);
-                    db.close();
+                    DataTable rtable;
+                    try
+                    {
+                        rtable = db.query(query_string);
+                    }
+                    finally
+                    {
+                        db.close();
+                    }
 
                     if (rtable.Rows.Count > 0)
                     {
@@ -364,12 +378,17 @@ namespace Hikari_FAX_Denwa_CTI_Popup_Client
                         // 作業フォルダを得る
                         string online = Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData) + "\\EVNENIA.JP\\ひかりFAX電話CTIクライアント\\";
                         Environment.CurrentDirectory = online;
-                        File.Copy(pdf + Path.GetFileName(txt_pdf_file_name_1.Text), online + "pdf_master_1.pdf", true);
-                        GhostscriptSharp.GhostscriptWrapper.GeneratePageThumb("pdf_master_1.pdf", "pdf_master_1.jpg", 1, 100, 100, 0, 0);
-                        pic_pdf_1.ImageLocation = online + "pdf_master_1.jpg";
-
-                        //カレントディレクトリを戻す
-                        Environment.CurrentDirectory = bef;
+                        try
+                        {
+                            File.Copy(pdf + Path.GetFileName(txt_pdf_file_name_1.Text), online + "pdf_master_1.pdf", true);
+                            GhostscriptSharp.GhostscriptWrapper.GeneratePageThumb("pdf_master_1.pdf", "pdf_master_1.jpg", 1, 100, 100, 0, 0);
+                            pic_pdf_1.ImageLocation = online + "pdf_master_1.jpg";
+                        }
+                        finally
+                        {
+                            //カレントディレクトリを戻す
+                            Environment.CurrentDirectory = bef;
+                        }
 
                         pdf_path_1 = pdf + Path.GetFileName(txt_pdf_file_name_1.Text);
                         s_pdf_path_1 = pdf + Path.GetFileName(txt_pdf_file_name_1.Text);
@@ -390,12 +409,17 @@ namespace Hikari_FAX_Denwa_CTI_Popup_Client
                         // 作業フォルダを得る
                         string online = Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData) + "\\EVNENIA.JP\\ひかりFAX電話CTIクライアント\\";
                         Environment.CurrentDirectory = online;
-                        File.Copy(pdf + Path.GetFileName(txt_pdf_file_name_2.Text), online + "pdf_master_2.pdf", true);
-                        GhostscriptSharp.GhostscriptWrapper.GeneratePageThumb("pdf_master_2.pdf", "pdf_master_2.jpg", 1, 100, 100, 0, 0);
-                        pic_pdf_2.ImageLocation = online + "pdf_master_2.jpg";
-
-                        //カレントディレクトリを戻す
-                        Environment.CurrentDirectory = bef;
+                        try
+                        {
+                            File.Copy(pdf + Path.GetFileName(txt_pdf_file_name_2.Text), online + "pdf_master_2.pdf", true);
+                            GhostscriptSharp.GhostscriptWrapper.GeneratePageThumb("pdf_master_2.pdf", "pdf_master_2.jpg", 1, 100, 100, 0, 0);
+                            pic_pdf_2.ImageLocation = online + "pdf_master_2.jpg";
+                        }
+                        finally
+                        {
+                            //カレントディレクトリを戻す
+                            Environment.CurrentDirectory = bef;
+                        }
 
                         pdf_path_2 = pdf + Path.GetFileName(txt_pdf_file_name_2.Text);
                         s_pdf_path_2 = pdf + Path.GetFileName(txt_pdf_file_name_2.Text);
@@ -416,12 +440,17 @@ namespace Hikari_FAX_Denwa_CTI_Popup_Client
                         // 作業フォルダを得る
                         string online = Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData) + "\\EVNENIA.JP\\ひかりFAX電話CTIクライアント\\";
                         Environment.CurrentDirectory = online;
-                        File.Copy(pdf + Path.GetFileName(txt_pdf_file_name_3.Text), online + "pdf_master_3.pdf", true);
-                        GhostscriptSharp.GhostscriptWrapper.GeneratePageThumb("pdf_master_3.pdf", "pdf_master_3.jpg", 1, 100, 100, 0, 0);
-                        pic_pdf_3.ImageLocation = online + "pdf_master_3.jpg";
-
-                        //カレントディレクトリを戻す
-                        Environment.CurrentDirectory = bef;
+                        try
+                        {
+                            File.Copy(pdf + Path.GetFileName(txt_pdf_file_name_3.Text), online + "pdf_master_3.pdf", true);
+                            GhostscriptSharp.GhostscriptWrapper.GeneratePageThumb("pdf_master_3.pdf", "pdf_master_3.jpg", 1, 100, 100, 0, 0);
+                            pic_pdf_3.ImageLocation = online + "pdf_master_3.jpg";
+                        }
+                        finally
+                        {
+                            //カレントディレクトリを戻す
+                            Environment.CurrentDirectory = bef;
+                        }
 
                         pdf_path_3 = pdf + Path.GetFileName(txt_pdf_file_name_3.Text);
                         s_pdf_path_3 = pdf + Path.GetFileName(txt_pdf_file_name_3.Text);
