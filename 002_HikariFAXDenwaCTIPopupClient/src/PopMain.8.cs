@@ -327,6 +327,7 @@ namespace Hikari_FAX_Denwa_CTI_Popup_Client
 
                             break;
 
+                        case ".JPG":
                         case ".JPEG":
 
                             pic_temp_1.Image.Save(dialog.FileName, ImageFormat.Jpeg);
@@ -339,6 +340,7 @@ namespace Hikari_FAX_Denwa_CTI_Popup_Client
 
                             break;
 
+                        case ".TIF":
                         case ".TIFF":
 
                             pic_temp_1.Image.Save(dialog.FileName, ImageFormat.Tiff);
@@ -506,6 +508,7 @@ namespace Hikari_FAX_Denwa_CTI_Popup_Client
 
                             break;
 
+                        case ".JPG":
                         case ".JPEG":
 
                             pic_temp_2.Image.Save(dialog.FileName, ImageFormat.Jpeg);
@@ -518,6 +521,7 @@ namespace Hikari_FAX_Denwa_CTI_Popup_Client
 
                             break;
 
+                        case ".TIF":
                         case ".TIFF":
 
                             pic_temp_2.Image.Save(dialog.FileName, ImageFormat.Tiff);
@@ -685,6 +689,7 @@ namespace Hikari_FAX_Denwa_CTI_Popup_Client
 
                             break;
 
+                        case ".JPG":
                         case ".JPEG":
 
                             pic_temp_3.Image.Save(dialog.FileName, ImageFormat.Jpeg);
@@ -697,6 +702,7 @@ namespace Hikari_FAX_Denwa_CTI_Popup_Client
 
                             break;
 
+                        case ".TIF":
                         case ".TIFF":
 
                             pic_temp_3.Image.Save(dialog.FileName, ImageFormat.Tiff);
@@ -755,6 +761,8 @@ namespace Hikari_FAX_Denwa_CTI_Popup_Client
                 p.Start();
 
                 p.WaitForExit();
+
+                p.Dispose();
 
 
                 txt_tegaki_file_name_1.Text = Path.GetFileName(gazoupath);
@@ -974,6 +982,8 @@ namespace Hikari_FAX_Denwa_CTI_Popup_Client
                 p.Start();
 
                 p.WaitForExit();
+
+                p.Dispose();
 
                 pic_tegaki_1.ImageLocation = gazoupath;
 
