@@ -94,6 +94,11 @@ namespace Hikari_FAX_Denwa_CTI_Popup_Client
                 string sPersonalFolder = System.Environment.GetFolderPath(System.Environment.SpecialFolder.Personal);
                 string tegaki_folder = sPersonalFolder + @"\Hikari FAX Denwa CTI Client\tegaki\";   // 手書きフォルダ
 
+                if (!System.IO.File.Exists(tegaki_folder + txt_tegaki_file_name_1.Text))
+                {
+                    tegaki_folder = System.Environment.GetFolderPath(System.Environment.SpecialFolder.ApplicationData) + @"\EVNENIA.JP\ひかりFAX電話CTIクライアント\";   // テンポラリフォルダ
+                }
+
                 if (System.IO.File.Exists(tegaki_folder + txt_tegaki_file_name_1.Text))
                 {
                     System.IO.File.Copy(tegaki_folder + txt_tegaki_file_name_1.Text, sf_path, true);
@@ -232,6 +237,11 @@ namespace Hikari_FAX_Denwa_CTI_Popup_Client
                 string sPersonalFolder = System.Environment.GetFolderPath(System.Environment.SpecialFolder.Personal);
                 string tegaki_folder = sPersonalFolder + @"\Hikari FAX Denwa CTI Client\tegaki\";   // 手書きフォルダ
 
+                if (!System.IO.File.Exists(tegaki_folder + txt_tegaki_file_name_2.Text))
+                {
+                    tegaki_folder = System.Environment.GetFolderPath(System.Environment.SpecialFolder.ApplicationData) + @"\EVNENIA.JP\ひかりFAX電話CTIクライアント\";   // テンポラリフォルダ
+                }
+
                 if (System.IO.File.Exists(tegaki_folder + txt_tegaki_file_name_2.Text))
                 {
                     System.IO.File.Copy(tegaki_folder + txt_tegaki_file_name_2.Text, sf_path, true);
@@ -369,6 +379,11 @@ namespace Hikari_FAX_Denwa_CTI_Popup_Client
 
                 string sPersonalFolder = System.Environment.GetFolderPath(System.Environment.SpecialFolder.Personal);
                 string tegaki_folder = sPersonalFolder + @"\Hikari FAX Denwa CTI Client\tegaki\";   // 手書きフォルダ
+
+                if (!System.IO.File.Exists(tegaki_folder + txt_tegaki_file_name_3.Text))
+                {
+                    tegaki_folder = System.Environment.GetFolderPath(System.Environment.SpecialFolder.ApplicationData) + @"\EVNENIA.JP\ひかりFAX電話CTIクライアント\";   // テンポラリフォルダ
+                }
 
                 if (System.IO.File.Exists(tegaki_folder + txt_tegaki_file_name_3.Text))
                 {
