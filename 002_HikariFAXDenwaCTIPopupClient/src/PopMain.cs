@@ -65,7 +65,7 @@ namespace Hikari_FAX_Denwa_CTI_Popup_Client
 
                             #region  着信矯正処理
 
-                            if (distXml[2] == "CM_CALLIDINFO_FAX" || distXml[2].IndexOf("FAX") > 0)
+                            if (distXml[2] == "CM_CALLIDINFO_FAX" || distXml[2].IndexOf("FAX") >= 0)
                             {
                                 //FAXタグの時は着信処理しない
                                 return;
@@ -295,7 +295,7 @@ namespace Hikari_FAX_Denwa_CTI_Popup_Client
         {
             string fileName = txt_jyusho1.Text + txt_jyusho2.Text;
             Clipboard.SetDataObject(txt_jyusho1.Text + txt_jyusho2.Text);
-            System.Diagnostics.Process.Start("explorer.exe", "https://www.google.co.jp/maps/search/" + fileName.ToString());
+            System.Diagnostics.Process.Start("explorer.exe", "https://www.google.co.jp/maps/search/" + Uri.EscapeDataString(fileName.ToString()));
         }
 
         #endregion
@@ -333,7 +333,7 @@ namespace Hikari_FAX_Denwa_CTI_Popup_Client
         {
             For_csp(distXml);
 
-            ActiveForm.WindowState = FormWindowState.Maximized;
+            this.WindowState = FormWindowState.Maximized;
             string[] clist = CTI_Const.GRID_POP_COUNT.Split(',');
             string[] blist = CTI_Const.GRID_POP_MAIL_COUNT.Split(',');
             string[] flist = CTI_Const.GRID_POP_FAX_COUNT.Split(',');
