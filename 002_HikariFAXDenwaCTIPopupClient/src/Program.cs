@@ -97,8 +97,12 @@ namespace Hikari_FAX_Denwa_CTI_Popup_Client
                         // Example: "<tel:+81XXXXXXXXXX;phone-context=+81>" is cut at
                         // ";phone-context" to "<tel:+81XXXXXXXXXX", then "<tel:" is removed,
                         // leaving "+81XXXXXXXXXX"; if the pattern does not match, Receiver_ID
-                        // keeps its stored value.
+                        // is cleared to empty.
                         Settings.Default.Receiver_ID = args[3].Remove(args[3].IndexOf(";phone-context")).Replace("<tel:", ""); 
+                    }
+                    else
+                    {
+                        Settings.Default.Receiver_ID = "";
                     }
                     Settings.Default.Receiver_Url = args[3];
                     Settings.Default.Save();
@@ -125,13 +129,21 @@ namespace Hikari_FAX_Denwa_CTI_Popup_Client
                 // 設定ファイルが壊れた場合はここで起動する
                 if (ex.Message == "構成システムを初期化できませんでした。")
                 {
-                    // Deleting the per-user roaming-and-local config file lets the restarted
+                    // Deleting the broken config file, whose path the exception names, lets the restarted
                     // process start from default settings.
                     Logs_MessageBox.Show("何らかの原因で設定ファイルが壊れたようです。\r\n自動復旧のために再起動します。", "警告", MessageBoxButtons.OK, MessageBoxIcon.Warning);
-                    System.Configuration.Configuration config = ConfigurationManager.OpenExeConfiguration(ConfigurationUserLevel.PerUserRoamingAndLocal);
-                    if (File.Exists(config.FilePath))
+                    string configPath = null;
+                    for (Exception e = ex; e != null && string.IsNullOrEmpty(configPath); e = e.InnerException)
                     {
-                        File.Delete(config.FilePath);
+                        ConfigurationErrorsException ce = e as ConfigurationErrorsException;
+                        if (ce != null)
+                        {
+                            configPath = ce.Filename;
+                        }
+                    }
+                    if (!string.IsNullOrEmpty(configPath) && File.Exists(configPath))
+                    {
+                        File.Delete(configPath);
                     }
                 }
                 // The restart happens for every caught exception, not only the broken-config case.
