@@ -1,11 +1,11 @@
 -- hd_fax_cti local database, schema version FAX1.8-CL, SQLite dialect.
 -- Derived only from the SQL in 001_HikariFAXDenwaCTIClient/src and 002_HikariFAXDenwaCTIPopupClient/src.
--- Column lengths are given only where the code states them (CREATE/ALTER in CTI_Client.5.cs).
+-- Column lengths are given only where the code states them (CREATE/ALTER in CTI_Client.DbUpgrade.cs).
 -- SQLite does not enforce them.
 -- PRIMARY KEYs marked "(inferred)" come from the code's exists-then-insert-or-update key pairs,
 -- not from DDL.
 -- The journal stays SQLite's default rollback journal (no WAL): InnerDB_Clear copies the
--- single file hd_fax_cti.sdf (CTI_Client.8.cs:380-405).
+-- single file hd_fax_cti.sdf (CTI_Client.InnerDbAndPopup.cs:381-406).
 
 -- ---------------------------------------------------------------- version
 CREATE TABLE [M_DB_VER] (
@@ -66,18 +66,18 @@ CREATE TABLE [setting] (
   [txt_brow_url4] NVARCHAR, [txt_brow_url5] NVARCHAR,
   -- mail-to-fax
   [m2f_Cmb_MojiCode] NVARCHAR, [m2f_Mail] NVARCHAR,
-  -- added FAX1.4-CL -> FAX1.5-CL (CTI_Client.5.cs:81-89)
+  -- added FAX1.4-CL -> FAX1.5-CL (CTI_Client.DbUpgrade.cs:81-89)
   [jidou_outou_select] NVARCHAR(1), [txt_onsei_mongon] NVARCHAR(1000),
   [txt_onsei_wav_fname] NVARCHAR(255), [chk_jidou_tensou] NVARCHAR(1),
   [txt_tensousaki_sip_addr] NVARCHAR(100),
-  -- added FAX1.5-CL -> FAX1.6-CL (CTI_Client.5.cs:99-127)
+  -- added FAX1.5-CL -> FAX1.6-CL (CTI_Client.DbUpgrade.cs:99-127)
   [Line_Tsuuchi1] NVARCHAR(1), [Line_Tsuuchi2] NVARCHAR(1), [Line_Tsuuchi3] NVARCHAR(1),
   [Line_AccessToken1] NVARCHAR(60), [Line_AccessToken2] NVARCHAR(60),
   [Line_AccessToken3] NVARCHAR(60), [Line_Syurui1] NVARCHAR(20), [Line_Syurui2] NVARCHAR(20),
   [Line_Syurui3] NVARCHAR(20), [Line_Title] NVARCHAR(255), [Line_Title_FAX] NVARCHAR(255),
   [Line_Oshirase] NVARCHAR(1), [Line_Oshirase_FAX] NVARCHAR(1),
   [Line_chk_tsuuchi_houhou] NVARCHAR(1), [chk_tyakushin_line] NVARCHAR(1),
-  -- added FAX1.6-CL -> FAX1.7-CL (CTI_Client.5.cs:225-288)
+  -- added FAX1.6-CL -> FAX1.7-CL (CTI_Client.DbUpgrade.cs:226-289)
   [USER_NM2] NVARCHAR(40), [Mail2] NVARCHAR(60), [AccountKbn2] NVARCHAR(1),
   [RecvSvr_Addr2] NVARCHAR(60), [RecvSvr_Port2] NVARCHAR(10), [SendSvr_Addr2] NVARCHAR(60),
   [SendSvr_Port2] NVARCHAR(10), [RecvSvr_SSL2] NVARCHAR(1), [SendSvr_SSL2] NVARCHAR(1),
@@ -129,7 +129,7 @@ CREATE TABLE [m_kokyaku] (
   [pdf3]           NVARCHAR NULL,
   [rownum]         VARBINARY(8) NULL,  -- copy of the server's rowver (8-byte big-endian)
   [rowver]         BIGINT NULL,        -- SQL CE rowversion; set by the triggers below
-  -- added FAX1.6-CL -> FAX1.7-CL (CTI_Client.5.cs:192)
+  -- added FAX1.6-CL -> FAX1.7-CL (CTI_Client.DbUpgrade.cs:193)
   [email2]         NVARCHAR(255) COLLATE NOCASE NULL,
   CONSTRAINT [pk_m_kokyaku] PRIMARY KEY ([id])
 );
@@ -173,7 +173,7 @@ CREATE TABLE [tyakushin_rireki] (
   [tel_no]         NVARCHAR NULL,
   [jikyoku_tel_no] NVARCHAR NULL,
   [youto]          NVARCHAR NULL,
-  -- added FAX1.7-CL -> FAX1.8-CL (CTI_Client.5.cs:323)
+  -- added FAX1.7-CL -> FAX1.8-CL (CTI_Client.DbUpgrade.cs:325)
   [id]             NUMERIC(10,0) NULL,
   CONSTRAINT [pk_tyakushin_rireki] PRIMARY KEY ([taiou_bi])      -- (inferred)
 );
@@ -227,7 +227,7 @@ CREATE TABLE [m2f_rireki] (
 );
 
 -- ---------------------------------------------------------------- mail history, accounts 1..3
--- mail_rireki mirrors mail2_rireki/mail3_rireki, whose DDL is in CTI_Client.5.cs:198-222.
+-- mail_rireki mirrors mail2_rireki/mail3_rireki, whose DDL is in CTI_Client.DbUpgrade.cs:199-223.
 CREATE TABLE [mail_rireki] (
   [id]          NVARCHAR(10)  NOT NULL,
   [mail_bi]     NVARCHAR(100) NOT NULL,
@@ -289,7 +289,7 @@ CREATE TABLE [m_status] (
 
 -- ---------------------------------------------------------------- message templates, one row BUNSHO_ID='01'
 -- Ins_Date/Upd_Date are DateTime in the only SQL CE DDL for these tables
--- (CTI_Client.5.cs:134-135, 142-143). They are declared TEXT here on purpose: the code writes
+-- (CTI_Client.DbUpgrade.cs:134-135, 142-143). They are declared TEXT here on purpose: the code writes
 -- culture-formatted text such as '2025/01/15', which Mono.Data.Sqlite cannot read back from a
 -- DATETIME column.
 CREATE TABLE [M_SOUSHIN_BUNSHO] (
@@ -323,7 +323,7 @@ CREATE TABLE [M_SOUSHIN_BUNSHO_TOAST] (
   CONSTRAINT [pk_M_SOUSHIN_BUNSHO_TOAST] PRIMARY KEY ([BUNSHO_ID])
 );
 
--- DDL from CTI_Client.5.cs:131-145 (created by the FAX1.5-CL -> FAX1.6-CL step).
+-- DDL from CTI_Client.DbUpgrade.cs:131-145 (created by the FAX1.5-CL -> FAX1.6-CL step).
 CREATE TABLE [M_SOUSHIN_BUNSHO_LINE] (
   [BUNSHO_ID] NVARCHAR(2)    NOT NULL,
   [Kenmei]    NVARCHAR(4000) NULL,
@@ -359,10 +359,10 @@ CREATE TABLE [m2f_soushin_info] (
 );
 
 -- ---------------------------------------------------------------- seed rows
--- Version row read by db_upgrade (CTI_Client.5.cs:47) and Wizrad_DB.cs:516.
+-- Version row read by db_upgrade (CTI_Client.DbUpgrade.cs:47) and Wizrad_DB.cs:516.
 INSERT INTO [M_DB_VER] ([ID], [VERSION]) VALUES ('01', 'FAX1.8-CL');
 -- Every setting read does Rows[0] on "WHERE id = '01'" and every write is an UPDATE of that row.
--- All other columns stay NULL: Check_InnerDB_is_Cleared (CTI_Client.8.cs:221-366) treats
+-- All other columns stay NULL: Check_InnerDB_is_Cleared (CTI_Client.InnerDbAndPopup.cs:221-366) treats
 -- a row whose listed columns are all NULL/'' as a freshly initialised database.
 INSERT INTO [setting] ([id]) VALUES ('01');
 -- m2f_FAX_Send.cs:319-331 only UPDATEs id '01'; without the row the sender data is never saved.

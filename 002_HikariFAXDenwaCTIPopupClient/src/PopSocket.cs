@@ -1,7 +1,7 @@
 /*
  * The popup's own connection to the CTI server, a hidden window that PopMain shows with
  * Show(this) and closes on exit. Its twin is the socket side of the client's CTI_Client window
- * (CTI_Client.3.cs StartSock / ClientStart, CTI_Client.4.cs ClientListen, StopSock,
+ * (CTI_Client.MailAndSocketStart.cs StartSock / ClientStart, CTI_Client.SocketClient.cs ClientListen, StopSock,
  * WriteReadText, SendStringData), cut to the client mode and to the JSON reply of
  * [CHK_CTI_FOLDER], which it hands to the owner's WCF_Connect.
  */

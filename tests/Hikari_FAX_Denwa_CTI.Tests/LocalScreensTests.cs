@@ -382,7 +382,7 @@ namespace Hikari_FAX_Denwa_CTI.Tests
         {
             string db = Ui.FreshDatabase();
             Folders();
-            //古い版: db_upgrade (CTI_Client.5.cs) の各段が足す列と表を取り除く
+            //古い版: db_upgrade (CTI_Client.DbUpgrade.cs) の各段が足す列と表を取り除く
             var drops = new[] { "ALTER TABLE tyakushin_rireki DROP COLUMN id" };
             if (version == "FAX1.0-CL")
                 drops = drops.Concat(new[] { "jidou_outou_select", "txt_onsei_mongon", "txt_onsei_wav_fname", "chk_jidou_tensou", "txt_tensousaki_sip_addr",
