@@ -133,7 +133,7 @@ namespace Hikari_FAX_Denwa_CTI_Client
         {
 
             try
-            {   //#4624 PDF添付時の処理を改善
+            {
                 if (pic_pdf_1.Image != null)
                 {
                     if (Logs_MessageBox.Show("既にPDFが追加されていますが、\r\n追加してもよろしいですか？", "確認", MessageBoxButtons.OKCancel, MessageBoxIcon.Question) == DialogResult.OK)
@@ -193,7 +193,7 @@ namespace Hikari_FAX_Denwa_CTI_Client
             }
             catch (Exception ex)
             {
-                Logs_MessageBox.Show(ex.Message, "エラー", MessageBoxButtons.OK, MessageBoxIcon.Error);//#5325
+                Logs_MessageBox.Show(ex.Message, "エラー", MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
 
         }
@@ -233,7 +233,7 @@ namespace Hikari_FAX_Denwa_CTI_Client
             }
             catch (Exception ex)
             {
-                Logs_MessageBox.Show(ex.Message, "エラー", MessageBoxButtons.OK, MessageBoxIcon.Error);//#5325
+                Logs_MessageBox.Show(ex.Message, "エラー", MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
 
         }
@@ -275,7 +275,7 @@ namespace Hikari_FAX_Denwa_CTI_Client
                         ) == this.txt_pdf_file_name_1.Text
                     )
                     {
-                        if (System.IO.File.Exists(pdf_download_path + System.IO.Path.GetFileName(this.txt_pdf_file_name_1.Text))) //#5325
+                        if (System.IO.File.Exists(pdf_download_path + System.IO.Path.GetFileName(this.txt_pdf_file_name_1.Text)))
                         {
 
                             pdf_path = pdf_download_path + System.IO.Path.GetFileName(this.txt_pdf_file_name_1.Text);
@@ -310,14 +310,14 @@ namespace Hikari_FAX_Denwa_CTI_Client
 
                 sfd.Dispose();
 
-                File.Copy(pdf_path, sfd.FileName, true); //#5325
+                File.Copy(pdf_path, sfd.FileName, true);
 
-                Logs_MessageBox.Show("PDFをダウンロードしました。", "確認", MessageBoxButtons.OK, MessageBoxIcon.Information); //#5325
+                Logs_MessageBox.Show("PDFをダウンロードしました。", "確認", MessageBoxButtons.OK, MessageBoxIcon.Information);
 
             }
             catch (Exception ex)
             {
-                Logs_MessageBox.Show(ex.Message, "エラー", MessageBoxButtons.OK, MessageBoxIcon.Error);//#5325
+                Logs_MessageBox.Show(ex.Message, "エラー", MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
         }
 
@@ -325,7 +325,7 @@ namespace Hikari_FAX_Denwa_CTI_Client
         {
 
             try
-            {   //#4624 PDF添付時の処理を改善
+            {
                 if (pic_pdf_2.Image != null)
                 {
                     if (Logs_MessageBox.Show("既にPDFが追加されていますが、\r\n追加してもよろしいですか？", "確認", MessageBoxButtons.OKCancel, MessageBoxIcon.Question) == DialogResult.OK)
@@ -386,7 +386,7 @@ namespace Hikari_FAX_Denwa_CTI_Client
             }
             catch (Exception ex)
             {
-                Logs_MessageBox.Show(ex.Message, "エラー", MessageBoxButtons.OK, MessageBoxIcon.Error);//#5325
+                Logs_MessageBox.Show(ex.Message, "エラー", MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
         }
 
@@ -426,7 +426,7 @@ namespace Hikari_FAX_Denwa_CTI_Client
             }
             catch (Exception ex)
             {
-                Logs_MessageBox.Show(ex.Message, "エラー", MessageBoxButtons.OK, MessageBoxIcon.Error);//#5325
+                Logs_MessageBox.Show(ex.Message, "エラー", MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
 
         }
@@ -468,7 +468,7 @@ namespace Hikari_FAX_Denwa_CTI_Client
                         ) == this.txt_pdf_file_name_2.Text
                     )
                     {
-                        if (System.IO.File.Exists(pdf_download_path + System.IO.Path.GetFileName(this.txt_pdf_file_name_2.Text))) //#5325
+                        if (System.IO.File.Exists(pdf_download_path + System.IO.Path.GetFileName(this.txt_pdf_file_name_2.Text)))
                         {
 
                             pdf_path = pdf_download_path + System.IO.Path.GetFileName(this.txt_pdf_file_name_2.Text);
@@ -503,14 +503,14 @@ namespace Hikari_FAX_Denwa_CTI_Client
 
                 sfd.Dispose();
 
-                File.Copy(pdf_path, sfd.FileName, true); //#5325
+                File.Copy(pdf_path, sfd.FileName, true);
 
-                Logs_MessageBox.Show("PDFをダウンロードしました。", "確認", MessageBoxButtons.OK, MessageBoxIcon.Information);//#5325
+                Logs_MessageBox.Show("PDFをダウンロードしました。", "確認", MessageBoxButtons.OK, MessageBoxIcon.Information);
 
             }
             catch (Exception ex)
             {
-                Logs_MessageBox.Show(ex.Message, "エラー", MessageBoxButtons.OK, MessageBoxIcon.Error);//#5325
+                Logs_MessageBox.Show(ex.Message, "エラー", MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
 
 
@@ -520,7 +520,7 @@ namespace Hikari_FAX_Denwa_CTI_Client
         {
 
             try
-            {   //#4624 PDF添付時の処理を改善
+            {
                 if (pic_pdf_3.Image != null)
                 {
                     if (Logs_MessageBox.Show("既にPDFが追加されていますが、\r\n追加してもよろしいですか？", "確認", MessageBoxButtons.OKCancel, MessageBoxIcon.Question) == DialogResult.OK)
@@ -581,7 +581,7 @@ namespace Hikari_FAX_Denwa_CTI_Client
             }
             catch (Exception ex)
             {
-                Logs_MessageBox.Show(ex.Message, "エラー", MessageBoxButtons.OK, MessageBoxIcon.Error);//#5325
+                Logs_MessageBox.Show(ex.Message, "エラー", MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
 
 
@@ -622,7 +622,7 @@ namespace Hikari_FAX_Denwa_CTI_Client
             }
             catch (Exception ex)
             {
-                Logs_MessageBox.Show(ex.Message, "エラー", MessageBoxButtons.OK, MessageBoxIcon.Error);//#5325
+                Logs_MessageBox.Show(ex.Message, "エラー", MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
 
 
@@ -665,7 +665,7 @@ namespace Hikari_FAX_Denwa_CTI_Client
                         ) == this.txt_pdf_file_name_3.Text
                     )
                     {
-                        if (System.IO.File.Exists(pdf_download_path + System.IO.Path.GetFileName(this.txt_pdf_file_name_3.Text))) //#5325
+                        if (System.IO.File.Exists(pdf_download_path + System.IO.Path.GetFileName(this.txt_pdf_file_name_3.Text)))
                         {
 
                             pdf_path = pdf_download_path + System.IO.Path.GetFileName(this.txt_pdf_file_name_3.Text);
@@ -700,14 +700,14 @@ namespace Hikari_FAX_Denwa_CTI_Client
 
                 sfd.Dispose();
 
-                File.Copy(pdf_path, sfd.FileName, true); //#5325
+                File.Copy(pdf_path, sfd.FileName, true);
 
-                Logs_MessageBox.Show("PDFをダウンロードしました。", "確認", MessageBoxButtons.OK, MessageBoxIcon.Information);//#5325
+                Logs_MessageBox.Show("PDFをダウンロードしました。", "確認", MessageBoxButtons.OK, MessageBoxIcon.Information);
 
             }
             catch (Exception ex)
             {
-                Logs_MessageBox.Show(ex.Message, "エラー", MessageBoxButtons.OK, MessageBoxIcon.Error);//#5325
+                Logs_MessageBox.Show(ex.Message, "エラー", MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
         }
 
