@@ -1026,8 +1026,7 @@ namespace Hikari_FAX_Denwa_CTI_Client
             if (radioServer.Checked == true)
             {
                 isSuccess = ServerStart();  //サーバ接続開始処理を実行
-                picIndicator.BackColor = Color.Green;  //サーバとして動作していると緑色         
-                if (isSuccess == false) picIndicator.BackColor = Color.Navy;  //開始に失敗した場合は紺色
+                if (isSuccess) picIndicator.BackColor = Color.Green;  //サーバとして動作していると緑色（失敗時は ServerStart が紺色にする）
             }
             else  //クライアントとして動作している場合
             {

@@ -682,9 +682,6 @@ namespace Hikari_FAX_Denwa_CTI_Client
                             using (FileStream fs = File.OpenRead(txt_filename.Text))
                             {
                                 channel.SetStream(fs);
-
-                                fs.Close();
-                                fs.Dispose();
                             }
                         }
                     }
@@ -708,9 +705,6 @@ namespace Hikari_FAX_Denwa_CTI_Client
                         using (FileStream fs = File.OpenRead(s_gazou_path_1))
                         {
                             channel.SetStream(fs);
-
-                            fs.Close();
-                            fs.Dispose();
                         }
                         txt_file_name_1.Text = txt_id.Text + "_1" + System.IO.Path.GetExtension(s_gazou_path_1);
                         s_gazou_path_1 = "";
@@ -724,9 +718,6 @@ namespace Hikari_FAX_Denwa_CTI_Client
                         using (FileStream fs = File.OpenRead(s_gazou_path_2))
                         {
                             channel.SetStream(fs);
-
-                            fs.Close();
-                            fs.Dispose();
                         }
                         txt_file_name_2.Text = txt_id.Text + "_2" + System.IO.Path.GetExtension(s_gazou_path_2);
                         s_gazou_path_2 = "";
@@ -740,9 +731,6 @@ namespace Hikari_FAX_Denwa_CTI_Client
                         using (FileStream fs = File.OpenRead(s_gazou_path_3))
                         {
                             channel.SetStream(fs);
-
-                            fs.Close();
-                            fs.Dispose();
                         }
                         txt_file_name_3.Text = txt_id.Text + "_3" + System.IO.Path.GetExtension(s_gazou_path_3);
                         s_gazou_path_3 = "";
@@ -774,9 +762,6 @@ namespace Hikari_FAX_Denwa_CTI_Client
                         using (FileStream fs = File.OpenRead(s_tegaki_gazou_path_1))
                         {
                             channel.SetStream(fs);
-
-                            fs.Close();
-                            fs.Dispose();
                         }
                         txt_tegaki_file_name_1.Text = txt_id.Text + "_1.bmp";
                         s_tegaki_gazou_path_1 = "";
@@ -790,9 +775,6 @@ namespace Hikari_FAX_Denwa_CTI_Client
                         using (FileStream fs = File.OpenRead(s_tegaki_gazou_path_2))
                         {
                             channel.SetStream(fs);
-
-                            fs.Close();
-                            fs.Dispose();
                         }
                         txt_tegaki_file_name_2.Text = txt_id.Text + "_2.bmp";
                         s_tegaki_gazou_path_2 = "";
@@ -806,9 +788,6 @@ namespace Hikari_FAX_Denwa_CTI_Client
                         using (FileStream fs = File.OpenRead(s_tegaki_gazou_path_3))
                         {
                             channel.SetStream(fs);
-
-                            fs.Close();
-                            fs.Dispose();
                         }
                         txt_tegaki_file_name_3.Text = txt_id.Text + "_3.bmp";
                         s_tegaki_gazou_path_3 = "";
@@ -855,9 +834,6 @@ namespace Hikari_FAX_Denwa_CTI_Client
                         using (FileStream fs = File.OpenRead(s_pdf_path_1))
                         {
                             channel.SetStream(fs);
-
-                            fs.Close();
-                            fs.Dispose();
                         }
                         txt_pdf_file_name_1.Text = txt_id.Text + "_1.pdf";
                         s_pdf_path_1 = "";
@@ -871,9 +847,6 @@ namespace Hikari_FAX_Denwa_CTI_Client
                         using (FileStream fs = File.OpenRead(s_pdf_path_2))
                         {
                             channel.SetStream(fs);
-
-                            fs.Close();
-                            fs.Dispose();
                         }
                         txt_pdf_file_name_2.Text = txt_id.Text + "_2.pdf";
                         s_pdf_path_2 = "";
@@ -887,9 +860,6 @@ namespace Hikari_FAX_Denwa_CTI_Client
                         using (FileStream fs = File.OpenRead(s_pdf_path_3))
                         {
                             channel.SetStream(fs);
-
-                            fs.Close();
-                            fs.Dispose();
                         }
                         txt_pdf_file_name_3.Text = txt_id.Text + "_3.pdf";
                         s_pdf_path_3 = "";
