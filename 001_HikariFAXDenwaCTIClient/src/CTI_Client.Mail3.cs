@@ -212,7 +212,7 @@ namespace Hikari_FAX_Denwa_CTI_Client
                     SecureSocketOptions selectedOptions = SecureSocketOptions.None;
                     if (Properties.Settings.Default.RecvSvr_SSL3 == "1")
                     {
-                        selectedOptions = SecureSocketOptions.Auto;
+                        selectedOptions = SecureSocketOptions.SslOnConnect;
                     }
 
                     if (Properties.Settings.Default.AccountKbn3 == "1")

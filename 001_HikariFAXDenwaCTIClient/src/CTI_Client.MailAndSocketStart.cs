@@ -192,12 +192,12 @@ namespace Hikari_FAX_Denwa_CTI_Client
 
 
 
-                    // With RecvSvr_SSL set to 1, MailKit chooses SSL or STARTTLS from the port
-                    // (Auto); any other value connects without TLS.
+                    // With RecvSvr_SSL set to 1 the connection uses TLS from the first byte
+                    // (SslOnConnect); any other value connects without TLS.
                     SecureSocketOptions SSL_flg = SecureSocketOptions.None;
                     if (Properties.Settings.Default.RecvSvr_SSL == "1")
                     {
-                        SSL_flg = SecureSocketOptions.Auto;
+                        SSL_flg = SecureSocketOptions.SslOnConnect;
                     }
 
                     // pop3・imap4受信処理

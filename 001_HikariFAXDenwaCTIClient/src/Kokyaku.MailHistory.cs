@@ -27,7 +27,7 @@ namespace Hikari_FAX_Denwa_CTI_Client
                     MailKit.Security.SecureSocketOptions option = MailKit.Security.SecureSocketOptions.None;
 
                     if (Properties.Settings.Default.RecvSvr_SSL == "1")
-                        option = MailKit.Security.SecureSocketOptions.Auto;
+                        option = MailKit.Security.SecureSocketOptions.SslOnConnect;
 
                     if (Properties.Settings.Default.AccountKbn == "1")
                     {
@@ -166,7 +166,7 @@ namespace Hikari_FAX_Denwa_CTI_Client
                     MailKit.Security.SecureSocketOptions option = MailKit.Security.SecureSocketOptions.None;
 
                     if (Properties.Settings.Default.RecvSvr_SSL2 == "1")
-                        option = MailKit.Security.SecureSocketOptions.Auto;
+                        option = MailKit.Security.SecureSocketOptions.SslOnConnect;
 
                     if (Properties.Settings.Default.AccountKbn2 == "1")
                     {
@@ -306,7 +306,7 @@ namespace Hikari_FAX_Denwa_CTI_Client
                     MailKit.Security.SecureSocketOptions option = MailKit.Security.SecureSocketOptions.None;
 
                     if (Properties.Settings.Default.RecvSvr_SSL3 == "1")
-                        option = MailKit.Security.SecureSocketOptions.Auto;
+                        option = MailKit.Security.SecureSocketOptions.SslOnConnect;
 
                     if (Properties.Settings.Default.AccountKbn3 == "1")
                     {

@@ -411,7 +411,7 @@ namespace Hikari_FAX_Denwa_CTI_Popup_Client
                     ssloption = SecureSocketOptions.None;
                     if (Settings.Default.RecvSvr_SSL == "1")
                     {
-                        ssloption = SecureSocketOptions.Auto;
+                        ssloption = SecureSocketOptions.SslOnConnect;
                     }
 
                     if (Settings.Default.AccountKbn == "1")

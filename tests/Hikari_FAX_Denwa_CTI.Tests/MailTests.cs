@@ -33,28 +33,12 @@ namespace Hikari_FAX_Denwa_CTI.Tests
 
             string db = Ui.FreshDatabase();
             Ui.Sql(db, "INSERT INTO m_kokyaku (id, corp_name, name, email) VALUES (1, '山田商事', '山田太郎', 'cust@example.com')");
-            var st = Ui.Settings(typeof(CTI_Client));
-            st["App_Data"] = db;
-            //設定画面で入れる受信メールアカウント
-            st["AccountKbn"] = kbn; st["RecvSvr_Addr"] = "127.0.0.1"; st["RecvSvr_Port"] = port; st["RecvSvr_SSL"] = "0";
-            //IMAPアカウント名は空: ログオン情報のアカウント名でログインする
-            st["AccountNM"] = Account; st["IMAP4_AccountNM"] = ""; st["MPasswd"] = "ctitest"; st["Mail"] = Address;
-            st["Recv_Poring_Flag"] = "ON";
-            //プログラムの起動 (Program.Main) が作る保存フォルダ
+            List<string> seen = Poll(db, kbn, port, "0");
             string mail = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.Personal), "Hikari FAX Denwa CTI Client", "mail");
-            foreach (string d in new[] { "INBOX", "INBOX.Sent", "INBOX.Sent Items", "INBOX_Sent", "INBOX_Sent Items", "Sent", "Sent Items" })
-                Directory.CreateDirectory(Path.Combine(mail, d));
 
-            List<string> seen = null;
             string[] subjects = null, tab = null;
             Ui.OnUi(() =>
             {
-                using (var a = new CTI_Client())
-                {
-                    //次のタイマーで受信する
-                    typeof(CTI_Client).GetField("counter_mail", BindingFlags.Instance | BindingFlags.Static | BindingFlags.NonPublic).SetValue(a, -1);
-                    seen = Ui.Answer(() => Ui.Call(a, "Timer_mail_Elapsed", null, null));
-                }
                 using (var f = new MailRireki())
                 {
                     f.Show();
@@ -68,13 +52,54 @@ namespace Hikari_FAX_Denwa_CTI.Tests
                     tab = ((DataGridView)Ui.Field(k, "dgv_ichiran_mail_1")).Rows.Cast<DataGridViewRow>().Select(r => r.Cells["件名"].Value.ToString()).ToArray();
                 }
             });
-            st["Recv_Poring_Flag"] = "OFF";
             Assert.Empty(seen);
             Assert.Equal(new[] { "注文します|山田商事", "見積のお願い|山田商事" }, subjects);
             Assert.Equal(new[] { "注文します", "見積のお願い" }, tab);
             //メール起動で開く .eml (Mono の Process.Start は文書を開けないので、保存された内容を見る)
             string uid = (string)Ui.Sql(db, "SELECT uid FROM mail_rireki WHERE kenmei = '注文します'");
             Assert.Equal("本文2", MimeMessage.Load(Path.Combine(mail, "INBOX", uid + ".eml")).TextBody.Trim());
+        }
+
+        [Fact]
+        public void Polling_with_SSL_set_does_not_log_in_to_a_server_that_has_no_TLS()
+        {
+            Inbox(true);
+            Deliver("cust@example.com", "注文します", "本文", DateTimeOffset.Now);
+            Wait(1);
+            string db = Ui.FreshDatabase();
+            Ui.Sql(db, "INSERT INTO m_kokyaku (id, corp_name, name, email) VALUES (1, '山田商事', '山田太郎', 'cust@example.com')");
+            List<string> seen = Poll(db, "1", "1110", "1");
+            Assert.Equal(0, Convert.ToInt32(Ui.Sql(db, "SELECT COUNT(*) FROM mail_rireki")));
+            Assert.StartsWith("エラー|", Assert.Single(seen));
+        }
+
+        //設定画面で入れる受信メールアカウント (ssl: 受信メールサーバーの SSL) で、クライアントの次のタイマーが受信する。出たメッセージを返す
+        static List<string> Poll(string db, string kbn, string port, string ssl)
+        {
+            var st = Ui.Settings(typeof(CTI_Client));
+            st["App_Data"] = db;
+            st["AccountKbn"] = kbn; st["RecvSvr_Addr"] = "127.0.0.1"; st["RecvSvr_Port"] = port; st["RecvSvr_SSL"] = ssl;
+            //IMAPアカウント名は空: ログオン情報のアカウント名でログインする
+            st["AccountNM"] = Account; st["IMAP4_AccountNM"] = ""; st["MPasswd"] = "ctitest"; st["Mail"] = Address;
+            st["Recv_Poring_Flag"] = "ON";
+            //プログラムの起動 (Program.Main) が作る保存フォルダ
+            string mail = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.Personal), "Hikari FAX Denwa CTI Client", "mail");
+            foreach (string d in new[] { "INBOX", "INBOX.Sent", "INBOX.Sent Items", "INBOX_Sent", "INBOX_Sent Items", "Sent", "Sent Items" })
+                Directory.CreateDirectory(Path.Combine(mail, d));
+            List<string> seen = null;
+            Ui.OnUi(() =>
+            {
+                using (var a = new CTI_Client())
+                {
+                    //エラーは表示中のフォームの Invoke で出る
+                    a.Handle.ToString();
+                    //次のタイマーで受信する
+                    typeof(CTI_Client).GetField("counter_mail", BindingFlags.Instance | BindingFlags.Static | BindingFlags.NonPublic).SetValue(a, -1);
+                    seen = Ui.Answer(() => Ui.Call(a, "Timer_mail_Elapsed", null, null));
+                }
+            });
+            st["Recv_Poring_Flag"] = "OFF";
+            return seen;
         }
 
         [Fact]
