@@ -102,7 +102,7 @@ namespace Hikari_FAX_Denwa_CTI_Client
 		}
 		
 		//サーバー停止の共通サブルーチン
-		private void StopSock()
+		public void StopSock()
 		{
 			//サーバーの場合
 			if (radioServer.Checked) {

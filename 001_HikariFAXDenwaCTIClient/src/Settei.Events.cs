@@ -18,7 +18,7 @@ namespace Hikari_FAX_Denwa_CTI_Client
 
         private void btn_stop_Click(object sender, EventArgs e)
         {
-            ((CTI_Client)this.Owner).StartSock();
+            ((CTI_Client)this.Owner).StopSock();
         }
 
         //　データ操作ログ
