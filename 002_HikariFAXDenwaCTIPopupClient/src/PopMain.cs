@@ -152,7 +152,7 @@ namespace Hikari_FAX_Denwa_CTI_Popup_Client
 
         protected override void OnClosing(CancelEventArgs e)
         {
-            e.Cancel = true;
+            base.OnClosing(e);
         }
 
         #endregion
