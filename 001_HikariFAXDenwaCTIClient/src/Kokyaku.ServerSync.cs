@@ -137,14 +137,9 @@ namespace Hikari_FAX_Denwa_CTI_Client
                                     Stream filestream = db.proxy.GetStream(from_filepath);
 
                                     // streamをファイルに書き出します。
-                                    try
+                                    using (filestream)
                                     {
                                         DownloadFileTo(filestream, local_file_list_picture_save_folder + @"\" + Path.GetFileName(from_filepath));
-                                    }
-                                    finally
-                                    {
-                                        filestream.Close();
-                                        filestream.Dispose();
                                     }
                                 }
 
@@ -160,14 +155,9 @@ namespace Hikari_FAX_Denwa_CTI_Client
                                     Stream filestream = db.proxy.GetStream(from_filepath);
 
                                     // streamをファイルに書き出します。
-                                    try
+                                    using (filestream)
                                     {
                                         DownloadFileTo(filestream, local_file_list_tegaki_save_folder + @"\" + Path.GetFileName(from_filepath));
-                                    }
-                                    finally
-                                    {
-                                        filestream.Close();
-                                        filestream.Dispose();
                                     }
                                 }
 
@@ -183,14 +173,9 @@ namespace Hikari_FAX_Denwa_CTI_Client
                                     Stream filestream = db.proxy.GetStream(from_filepath);
 
                                     // streamをファイルに書き出します。
-                                    try
+                                    using (filestream)
                                     {
                                         DownloadFileTo(filestream, local_file_list_gazoutemp_save_folder + @"\" + Path.GetFileName(from_filepath));
-                                    }
-                                    finally
-                                    {
-                                        filestream.Close();
-                                        filestream.Dispose();
                                     }
                                 }
 
@@ -206,14 +191,9 @@ namespace Hikari_FAX_Denwa_CTI_Client
                                     Stream filestream = db.proxy.GetStream(from_filepath);
 
                                     // streamをファイルに書き出します。
-                                    try
+                                    using (filestream)
                                     {
                                         DownloadFileTo(filestream, local_file_list_pdf_save_folder + @"\" + Path.GetFileName(from_filepath));
-                                    }
-                                    finally
-                                    {
-                                        filestream.Close();
-                                        filestream.Dispose();
                                     }
                                 }
                             }
@@ -229,14 +209,9 @@ namespace Hikari_FAX_Denwa_CTI_Client
                                     {
                                         File.Delete(local_file_list_fax_save_folder + fax_id);
                                         Stream filestream = db.proxy.GetStream(folder_from_path + @"\Hikari FAX Denwa CTI\fax" + fax_id);
-                                        try
+                                        using (filestream)
                                         {
                                             DownloadFileTo(filestream, local_file_list_fax_save_folder + fax_id);
-                                        }
-                                        finally
-                                        {
-                                            filestream.Close();
-                                            filestream.Dispose();
                                         }
                                     }
                                 }
